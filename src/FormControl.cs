@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using BarcodeEncoderLib;
-using SystemIOModul;
 using RenlaNex.Class.Tab;
 using RenlaNex.Class;
 
@@ -451,14 +449,14 @@ namespace RenlaNex
                 csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pY"] = (int)(Convert.ToDouble(tb_PozY.Text.ToString()) / csLabel._dot);
                 if (formControl._Varkod == "@503")// QRCode Style 2 
                 {
-                    csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pW"] = csLabel.xy_multip(0, Convert.ToInt32(cb_FontsKsX.Text), 0, tb_pictureName.Text.Length);
-                    csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pH"] = csLabel.xy_multip(0, 0, 0, tb_pictureName.Text.Length);
+                    csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pW"] = csLabel.xy_multip(0, Convert.ToInt32(cb_FontsKsX.Text), 0, tb_pictureName.Text.Length, null);
+                    csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pH"] = csLabel.xy_multip(0, 0, 0, tb_pictureName.Text.Length, null);
                     csLabel.dt_Picture.Rows[csLabel.pcNoDc]["FsW"] = cb_FontsKsX.Text;
                 }
                 else
                 {
-                    csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pW"] = csLabel.xy_multip(Convert.ToInt32(cb_Fonts.Text), Convert.ToInt32(cb_FontsKsX.Text), 0, tb_pictureName.Text.Length);
-                    csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pH"] = csLabel.xy_multip(Convert.ToInt32(cb_Fonts.Text), 0, Convert.ToInt32(cb_FontsKsY.Text), tb_pictureName.Text.Length);
+                    csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pW"] = csLabel.xy_multip(Convert.ToInt32(cb_Fonts.Text), Convert.ToInt32(cb_FontsKsX.Text), 0, tb_pictureName.Text.Length, null);
+                    csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pH"] = csLabel.xy_multip(Convert.ToInt32(cb_Fonts.Text), 0, Convert.ToInt32(cb_FontsKsY.Text), tb_pictureName.Text.Length, null);
                     csLabel.dt_Picture.Rows[csLabel.pcNoDc]["Font"] = cb_Fonts.Text;
                     csLabel.dt_Picture.Rows[csLabel.pcNoDc]["FsW"] = cb_FontsKsX.Text;
                     csLabel.dt_Picture.Rows[csLabel.pcNoDc]["FsH"] = cb_FontsKsY.Text;

@@ -1,5 +1,4 @@
 using RenlaNex.Class;
-using RenlaNex.Class.Database;
 using System;
 using System.Data.SqlClient;
 using System.Drawing;
@@ -51,7 +50,7 @@ namespace RenlaNex
             tabControl1.SelectedIndex = Fonksiyon.IniRead.IniOku("Database", "TabKonum") == "" ? 0 : Convert.ToInt16(Fonksiyon.IniRead.IniOku("Database", "TabKonum"));
             // _zoom is set first, then the track bar. A value outside the bar's Minimum..Maximum
             // throws ArgumentOutOfRangeException.
-            Class.Tab.csLabel.trb_Zoom.Value = Class.Tab.csLabel._zoom = Convert.ToInt16(Fonksiyon.IniRead.IniOku("Database", "Zoom") == "" ? "1" : Fonksiyon.IniRead.IniOku("Database", "Zoom"));//zoom işlemi yapılıyor.
+            Class.Tab.csLabel.trb_Zoom.Value = (int)(Class.Tab.csLabel._zoom = Convert.ToInt16(Fonksiyon.IniRead.IniOku("Database", "Zoom") == "" ? "1" : Fonksiyon.IniRead.IniOku("Database", "Zoom")));//zoom işlemi yapılıyor.
             // For example, zoom 3 shows "X-3".
             Class.Tab.csLabel.lb_Zoom.Text = "X-" + Class.Tab.csLabel.trb_Zoom.Value;//zoom işlemi yapılıyor.
             // The saved index must exist in the rotate list, or assigning it throws.

@@ -2,13 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.OleDb;
-using MessagingToolkit.QRCode.Codec;
-using MessagingToolkit.QRCode.Codec.Data;
-using Camera;
 using RenlaNex.Class;
 using RenlaNex.Class.Tab;
 using RenlaNex.Class.Comm;
-using RenlaNex.Class.Printer_Tspl;
 using System.Management;
 using System.IO.Ports;
 

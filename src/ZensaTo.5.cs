@@ -995,7 +995,7 @@ namespace RenlaNex
             this.Invoke(new System.Action(() =>
             {
                 ConnectRapor.lb_CihazAdi.Text = "";
-                ScaleControl.gosterge(completeData);
+                Class.Scale.ScaleControl.gosterge(completeData);
                 Log2(en_LogMsgType.Incoming, completeData);
             }));
         }

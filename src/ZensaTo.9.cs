@@ -13,7 +13,6 @@ using System.Net.Sockets;
 using System.Drawing.Printing;
 using System.ComponentModel;
 using System.Data.OleDb;
-using MessagingToolkit.QRCode.Codec;
 
 namespace RenlaNex
 {
@@ -216,6 +215,21 @@ public enum en_Mode : int
         }
 
         /// <summary>
+        /// Indicator models in the order of ScaleControl.en_IndicatorName (cb_ScaleModel's items).
+        /// </summary>
+        public enum en_ScaleModels : int
+        {
+            DP301 = 0,
+            DP401 = 1,
+            ST_GS = 2,
+            SH_AH = 3,
+            DP301_Adet = 4,
+            DP401_Adet = 5,
+            MobileScaleTwin = 6,
+            MobileScale = 7
+        }
+
+        /// <summary>
         /// The four standard QR error-correction levels, from least recovery (L) to most (H).
         /// </summary>
         public enum en_ECorr : int
@@ -360,7 +374,38 @@ public enum en_Mode : int
             PluRecort = 13+8,
             PluPrint = 13+9, // 22
             SystemPrint=31,
-            RaporPrint=41
+            RaporPrint=41,
+
+            // Screens named by UstButonVisible and the button handlers; each value is the tabMod
+            // that selects it (the *_Icerik names are the tab indexes tabcontrol assigns).
+            Label_Icerik = 0,
+            Plu_Icerik = 1,
+            System_Icerik = 2,
+            Connect_Icerik = 3,
+            Rapor_Icerik = 4,
+            System_Ayarları_Ekran = 2,
+            Report2_Ekran = 3,
+            Connect_Ekran = 4,
+            OptionalPlu_Write_Ekran = 10,
+            Rapor_Yazdirma_Ekran_Classic = 11,
+            Rapor_Kategori_Ekran_Classic = 12,
+            Rapor_Kategori_Ekran = 13,
+            Plu_Write_Ekran = 21,
+            Plu_Rapor_Ekran = 22,
+            Rapor_Ekran = 31,
+            Report2_Ekran_Salter = 41,
+            Option_Extra_Ekran = 50,
+            TARE_FORM_Mobil = 51,
+            Command_Ekran = 52,
+            HouseSaler_Test_Ekran = 53,
+            HouseSaler_Yaz_Ekran = 54,
+            Open_RxLine = 55,
+            Open_TxLine = 56,
+            SecondRaporDevam_Ayarlar = 57,
+            TSTTime = 58,
+            Mob_Aux = 59,
+            Mob_Sim_Dialog = 60,
+            Mob_Picture = 61
 
         }
 

@@ -1,6 +1,5 @@
 using RenlaNex.Class.Comm;
 using RenlaNex.Class.Scale;
-using RenlaNex.Lng_Dictionary;
 using RenlaNex.Properties;
 using System;
 using System.Data;
@@ -9,7 +8,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text;
 using System.Drawing.Printing;
-using RenlaNex.Reports;
 
 namespace RenlaNex.Class.Tab
 {

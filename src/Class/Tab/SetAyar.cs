@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Data;
-using MessagingToolkit.QRCode.Codec;
 
 namespace RenlaNex.Class.Tab
 {

@@ -1,9 +1,5 @@
 using RenlaNex.Class.Comm;
-using RenlaNex.Class.DataBase;
-using RenlaNex.Class.FormQue;
 using DocumentFormat.OpenXml;
-using Fonksiyon;
-using MessagingToolkit.QRCode.Codec.Data;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -884,8 +880,8 @@ namespace RenlaNex.Class.Tab
             if (chkb_MoveToLeft.Checked)
             {
                 // The value is read twice: once for the empty test and once for the number.
-                px_MoveToLeft = Convert.ToInt16(IniRead.IniOku("JalleRel", "px_MoveToLeft") == "" ? "0" : 
-                    IniRead.IniOku("JalleRel", "px_MoveToLeft"));
+                px_MoveToLeft = Convert.ToInt16(Fonksiyon.IniRead.IniOku("JalleRel", "px_MoveToLeft") == "" ? "0" : 
+                    Fonksiyon.IniRead.IniOku("JalleRel", "px_MoveToLeft"));
                 chkb_MoveToLeft.Text = "DP-401 V1.20";
             }
             else

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace RenlaNex
+{
+    public class frmAbout : Form
+    {
+    }
+}
