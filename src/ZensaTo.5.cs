@@ -866,7 +866,7 @@ namespace RenlaNex
         }
         /// <summary>
         /// Runs on the serial port's worker thread. PortMod picks the handling: 1 collects a file
-        /// transfer into mmrStr, 2 reads raw text for the terminal, any other value feeds the live
+        /// transfer into mmrStr, 2 leaves the replies to the sending code, any other value feeds the live
         /// weight display.
         /// </summary>
         private void DataReceivedHandler(object sender, SerialDataReceivedEventArgs e)
@@ -934,8 +934,8 @@ namespace RenlaNex
 
             else if (PortMod == 2)
             {
-                Serial_data = SeriComPort.comport.ReadExisting();
-                Log(en_LogMsgType.Incoming, Serial_data);
+                // The sending code reads the device's replies ("dosya_var", "ok\n", "close ok") itself
+                // with ReadExisting; reading them here first left it nothing to find.
             }
             else
             {
