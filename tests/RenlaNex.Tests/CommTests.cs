@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using RenlaNex.Class.Comm;
+using RenlaNex.Class.Tab;
+using Xunit;
+
+namespace RenlaNex.Tests
+{
+    /// <summary>
+    /// The connection tab's TCP side against a peer on 127.0.0.1 that answers as the device does.
+    /// </summary>
+    public class CommTests : IDisposable
+    {
+        readonly Peer peer = new Peer();
+        readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+
+        public CommTests()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var tab = new TabPage { Size = new System.Drawing.Size(918, 571) };
+            SeriComPort.SeriPort_Tool(tab);
+            PortControl.PortTool(tab);
+            ConnectRapor.lb_CihazAdi = new Label();
+            Directory.CreateDirectory(folder);
+            ZensaTo.Klasor_Label = folder;
+            ZensaTo.BufByte = 128;
+            ZensaTo.PortMod = 0;
+            PortControl.chb_Seri_TCP_Haberlesme.Checked = false;
+            PortControl.chb_ServerClient.Checked = false;
+            PortControl.tb_IpName.Text = "127.0.0.1";
+            PortControl.tb_PortName.Text = peer.Port.ToString();
+            PortControl.PortSlot_Click();
+            Assert.True(PortControl.TCP_portOpen);
+        }
+
+        public void Dispose()
+        {
+            if (PortControl.TCP_portOpen) PortControl.PortSlot_Click();
+            peer.Stop();
+        }
+
+        static void Pump(Func<bool> done)
+        {
+            var end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        [Fact]
+        public void TcpSendDeliversTheWholeFileInChunksAndTcpReadBringsItBack()
+        {
+            byte[] label = Enumerable.Range(0, 1000).Select(i => (byte)('A' + i % 26)).ToArray();
+            File.WriteAllBytes(Path.Combine(folder, "L1.bin"), label);
+
+            PortControl.TCP_Send("L1.bin");
+            Assert.Equal(label, peer.Files["L1.bin"]);
+            Assert.Equal(8, peer.Chunks);
+            Assert.Equal(0, ZensaTo.PortMod);
+
+            File.Delete("Buffer.txt");
+            ZensaTo.tabMod = (int)ZensaTo.en_TabMod.Connect_Ekran;
+            PortControl.TCP_Read("L1.bin");
+            Pump(() => ZensaTo.PortMod == 0);
+            Assert.Equal(label, File.ReadAllBytes("Buffer.txt"));
+        }
+
+        [Fact]
+        public void ReplyIsSeenByASenderWaitingOnTheUiThread()
+        {
+            // OnePluSend_TCP sleeps on the UI thread after "f_close" and then reads the reply from
+            // the client row.
+            ZensaTo.PortMod = 2;
+            PortControl.PortSendTcp("f_openWS Plu.txt" + ZensaTo.SonChr);
+            Thread.Sleep(200);
+            PortControl.PortSendTcp("f_close  " + ZensaTo.SonChr + "\r\n");
+            Thread.Sleep(500);
+            Assert.Equal("f_close ok\r\n", PortControl.lstV_Clients.Items[PortControl.selPort].SubItems[2].Text);
+            Assert.Equal(-1, string.Compare("f_close ok", PortControl.lstV_Clients.Items[PortControl.selPort].SubItems[2].Text));
+        }
+
+        [Fact]
+        public void WeightFrameSplitOverTwoPacketsReachesTheTerminalWhole()
+        {
+            SeriComPort.chkb_ComportDataYonlendir.Checked = true;
+            SeriComPort.chkb_TerminalGoster.Checked = true;
+            peer.Send("ST,GS,+    12");
+            Thread.Sleep(20);
+            peer.Send("3.5,T=   12.0,kg\r\n");
+            Pump(() => SeriComPort.rtb_Ekran.Text.Contains("kg"));
+            Assert.Equal("ST,GS,+    123.5,T=   12.0,kg", SeriComPort.rtb_Ekran.Text.Trim());
+        }
+
+        [Fact]
+        public void ClosedPortsSendNothingAndDoNotThrow()
+        {
+            // ConnectRapor sends weighing commands without looking at the port first.
+            PortControl.PortSlot_Click();
+            Assert.False(PortControl.TCP_portOpen);
+            Assert.Null(PortControl.client);
+            PortControl.PortSendTcp(";001R\r\n", true);
+            SeriComPort.Com_SendStr(";001R\r\n", true, false);
+            SeriComPort.Com_SendByte(new byte[] { 1, 2 }, 0, 2, true);
+            Assert.False(SeriComPort.comport.IsOpen);
+        }
+
+        /// <summary>
+        /// Answers as the device: commands end with "_?!&"; "f_openW  name" opens a file (replying
+        /// "dosya_var" if it exists), each data chunk is answered "ok\n", "f_close" stores the
+        /// file and answers "f_close ok"; "f_openR  name" sends an 18-byte head, the file and an
+        /// 11-byte tail holding "f_close".
+        /// </summary>
+        class Peer
+        {
+            readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            TcpClient conn;
+            public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
+            public int Chunks;
+            public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+
+            public Peer()
+            {
+                listener.Start();
+                new Thread(Run) { IsBackground = true }.Start();
+            }
+
+            public void Send(string s)
+            {
+                while (conn == null) Thread.Sleep(5);
+                byte[] b = Encoding.ASCII.GetBytes(s);
+                conn.GetStream().Write(b, 0, b.Length);
+            }
+
+            public void Stop()
+            {
+                listener.Stop();
+                conn?.Close();
+            }
+
+            void Run()
+            {
+                try
+                {
+                    conn = listener.AcceptTcpClient();
+                    var ns = conn.GetStream();
+                    var pending = new List<byte>();
+                    var term = Encoding.ASCII.GetBytes(ZensaTo.SonChr);
+                    string writing = null;
+                    var data = new List<byte>();
+                    var buf = new byte[4096];
+                    int n;
+                    while ((n = ns.Read(buf, 0, buf.Length)) > 0)
+                    {
+                        pending.AddRange(buf.Take(n));
+                        int at;
+                        while ((at = IndexOf(pending, term)) >= 0)
+                        {
+                            byte[] seg = pending.Take(at).ToArray();
+                            pending.RemoveRange(0, at + term.Length);
+                            string cmd = Encoding.ASCII.GetString(seg);
+                            string reply = null;
+                            if (cmd.StartsWith("f_close"))
+                            {
+                                if (writing != null) Files[writing] = data.ToArray();
+                                writing = null;
+                                reply = "f_close ok\r\n";
+                            }
+                            else if (writing != null) { data.AddRange(seg); Chunks++; reply = "ok\n"; }
+                            else if (cmd.StartsWith("f_openW"))
+                            {
+                                string name = cmd.Substring(9);
+                                reply = Files.ContainsKey(name) && cmd.StartsWith("f_openW ") ? "dosya_var\n" : "ok\n";
+                                writing = name; data.Clear(); Chunks = 0;
+                            }
+                            else if (cmd.StartsWith("f_openR  "))
+                            {
+                                byte[] file = Files[cmd.Substring(9)];
+                                byte[] all = Encoding.ASCII.GetBytes("f_openR ok".PadRight(16) + "\r\n")
+                                    .Concat(file).Concat(Encoding.ASCII.GetBytes("\r\nf_close\r\n")).ToArray();
+                                ns.Write(all, 0, all.Length);
+                            }
+                            if (reply != null) { byte[] r = Encoding.ASCII.GetBytes(reply); ns.Write(r, 0, r.Length); }
+                        }
+                    }
+                }
+                catch (Exception) { }
+            }
+
+            static int IndexOf(List<byte> hay, byte[] needle)
+            {
+                for (int i = 0; i + needle.Length <= hay.Count; i++)
+                {
+                    int j = 0;
+                    while (j < needle.Length && hay[i + j] == needle[j]) j++;
+                    if (j == needle.Length) return i;
+                }
+                return -1;
+            }
+        }
+    }
+}
