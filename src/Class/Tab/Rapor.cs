@@ -478,7 +478,7 @@ namespace RenlaNex.Class.Tab
             {
                 // The group value is put inside single quotes. Apostrophes were turned into
                 // backticks at load time, so a stored value cannot end the literal.
-                int rcnt = Convert.ToInt32(dtable.Compute("COUNT(DARA)", "[" + _StrRapor[3] + "] = '" + dgrv[0, i].Value.ToString() + "'")) ;
+                int rcnt = Convert.ToInt32(dtable.Compute("COUNT(" + _StrRapor[8] + ")", "[" + _StrRapor[3] + "] = '" + dgrv[0, i].Value.ToString() + "'")) ;
                 dgrv[2, i].Value = Convert.ToDecimal(dtable.Compute("SUM(" + _StrRapor[7] + ")", "[" + _StrRapor[3] + "] = '" + dgrv[0, i].Value + "'")).ToString("0.##0");
                 // Column 3 is filled only for modes outside 2 to 4.
                 if (CalismaModu < 2 || CalismaModu > 4)
