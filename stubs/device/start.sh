@@ -1,9 +1,9 @@
 #!/usr/bin/env bash
 # Starts the scale indicator stand-in (Program.cs here) and then the program beside it; when the
-# program closes, the stand-in stops too. Build the program first (cd src && dotnet build).
+# program closes, the stand-in stops too. Build the program first (cd src && dotnet build); it runs with
+# libwinpath.so and libptyioctl.so (the pty's modem lines for Mono's SerialPort) preloaded.
 #   bash stubs/device/start.sh serial [/dev/ttyUSB9]  a socat pty pair; the program opens the first end
-#                                                    (choose it as its COM port), the stand-in the other,
-#                                                    and the program runs with libptyioctl.so preloaded
+#                                                    (choose it as its COM port), the stand-in the other
 #   bash stubs/device/start.sh tcp-server 9301        the stand-in listens on 127.0.0.1:9301 (program as client)
 #   bash stubs/device/start.sh tcp-client 9301        the stand-in connects to the program's server on 127.0.0.1:9301
 # The device's files are kept in $DEVICE_FILES (default /tmp/scale-indicator), its log is $DEVICE_FILES.log,
@@ -25,13 +25,12 @@ serial)
     pids+=($!)
     sleep 1
     args=(--serial "$files.pty")
-    preload=$(cd "$exe" && pwd)/libptyioctl.so
     ;;
 tcp-server|tcp-client)
     args=(--$1 "${2:-9301}")
     ;;
 *)
-    sed -n '2,13p' "$0"; exit 1
+    sed -n '2,12p' "$0"; exit 1
     ;;
 esac
 [ -p "$files.in" ] || mkfifo "$files.in"
@@ -39,5 +38,6 @@ exec 3<> "$files.in"
 dotnet "$here/bin/out/ScaleIndicator.dll" "${args[@]}" --folder "$files" <&3 > "$files.log" 2>&1 &
 pids+=($!)
 cd "$exe"
-if [ -n "$DISPLAY" ]; then LD_PRELOAD=$preload MONO_IOMAP=all mono RenlaNex.exe
-else LD_PRELOAD=$preload MONO_IOMAP=all xvfb-run -a -s '-screen 0 1280x1024x24' mono RenlaNex.exe; fi
+export LD_PRELOAD="$PWD/libwinpath.so $PWD/libptyioctl.so" MONO_IOMAP=all
+if [ -n "$DISPLAY" ]; then mono RenlaNex.exe
+else xvfb-run -a -s '-screen 0 1280x1024x24' mono RenlaNex.exe; fi
