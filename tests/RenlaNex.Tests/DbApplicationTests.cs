@@ -1,0 +1,216 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using RenlaNex.Class;
+using RenlaNex.Class.Tab;
+using Xunit;
+
+namespace RenlaNex.Tests
+{
+    /// <summary>dbApplication through the PLU tab's code, on a database made in a temporary folder.</summary>
+    public class DbApplicationTests : IDisposable
+    {
+        readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+        readonly Form form = new Form();
+
+        public DbApplicationTests()
+        {
+            Directory.CreateDirectory(folder);
+            ZensaTo.Dll_Klasor = folder;
+            ZensaTo.DbFileName = "PLU.mdb";
+            ZensaTo.tbl_Plu_sql = "Tartim";
+            ZensaTo.tabMod = 1;
+            ZensaTo.dt_Msg = new DataTable();
+            ZensaTo.dt_Msg.Columns.Add(); ZensaTo.dt_Msg.Columns.Add(); ZensaTo.dt_Msg.Columns.Add();
+            for (int i = 0; i < 12; i++) ZensaTo.dt_Msg.Rows.Add("", "", "Kayıt hatası");
+            if (Plu.spcon_PLU == null) Plu.PluTool(new Panel());
+            form.Controls.Add(Plu.dataGridView_Plu);
+            form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+            ZensaTo.Dll_Klasor = "dlls\\";
+            Directory.Delete(folder, true);
+        }
+
+        void CreateDatabase()
+        {
+            dbApplication.dbCreat(folder + ZensaTo.DbFileName);
+            dbApplication.TableCreate("ilk", ZensaTo.DbFileName);
+        }
+
+        static void WritePlu(string siraNo, string adi, string price)
+        {
+            for (int i = 0; i < 11; i++) Plu.tb_Urun_Text[i].Text = "";
+            for (int i = 0; i < 10; i++) Plu.tb_Acik_Text[i].Text = "";
+            Plu.tb_Urun_Text[0].Text = siraNo; Plu.tb_Urun_Text[1].Text = adi; Plu.tb_Urun_Text[6].Text = price;
+            Plu.tb_Acik_Text[0].Text = "O'Brien";
+            Plu.buttonPluWrite();
+        }
+
+        static string[] Column(string name)
+        {
+            string[] values = new string[ZensaTo.dt_PluIn.Rows.Count];
+            for (int i = 0; i < values.Length; i++) values[i] = ZensaTo.dt_PluIn.Rows[i][name].ToString();
+            return values;
+        }
+
+        /// <summary>Runs act and counts the program's message boxes it opens, closing each.</summary>
+        static int MessageBoxesShown(Action act)
+        {
+            int shown = 0;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Text == ZensaTo.MesajBaslik) { shown++; f.Close(); break; } };
+            timer.Start();
+            act();
+            timer.Dispose();
+            return shown;
+        }
+
+        [Fact]
+        public void PluTabWritesUpdatesFindsAndDeletesProductsOnANewDatabase()
+        {
+            CreateDatabase();
+            Plu.Plu_Read(0);
+            WritePlu("2", "ARMUT", "150");
+            WritePlu("1", "ELMA", "120");
+
+            // Read back in the grid's order: by Sıra No, with the columns the grid lays out by position.
+            string[] columns = { "Plu_Id", "01SiraNo", "02Adi", "04Group", "05Code", "06Origin", "07Life", "08Price", "12BirimAgirlik", "03BArForm", "11EtikForm", "10LotNo" };
+            for (int i = 0; i < columns.Length; i++) Assert.Equal(columns[i], ZensaTo.dt_PluIn.Columns[i].ColumnName);
+            Assert.Equal("22Aciklama10", ZensaTo.dt_PluIn.Columns[21].ColumnName);
+            Assert.Equal(new[] { "PluSend", "PluMode", "AltLimit", "UstLimit" },
+                new[] { ZensaTo.dt_PluIn.Columns[22].ColumnName, ZensaTo.dt_PluIn.Columns[23].ColumnName, ZensaTo.dt_PluIn.Columns[24].ColumnName, ZensaTo.dt_PluIn.Columns[25].ColumnName });
+            Assert.Equal(new[] { "1", "2" }, Column("01SiraNo"));
+            Assert.Equal(new[] { "ELMA", "ARMUT" }, Column("02Adi"));
+            Assert.Equal("O`Brien", ZensaTo.dt_PluIn.Rows[0]["13Aciklama1"]);
+
+            // Update the selected product from the edit boxes.
+            Plu.Plu_Read(1);
+            Plu.datagridview_txt_slc("1");
+            Plu.tb_Urun_Text[1].Text = "ARMUT SANTA"; Plu.tb_AltLimit.Text = "0000000025";
+            Plu.buttonPluUpdate();
+            Assert.Equal(new[] { "ELMA", "ARMUT SANTA" }, Column("02Adi"));
+            Assert.Equal(new[] { "0", "0000000025" }, Column("AltLimit"));
+
+            // Search: by name prefix, and the products not yet sent to the scale.
+            Plu.cb_PluArama.Items.Clear(); Plu.cb_PluArama.Items.AddRange(Plu._Cb_Find);
+            Plu.tb_SearchPlu.Text = "ARM"; Plu.cb_PluArama.SelectedIndex = 1;
+            Assert.Equal(1, ZensaTo.dt_PluIn.DefaultView.Count);
+            Plu.cb_PluArama.SelectedIndex = 6;
+            Assert.Equal(2, ZensaTo.dt_PluIn.DefaultView.Count);
+            ZensaTo.dt_PluIn.DefaultView.RowFilter = "";
+
+            // Delete the selected row, as the PLU tab's delete button does after its question.
+            Plu.Plu_Read(0);
+            new dbApplication().select_dgv_Delete_Question(Plu.dataGridView_Plu, "delete from " + ZensaTo.tbl_Plu_db + " where Plu_Id=", ZensaTo.prgbar);
+            Plu.Plu_Read(0);
+            Assert.Equal(new[] { "2" }, Column("01SiraNo"));
+        }
+
+        /// <summary>An import grid as DatagridAl/DatagridAlExcel leave it: a header row of field combos, then products.</summary>
+        static DataGridView ImportGrid(params object[][] rows)
+        {
+            DataGridView dgv = new DataGridView { ColumnCount = 24 };
+            for (int i = 0; i < 21; i++) dgv.Columns[i].Name = ZensaTo._TextStr[i];
+            dgv.Columns[21].Name = "PluMode"; dgv.Columns[22].Name = "AltLimit"; dgv.Columns[23].Name = "UstLimit";
+            dgv.Rows.Add();
+            foreach (object[] row in rows)
+            {
+                int r = dgv.Rows.Add();
+                dgv.Rows[r].Cells[0].Value = row[0]; dgv.Rows[r].Cells[1].Value = row[1];
+                dgv.Rows[r].Cells[21].Value = row[2]; dgv.Rows[r].Cells[22].Value = row[3];
+            }
+            Plu.AddHeaders(dgv, dgv.ColumnCount);
+            return dgv;
+        }
+
+        [Fact]
+        public void PluImportInsertsThenUpdatesBySiraNoWithinTheRange()
+        {
+            CreateDatabase();
+            DataGridView dgv = ImportGrid(new object[] { 1.0, "ELMA", "2", 25.0 }, new object[] { "3", "KIRAZ", "0", "" }, new object[] { "", "", "", "" });
+            dbApplication.DB_Plu_Insert(dgv, ZensaTo.prgbar, 0, 0, dgv.RowCount, ZensaTo._TextStr);
+            Plu.Plu_Read(0);
+            // The empty row is skipped; PluMode is a number, the limit text, and nothing is sent yet.
+            Assert.Equal(new[] { "1", "3" }, Column("01SiraNo"));
+            Assert.Equal(new[] { "2", "0" }, Column("PluMode"));
+            Assert.Equal(new[] { "25", "" }, Column("AltLimit"));
+            Assert.Equal(new[] { "False", "False" }, Column("PluSend"));
+
+            // Update mode changes the products with the same Sıra No, only inside min..max, and adds none.
+            dgv = ImportGrid(new object[] { "1", "ELMA2", "1", "" }, new object[] { "3", "KIRAZ2", "1", "" }, new object[] { "4", "ERIK", "1", "" });
+            dbApplication.DB_Plu_Insert(dgv, ZensaTo.prgbar, 1, 2, 4, ZensaTo._TextStr);
+            Plu.Plu_Read(0);
+            Assert.Equal(new[] { "ELMA", "KIRAZ2" }, Column("02Adi"));
+        }
+
+        [Fact]
+        public void ExcelSheetIsReadByNameWithItsFirstRowAsColumnNames()
+        {
+            string file = folder + "Plu.xlsx";
+            using (SpreadsheetDocument doc = SpreadsheetDocument.Create(file, SpreadsheetDocumentType.Workbook))
+            {
+                WorkbookPart book = doc.AddWorkbookPart();
+                book.Workbook = new Workbook(new Sheets());
+                AddSheet(book, 1, "Adresler", new[] { "No", "Ad" }, new[] { "7", "Merkez" });
+                AddSheet(book, 2, "URUNLER", new[] { "Sıra No", "Ürün Adı" }, new[] { "1", "ELMA" }, new[] { "2", "ARMUT" });
+            }
+
+            DataTable dt = dbApplication.DataTable_Read_Excel(file, "Select * From [URUNLER$]", "");
+            Assert.Equal("Ürün Adı", dt.Columns[1].ColumnName);
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal("ARMUT", dt.Rows[1][1].ToString());
+
+            // A missing sheet or file gives an empty table and, with a message, shows it.
+            Assert.Equal(0, dbApplication.DataTable_Read_Excel(file, "Select * From [Language$]", "").Columns.Count);
+            Assert.Equal(1, MessageBoxesShown(() => dbApplication.DataTable_Read_Excel(folder + "yok.xls", "Select * From [Mesaj$]", "Mesajlar Tablosu bulunmadı.")));
+        }
+
+        static void AddSheet(WorkbookPart book, uint id, string name, params string[][] rows)
+        {
+            WorksheetPart part = book.AddNewPart<WorksheetPart>();
+            SheetData data = new SheetData();
+            foreach (string[] cells in rows)
+            {
+                Row row = new Row();
+                foreach (string text in cells) row.Append(new Cell { DataType = CellValues.InlineString, InlineString = new InlineString(new Text(text)) });
+                data.Append(row);
+            }
+            part.Worksheet = new Worksheet(data);
+            book.Workbook.Sheets.Append(new Sheet { Id = book.GetIdOfPart(part), SheetId = id, Name = name });
+        }
+
+        [Fact]
+        public void MissingDatabaseIsReportedAndNotCreated()
+        {
+            ZensaTo.DbFileName = "yok.mdb";
+            Assert.Equal(1, MessageBoxesShown(() => dbApplication.Db_Command(ZensaTo.DbFileName, "delete from PLU_01", "Silme işlemi hatalı")));
+            Assert.Equal(0, MessageBoxesShown(() => dbApplication.Db_Command(ZensaTo.DbFileName, "ALTER TABLE PLU_01 ADD PluMode integer", "")));
+            DataTable dt = dbApplication.DataTable_Read("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + folder + "yok.mdb;Jet OLEDB:Database Password=" + ZensaTo.DbPass, "Select * from PLU_01");
+            Assert.Equal(0, dt.Rows.Count);
+            Assert.False(File.Exists(folder + "yok.mdb"));
+        }
+
+        [Fact]
+        public void RecordTableOfANewDatabaseIsListedNewestFirst()
+        {
+            CreateDatabase();
+            ConnectRapor.bool_Sql_Local = false;
+            for (int i = 1; i <= 2; i++)
+                dbApplication.Db_Command(ZensaTo.DbFileName, "insert into Tartim (Tarih, UrunAdi, PluNo, Oparator, Adet, Dara, Brut, Net, Musteri, SubeKodu, AltLimit, UstLimit, Opt) " +
+                    "values ('2026-12-13 10:0" + i + ":00', 'ELMA', 1, 'Ali', 1, 0.5, 1.5, 1, 'M', '01', 0, 0, '2-0-0000N')", "");
+            ConnectRapor.ToplamTablo();
+            Assert.Equal(2, ConnectRapor.dt_serial.Rows.Count);
+            Assert.Equal(14, ConnectRapor.dt_serial.Columns.Count);
+            Assert.Equal(new DateTime(2026, 12, 13, 10, 2, 0), ConnectRapor.dt_serial.Rows[0][1]);
+            Assert.Equal(1.0, ConnectRapor.dt_serial.Rows[0]["Net"]);
+        }
+    }
+}
