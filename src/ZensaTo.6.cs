@@ -52,6 +52,7 @@ namespace RenlaNex
             SeriComPort.Com_SendStr("f_openW  " + dosyaAdi + SonChr);
             System.Threading.Thread.Sleep(70);
             string st = SeriComPort.comport.ReadExisting();
+            KayitSon = true;
             // "dosya_var" means the file already exists on the device. Yes reopens it with
             // f_openWA; anything else sets KayitSon false, so the caller skips sending.
             if (st.IndexOf("dosya_var") != -1)
@@ -59,8 +60,6 @@ namespace RenlaNex
                 DialogResult dialogResult = Mesajlar.Msg_Sorgu(DialogResult.Yes, dt_Msg.Rows[12][language].ToString());
                 if (dialogResult == DialogResult.Yes) //Üzerine Yaz
                 {
-                    // KayitSon is changed only on this branch, so when the file does not exist it
-                    // keeps whatever value it had before.
                     KayitSon = true;
                     SeriComPort.Com_SendStr("f_close  "+SonChr);
                     SeriComPort.Com_SendStr("m" + SonChr);

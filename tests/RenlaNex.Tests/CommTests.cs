@@ -44,6 +44,7 @@ namespace RenlaNex.Tests
         {
             if (PortControl.TCP_portOpen) PortControl.PortSlot_Click();
             peer.Stop();
+            File.Delete(folder + "\\L1.bin");
         }
 
         static void Pump(Func<bool> done)
@@ -56,7 +57,8 @@ namespace RenlaNex.Tests
         public void TcpSendDeliversTheWholeFileInChunksAndTcpReadBringsItBack()
         {
             byte[] label = Enumerable.Range(0, 1000).Select(i => (byte)('A' + i % 26)).ToArray();
-            File.WriteAllBytes(Path.Combine(folder, "L1.bin"), label);
+            // The same path as ZensaTo's serial send builds.
+            File.WriteAllBytes(folder + "\\L1.bin", label);
 
             PortControl.TCP_Send("L1.bin");
             Assert.Equal(label, peer.Files["L1.bin"]);

@@ -336,7 +336,9 @@ namespace RenlaNex.Class.Comm
                     TcpOku(500);
                 }
 
-                byte[] bf_Print = File.ReadAllBytes(Path.Combine(Klasor == "" ? ZensaTo.Klasor_Label : Klasor, dosyaAdi));
+                byte[] bf_Print;
+                if (Klasor == "") bf_Print = File.ReadAllBytes(ZensaTo.Klasor_Label + "\\" + dosyaAdi);
+                else bf_Print = File.ReadAllBytes(Klasor + "\\" + dosyaAdi);
                 try { ModifyProgressBarColor.SetState(ZensaTo.prgbar, 1); } catch (Exception) { }
                 ZensaTo.prgbar.Value = 0;
                 ZensaTo.prgbar.Maximum = Math.Max(bf_Print.Length, 1);
