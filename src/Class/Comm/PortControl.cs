@@ -214,6 +214,11 @@ namespace RenlaNex.Class.Comm
             bool tcp = !chb_Seri_TCP_Haberlesme.Checked;
             chb_Seri_TCP_Haberlesme.Text = tcp ? "TCP/IP" : "Seri Port";
             chb_ServerClient.Text = chb_ServerClient.Checked ? "Server" : "Client";
+            try
+            {
+                chb_ServerClient.Text = ZensaTo.dt_lng.Rows[chb_ServerClient.Checked ? 193 : 194][ZensaTo.language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
+            }
+            catch (Exception) { }
             chb_ServerClient.Enabled = tb_IpName.Enabled = tb_PortName.Enabled = tb_wiffiSpeed.Enabled = tcp && !TCP_portOpen && listener == null;
         }
 
