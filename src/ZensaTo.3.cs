@@ -54,12 +54,12 @@ namespace RenlaNex
             csLabel.lb_Density.Text = dt_lng.Rows[++index][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
             csLabel.lb_Offset.Text = dt_lng.Rows[++index][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
             csLabel.lb_BeklemeSuresi.Text = dt_lng.Rows[++index][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
-            csLabel.chkb_Direction.Text = dt_lng.Rows[++index][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
+            csLabel.chkb_Direction.Text = dt_lng.Rows[csLabel.chkb_Direction.Checked ? ++index : ++index + 1][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
             csLabel.lb_EtiketName.Text = csLabel.lV_Label.Columns[1].Text = dt_lng.Rows[15][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
             // This cut is 15 characters, not 11, so longer checkbox texts still fit.
             csLabel.chkb_BackgrounON.Text = dt_lng.Rows[18][language].ToString().PadRight(18, ' ').Substring(0, 15).Trim();
-            csLabel.chkb_SetPeelOn.Text = dt_lng.Rows[23][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
-            csLabel.chkb_SetTearOn.Text = dt_lng.Rows[25][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
+            csLabel.chkb_SetPeelOn.Text = dt_lng.Rows[csLabel.chkb_SetPeelOn.Checked ? 20 : 19][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
+            csLabel.chkb_SetTearOn.Text = dt_lng.Rows[csLabel.chkb_SetTearOn.Checked ? 21 : 22][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
             csLabel.lV_Label.Columns[0].Text = dt_lng.Rows[105][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
             csLabel.lV_Label.Columns[3].Text = dt_lng.Rows[122][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
             // The next four buttons take rows 27 to 30.
