@@ -1,0 +1,51 @@
+using System.Linq;
+using System.Windows.Forms;
+using RenlaNex.Class.Tab;
+using Xunit;
+
+namespace RenlaNex.Tests
+{
+    /// <summary>
+    /// The label-element editor reads its captions and variable names from dlls\Language.xls
+    /// (sheet LControl) in the chosen language column.
+    /// </summary>
+    public class LanguageTests
+    {
+        [Fact]
+        public void ElementEditorOpensInEveryLanguageAndKeepsTheVariableNamesDistinct()
+        {
+            csLabel.cdLabelTool(new TabPage());
+            var ean13 = csLabel._diziAra("@034", 5, 0);
+            int[] columns = { 1, 2 };
+            var productName = new string[3];
+            foreach (int dpMode in new[] { 0, 1 })
+                foreach (int column in columns)
+                {
+                    ZensaTo.language = column;
+                    ZensaTo.cb_DP_Mod.Items.Clear();
+                    ZensaTo.cb_DP_Mod.Items.AddRange(new object[] { "DP301", "DP401" });
+                    ZensaTo.cb_DP_Mod.SelectedIndex = dpMode;
+                    var form = FormControl.formControl = new FormControl { Name = "FormControl" };
+                    try
+                    {
+                        form.Show();
+                        var names = Enumerable.Range(0, ZensaTo._VariableTxt.GetLength(0)).Select(i => ZensaTo._VariableTxt[i, 1]).ToList();
+                        Assert.DoesNotContain("", names);
+                        Assert.Equal(names.Count, names.Distinct().Count());
+                        // In DP mode 1 the fifth text field is the fourth one's name ending in 5.
+                        if (dpMode == 1) Assert.EndsWith("5", names[28]);
+                        // Label files are read back by looking the EAN-13 variable up by name.
+                        Assert.Equal(ean13, csLabel._diziAra("BARKOD EAN13", 5, 1));
+                        Assert.Contains(names[5], FormControl.cb_Variab.Items.Cast<string>());
+                        productName[column] = names[5];
+                    }
+                    finally
+                    {
+                        form.Close();
+                    }
+                }
+            ZensaTo.language = 1;
+            Assert.NotEqual(productName[1], productName[2]);
+        }
+    }
+}
