@@ -516,7 +516,7 @@ namespace RenlaNex.Class.Tab
         {
             dataGridView_Plu.CurrentCell.Selected = true;
             // The selected row is shown gray and the active cell red.
-            for (int i = 0; i < dataGridView_Plu.ColumnCount; i++) { dataGridView_Plu.SelectedRows[0].Cells[i].Style.SelectionBackColor = Color.Gray; }
+            for (int i = 0; i < dataGridView_Plu.ColumnCount; i++) { dataGridView_Plu.CurrentCell.OwningRow.Cells[i].Style.SelectionBackColor = Color.Gray; }
             dataGridView_Plu.CurrentCell.Style.SelectionBackColor = Color.Red;
             ZensaTo.bool_PluUpdate = false;
         }
@@ -858,7 +858,7 @@ namespace RenlaNex.Class.Tab
                 val[23] = ZensaTo._TextStr[31];
 
 
-                ComboboxIndex.DataSource = val;
+                ComboboxIndex.Items.AddRange(val);
                 // Replaces the cell in row 0 of each column with a combo.
                 dataGridView[rwIndex, 0] = ComboboxIndex;
 

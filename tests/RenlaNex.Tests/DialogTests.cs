@@ -1,0 +1,160 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using RenlaNex.Class;
+using RenlaNex.Class.Tab;
+using Xunit;
+
+namespace RenlaNex.Tests
+{
+    public class DialogTests : IDisposable
+    {
+        static readonly string[] PluColumns = { "Plu_Id", "01SiraNo", "02Adi", "04Group", "05Code", "06Origin", "07Life", "08Price",
+            "12BirimAgirlik", "03BArForm", "11EtikForm", "10LotNo", "13Aciklama1", "14Aciklama2", "15Aciklama3", "16Aciklama4",
+            "17Aciklama5", "18Aciklama6", "19Aciklama7", "20Aciklama8", "21Aciklama9", "22Aciklama10", "PluSend", "PluMode", "AltLimit", "UstLimit" };
+
+        static Form pluForm;
+
+        // The PLU tab as ZensaTo's constructor builds it (Plu.PluTool on a tab page of the shown
+        // form), listing dt_PluIn (PLU_01's layout, as Plu_Read leaves it) as Load's PluSearch
+        // does; then the import screen (bt7 on the PLU tab, tabMod 21).
+        static void PluTab(params object[][] rows)
+        {
+            if (pluForm == null)
+            {
+                pluForm = new Form();
+                var tabs = new TabControl();
+                var page = new TabPage();
+                var setPage = new TabPage();
+                tabs.TabPages.Add(page);
+                tabs.TabPages.Add(setPage);
+                pluForm.Controls.Add(tabs);
+                // SetAyar's boxes too: the PLU boxes' TextChanged handler counts them.
+                SetAyar.SetAyarTool(setPage);
+                Plu.PluTool(page);
+                pluForm.Show();
+            }
+            ZensaTo.dt_PluIn = new DataTable();
+            foreach (var c in PluColumns)
+                ZensaTo.dt_PluIn.Columns.Add(c);
+            foreach (var r in rows)
+                ZensaTo.dt_PluIn.Rows.Add(r);
+            ZensaTo.tabMod = 1;
+            Plu.PluSearch();
+            ZensaTo.tabMod = 21;
+        }
+
+        public void Dispose() { ZensaTo.tabMod = 0; }
+
+        // DatagridAl ends with a message box; this closes it from the box's own modal loop.
+        static void CloseMessageBoxes(Action act)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Text == ZensaTo.MesajBaslik) { f.Close(); break; }
+            };
+            timer.Start();
+            try { act(); } finally { timer.Dispose(); }
+        }
+
+        [Fact]
+        public void TextFileCutAtTheChosenPositionsFillsTheImportGrid()
+        {
+            PluTab();
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+            File.WriteAllText(path, "0012;ELMA AMASYA ;002990;TR\n0345;ARMUT       ;000450;IT\n", Encoding.GetEncoding("windows-1254"));
+            var saved = (int[,])TextAyikla._Text_Location.Clone();
+            try
+            {
+                for (int i = 0; i < 21; i++) TextAyikla._Text_Location[i, 0] = TextAyikla._Text_Location[i, 1] = 0;
+                // Sıra No, Ürün Adı, Fiyatı, Menşei as the dialog sets them.
+                TextAyikla._Text_Location[0, 0] = 0; TextAyikla._Text_Location[0, 1] = 4;
+                TextAyikla._Text_Location[1, 0] = 5; TextAyikla._Text_Location[1, 1] = 12;
+                TextAyikla._Text_Location[6, 0] = 18; TextAyikla._Text_Location[6, 1] = 6;
+                TextAyikla._Text_Location[4, 0] = 25; TextAyikla._Text_Location[4, 1] = 2;
+
+                CloseMessageBoxes(() => Plu.DatagridAl(path, true));
+
+                var g = Plu.dataGridView_Plu;
+                Assert.IsType<DataGridViewComboBoxCell>(g.Rows[0].Cells[0]);
+                Assert.Equal(new object[] { "12", "ELMA AMASYA ", "", "", "TR", "", "2990" }, Row(g, 1));
+                Assert.Equal(new object[] { "345", "ARMUT       ", "", "", "IT", "", "450" }, Row(g, 2));
+                Assert.Equal("01SiraNo", g.Columns[0].Name);
+                Assert.Equal("3", Plu.tb_PluLast.Text);
+                Assert.Equal("1", Plu.tb_Urun_Text[0].Text);
+            }
+            finally
+            {
+                TextAyikla._Text_Location = saved;
+                File.Delete(path);
+            }
+        }
+
+        static object[] Row(DataGridView g, int r)
+        {
+            var v = new object[7];
+            for (int i = 0; i < 7; i++) v[i] = g.Rows[r].Cells[i].Value;
+            return v;
+        }
+
+        [Fact]
+        public void DeviceLineWrittenByPluDoldurReadsBackThroughTheFixedLayout()
+        {
+            object[] plu = { "7", "42", "KIYMA", "3", "869000000012", "TURKIYE", "5", "12990", "125", "2", "17", "1230",
+                "A1", "A2", "A3", "A4", "A5", "A6", "A7", "A8", "A9", "ACIKLAMA ON", "True", "2", "25", "3000" };
+            PluTab(plu);
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+            File.WriteAllText(path, Plu.Plu_Doldur(0, Plu.dataGridView_Plu) + "\n", Encoding.GetEncoding("windows-1254"));
+            try
+            {
+                CloseMessageBoxes(() => Plu.DatagridAl(path, false));
+
+                var g = Plu.dataGridView_Plu;
+                for (int i = 0; i < 21; i++)
+                    Assert.Equal(plu[i + 1], g.Rows[1].Cells[i].Value.ToString().TrimEnd());
+                Assert.Equal("2", g.Rows[1].Cells["PluMode"].Value);
+                Assert.Equal("0000000025", g.Rows[1].Cells["AltLimit"].Value);
+                Assert.Equal("0000003000", g.Rows[1].Cells["UstLimit"].Value);
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
+        public void OperatorSavesThePasswordEncodedAndReadsItBack()
+        {
+            var ini = Fonksiyon.IniRead;
+            var table = ZensaTo.tbl_Plu_sql;
+            var company = ConnectRapor.CompanyName;
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "LoginSetting.ini");
+            Fonksiyon.IniRead = new IniReadWrite(path);
+            try
+            {
+                var frm = new Operator("Oparator");
+                string[] values = { "localhost", "Tarti", "sa", "Gizli-42", "Tartimlar", "Firma A.Ş." };
+                for (int i = 0; i < values.Length; i++) frm.tb_Operator[i].Text = values[i];
+                frm.Kaydet();
+
+                Assert.Equal(Fonksiyon.Sifrele("Gizli-42"), Fonksiyon.IniRead.IniOku("Operator", "Password"));
+                Assert.NotEqual("Gizli-42", Fonksiyon.IniRead.IniOku("Operator", "Password"));
+                // As InitializeControlValues reads it at start, and as the dialog shows it again.
+                Assert.Equal("Gizli-42", Fonksiyon.Coz(Fonksiyon.IniRead.IniOku("Operator", "Password")));
+                Assert.Equal("Gizli-42", new Operator("Oparator").tb_Operator[3].Text);
+                Assert.Equal("Gizli-42", dbApplication.Sql_Psw);
+                Assert.Equal("localhost", dbApplication.Sql_Source);
+                Assert.Equal("Tartimlar", ZensaTo.tbl_Plu_sql);
+                Assert.Equal("Firma A.Ş.", ConnectRapor.CompanyName);
+                Assert.Equal("Tartimlar", Fonksiyon.IniRead.IniOku("Operator", "TableName"));
+            }
+            finally
+            {
+                Fonksiyon.IniRead = ini;
+                ZensaTo.tbl_Plu_sql = table;
+                ConnectRapor.CompanyName = company;
+            }
+        }
+    }
+}
