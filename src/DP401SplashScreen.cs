@@ -16,6 +16,8 @@ namespace RenlaNex
 
         public DP401SplashScreen()
         {
+            // The splash never keeps the program alive, even when Load fails before the abort.
+            Thread.CurrentThread.IsBackground = true;
             FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.CenterScreen;
             ShowInTaskbar = false;
