@@ -69,6 +69,19 @@ namespace RenlaNex.Tests
             csLabel.buttonLabelWrite();
 
             byte[] saved = File.ReadAllBytes(Path.Combine(dir, "RP80VI_002.bin"));
+            CheckSaved(saved);
+
+            // Opened again and saved as number 3, the 1-bit logo comes back unchanged.
+            csLabel.ListViewSelect(csLabel.lV_Label.FindItemWithText("RP80VI_002.bin").Index);
+            csLabel.tb_Sirano.Text = "3";
+            csLabel.buttonLabelWrite();
+            CheckSaved(File.ReadAllBytes(Path.Combine(dir, "RP80VI_003.bin")));
+            form.Dispose();
+            ZensaTo.Klasor_Label = klasor;
+        }
+
+        static void CheckSaved(byte[] saved)
+        {
             Assert.True(IndexOf(saved, "@001=\"123456789012\"\r\n") > 0);
             Assert.True(IndexOf(saved, "QRCODE 50,60,M,4,A,0,@001\r\n") > 0);
             Assert.True(IndexOf(saved, "BOX 200,20,400,120,4\r\n") > 0);
@@ -88,8 +101,6 @@ namespace RenlaNex.Tests
                         for (int x = 0; x < 16; x++)
                             Assert.Equal(orig.GetPixel(x, y).R, bw.GetPixel(x, y).R);
             }
-            form.Dispose();
-            ZensaTo.Klasor_Label = klasor;
         }
 
         [Theory]
