@@ -157,7 +157,7 @@ namespace RenlaNex
                 //----------------------------------------------
 
                 case 10:// Create Database
-                    saveFileDialog1 = Mesajlar.Msg_SaveDlg(dt_Msg.Rows[11][language].ToString(), "", tSSlb_DbFileName.Text, "Mdb Files(*.Mdb, *.MDB )|*.Mdb;*.MDB;|All Files(*.*)|*.*");
+                    saveFileDialog1 = Mesajlar.Msg_SaveDlg(dt_Msg.Rows[11][language].ToString(), "dlls", tSSlb_DbFileName.Text, "Mdb Files(*.Mdb, *.MDB )|*.Mdb;*.MDB;|All Files(*.*)|*.*");
 
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {

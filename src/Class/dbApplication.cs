@@ -228,8 +228,9 @@ namespace RenlaNex.Class
 
         /// <summary>
         /// Row 0 of the grid holds a combo per column naming the field it feeds (a caption of
-        /// textStr[0..20], "PluMode", textStr[30] or textStr[31]); rows 1 and on are products. Only
-        /// rows whose Sıra No lies in minPlu..maxPlu are written; a row without a number is skipped.
+        /// textStr[0..20], "PluMode", textStr[30] or textStr[31]); rows 1 and on are products. Rows
+        /// minPlu to maxPlu - 1 are written (the caller passes 1, or 0 after an Excel import, and the
+        /// row count); a row without a Sıra No number, such as a blank one, is skipped.
         /// </summary>
         static void Plu_Write(DataGridView dgv, ProgressBar prg, int mode, int minPlu, int maxPlu, string[] textStr, string table, string[] columns,
             Func<int, string> param, Action<string, List<object>> run)
@@ -244,11 +245,11 @@ namespace RenlaNex.Class
             int siraColumn = Array.IndexOf(field, 0);
 
             prg.Value = 0; prg.Maximum = dgv.RowCount;
-            for (int r = 1; r < dgv.RowCount; r++)
+            for (int r = Math.Max(minPlu, 1); r < Math.Min(maxPlu, dgv.RowCount); r++)
             {
                 prg.Value = r;
                 int siraNo;
-                if (siraColumn < 0 || !int.TryParse(Convert.ToString(dgv.Rows[r].Cells[siraColumn].Value).Trim(), out siraNo) || siraNo < minPlu || siraNo > maxPlu) continue;
+                if (siraColumn < 0 || !int.TryParse(Convert.ToString(dgv.Rows[r].Cells[siraColumn].Value).Trim(), out siraNo)) continue;
 
                 List<string> names = new List<string>();
                 List<object> values = new List<object>();

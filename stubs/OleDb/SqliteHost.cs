@@ -113,6 +113,10 @@ namespace RenlaNex.Stubs
             {
                 // Names that start with a digit (01SiraNo) need brackets in SQLite.
                 parts[i] = Regex.Replace(parts[i], @"(?<![\w\[])(?!\d+[eE]\d*\b)(\d+[A-Za-z_]\w*)", "[$1]");
+                // Number fields refuse text that is no number, as Access does (SQLite would keep it,
+                // and then no read of the table would succeed).
+                if (Regex.IsMatch(sql, @"^\s*(CREATE|ALTER)\s", RegexOptions.IgnoreCase))
+                    parts[i] = Regex.Replace(parts[i], @"(\[[^\]]+\]|\w+)\s+(LONG|INTEGER|DOUBLE)\b", "$0 CHECK (typeof($1) IN ('integer', 'real', 'null'))", RegexOptions.IgnoreCase);
                 // Access' autonumber key, and yes/no fields, which Access stores as No when unset.
                 parts[i] = Regex.Replace(parts[i], @"\bCOUNTER\s+PRIMARY\s+KEY\b", "INTEGER PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase);
                 parts[i] = Regex.Replace(parts[i], @"\bYESNO\b", "YESNO NOT NULL DEFAULT 0", RegexOptions.IgnoreCase);

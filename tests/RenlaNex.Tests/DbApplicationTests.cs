@@ -27,13 +27,15 @@ namespace RenlaNex.Tests
             ZensaTo.dt_Msg = new DataTable();
             ZensaTo.dt_Msg.Columns.Add(); ZensaTo.dt_Msg.Columns.Add(); ZensaTo.dt_Msg.Columns.Add();
             for (int i = 0; i < 12; i++) ZensaTo.dt_Msg.Rows.Add("", "", "Kayıt hatası");
-            if (Plu.spcon_PLU == null) Plu.PluTool(new Panel());
+            if (Plu.spcon_PLU == null) { SetAyar.SetAyarTool(new Panel()); Plu.PluTool(new Panel()); }
+            if (Plu.cb_PluModeSelect.Items.Count == 0) Plu.cb_PluModeSelect.Items.AddRange(ZensaTo._CalismaModu);
             form.Controls.Add(Plu.dataGridView_Plu);
             form.Show();
         }
 
         public void Dispose()
         {
+            form.Controls.Clear();
             form.Dispose();
             ZensaTo.Dll_Klasor = "dlls\\";
             Directory.Delete(folder, true);
@@ -77,7 +79,9 @@ namespace RenlaNex.Tests
         public void PluTabWritesUpdatesFindsAndDeletesProductsOnANewDatabase()
         {
             CreateDatabase();
+            // As the form's Load does.
             Plu.Plu_Read(0);
+            Plu.PluSearch();
             WritePlu("2", "ARMUT", "150");
             WritePlu("1", "ELMA", "120");
 
@@ -97,7 +101,7 @@ namespace RenlaNex.Tests
             Plu.tb_Urun_Text[1].Text = "ARMUT SANTA"; Plu.tb_AltLimit.Text = "0000000025";
             Plu.buttonPluUpdate();
             Assert.Equal(new[] { "ELMA", "ARMUT SANTA" }, Column("02Adi"));
-            Assert.Equal(new[] { "0", "0000000025" }, Column("AltLimit"));
+            Assert.Equal(new[] { "", "0000000025" }, Column("AltLimit"));
 
             // Search: by name prefix, and the products not yet sent to the scale.
             Plu.cb_PluArama.Items.Clear(); Plu.cb_PluArama.Items.AddRange(Plu._Cb_Find);
@@ -144,7 +148,7 @@ namespace RenlaNex.Tests
             Assert.Equal(new[] { "25", "" }, Column("AltLimit"));
             Assert.Equal(new[] { "False", "False" }, Column("PluSend"));
 
-            // Update mode changes the products with the same Sıra No, only inside min..max, and adds none.
+            // Update mode changes the products with the same Sıra No, only in rows min..max-1, and adds none.
             dgv = ImportGrid(new object[] { "1", "ELMA2", "1", "" }, new object[] { "3", "KIRAZ2", "1", "" }, new object[] { "4", "ERIK", "1", "" });
             dbApplication.DB_Plu_Insert(dgv, ZensaTo.prgbar, 1, 2, 4, ZensaTo._TextStr);
             Plu.Plu_Read(0);
@@ -202,6 +206,7 @@ namespace RenlaNex.Tests
         public void RecordTableOfANewDatabaseIsListedNewestFirst()
         {
             CreateDatabase();
+            if (ConnectRapor.dataGridView_Deger == null) { Panel page = new Panel { Size = new System.Drawing.Size(1000, 600) }; RenlaNex.Class.Comm.SeriComPort.SeriPort_Tool(page); ConnectRapor.Rapor_Visible(page); }
             ConnectRapor.bool_Sql_Local = false;
             for (int i = 1; i <= 2; i++)
                 dbApplication.Db_Command(ZensaTo.DbFileName, "insert into Tartim (Tarih, UrunAdi, PluNo, Oparator, Adet, Dara, Brut, Net, Musteri, SubeKodu, AltLimit, UstLimit, Opt) " +

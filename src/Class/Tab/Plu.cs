@@ -516,7 +516,7 @@ namespace RenlaNex.Class.Tab
         {
             dataGridView_Plu.CurrentCell.Selected = true;
             // The selected row is shown gray and the active cell red.
-            for (int i = 0; i < dataGridView_Plu.ColumnCount; i++) { dataGridView_Plu.SelectedRows[0].Cells[i].Style.SelectionBackColor = Color.Gray; }
+            for (int i = 0; i < dataGridView_Plu.ColumnCount; i++) { dataGridView_Plu.CurrentRow.Cells[i].Style.SelectionBackColor = Color.Gray; }
             dataGridView_Plu.CurrentCell.Style.SelectionBackColor = Color.Red;
             ZensaTo.bool_PluUpdate = false;
         }
@@ -715,7 +715,7 @@ namespace RenlaNex.Class.Tab
             {
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    using (var stream = File.Open(openFileDialog1.FileName, FileMode.Open, FileAccess.Read))
+                    using (var stream = File.Open(openFileDialog1.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         // Choice of Excel reader. Both expect a sheet named URUNLER whose first
                         // row holds the headers.
@@ -864,7 +864,7 @@ namespace RenlaNex.Class.Tab
 
                 // Each column's combo starts on its own caption, so column 5 shows caption 5. The
                 // index is capped at the last entry.
-                ComboboxIndex.Value = ComboboxIndex.Items[ix < rwcnt - 1 ? ix++ : ix = rwcnt - 1];
+                ComboboxIndex.Value = val[ix < rwcnt - 1 ? ix++ : ix = rwcnt - 1];
             }
         }
         #endregion
