@@ -16,8 +16,8 @@ namespace ADOX
         public object Create(string connectionString)
         {
             OleDbConnection cnn = new OleDbConnection(connectionString);
-            if (File.Exists(cnn.File_)) throw new IOException("Database already exists.");
-            using (SqliteConnection file = new SqliteConnection("Data Source=" + cnn.File_)) { file.Open(); }
+            if (File.Exists(cnn.FilePath)) throw new IOException("Database already exists.");
+            using (SqliteConnection file = new SqliteConnection("Data Source=" + cnn.FilePath)) { file.Open(); }
             cnn.Open();
             return cnn;
         }

@@ -29,7 +29,7 @@ namespace System.Data.OleDb
         public override void Open()
         {
             if (!Excel) base.Open();
-            else if (!File.Exists(File_)) throw new FileNotFoundException("Could not find file '" + Path.GetFullPath(File_) + "'.", File_);
+            else if (!File.Exists(FilePath)) throw new FileNotFoundException("Could not find file '" + Path.GetFullPath(FilePath) + "'.", FilePath);
         }
     }
 
@@ -52,7 +52,7 @@ namespace System.Data.OleDb
             if (!cnn.Excel) return base.Fill(dt);
             string name = Regex.Match(Sql, @"\[([^\]]*)\$\]").Groups[1].Value;
             cnn.Open();
-            using (FileStream stream = File.Open(cnn.File_, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream stream = File.Open(cnn.FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (IExcelDataReader reader = ExcelReaderFactory.CreateReader(stream))
             {
                 DataTable sheet = reader.AsDataSet(new ExcelDataSetConfiguration { ConfigureDataTable = _ => new ExcelDataTableConfiguration { UseHeaderRow = true } }).Tables[name];

@@ -1,7 +1,7 @@
 // Shared part of the stand-ins for the Access (Jet) engine and SQL Server, which don't exist off
 // Windows: the database is a SQLite file, reached through Mono.Data.Sqlite, and the Access/SQL
 // Server SQL that the program gives is turned into SQLite's before it runs. Only the members that
-// Class/dbApplication.cs calls. See System.Data.OleDb and System.Data.SqlClient beside it.
+// Class/dbApplication.cs calls; stubs/OleDb/OleDb.cs and stubs/SqlClient/SqlClient.cs build on it.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,17 +14,17 @@ namespace RenlaNex.Stubs
     public class SqliteHostConnection : IDisposable
     {
         internal SqliteConnection Sqlite;
-        internal readonly string File_;
+        internal readonly string FilePath;
 
-        // The programs's paths use '\' as the folder separator.
+        // The program's paths use '\' as the folder separator.
         protected SqliteHostConnection(string file)
-        { File_ = (file ?? "").Replace('\\', Path.DirectorySeparatorChar); }
+        { FilePath = (file ?? "").Replace('\\', Path.DirectorySeparatorChar); }
 
         /// <summary>Opens the file; like the real engines it does not create a missing one.</summary>
         public virtual void Open()
         {
-            if (!File.Exists(File_)) throw new FileNotFoundException("Could not find file '" + Path.GetFullPath(File_ == "" ? "." : File_) + "'.", File_);
-            Sqlite = new SqliteConnection("Data Source=" + File_ + ";FailIfMissing=True");
+            if (!File.Exists(FilePath)) throw new FileNotFoundException("Could not find file '" + Path.GetFullPath(FilePath == "" ? "." : FilePath) + "'.", FilePath);
+            Sqlite = new SqliteConnection("Data Source=" + FilePath + ";FailIfMissing=True");
             Sqlite.Open();
         }
 
