@@ -16,6 +16,9 @@ namespace RenlaNex.Tests
     {
         readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
         readonly Form form = new Form();
+        readonly System.Windows.Forms.Control gridParent;
+        readonly DataTable msg = ZensaTo.dt_Msg;
+        readonly string records = ZensaTo.tbl_Plu_sql;
 
         public DbApplicationTests()
         {
@@ -29,15 +32,23 @@ namespace RenlaNex.Tests
             for (int i = 0; i < 12; i++) ZensaTo.dt_Msg.Rows.Add("", "", "Kayıt hatası");
             if (Plu.spcon_PLU == null) { SetAyar.SetAyarTool(new Panel()); Plu.PluTool(new Panel()); }
             if (Plu.cb_PluModeSelect.Items.Count == 0) Plu.cb_PluModeSelect.Items.AddRange(ZensaTo._CalismaModu);
+            // As leaving the import screen does, so no import columns stay in the grid.
+            Plu.dataGridView_Plu.DataSource = null;
+            Plu.dataGridView_Plu.Columns.Clear();
+            // The grid is shown on a form of this test while it runs, and given back after.
+            gridParent = Plu.dataGridView_Plu.Parent;
             form.Controls.Add(Plu.dataGridView_Plu);
             form.Show();
         }
 
         public void Dispose()
         {
-            form.Controls.Clear();
+            gridParent.Controls.Add(Plu.dataGridView_Plu);
             form.Dispose();
             ZensaTo.Dll_Klasor = "dlls\\";
+            ZensaTo.dt_Msg = msg;
+            ZensaTo.tbl_Plu_sql = records;
+            ZensaTo.tabMod = 0;
             Directory.Delete(folder, true);
         }
 
