@@ -715,7 +715,7 @@ namespace RenlaNex.Class.Tab
             {
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    using (var stream = File.Open(openFileDialog1.FileName, FileMode.Open, FileAccess.Read))
+                    using (var stream = File.Open(openFileDialog1.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         // Choice of Excel reader. Both expect a sheet named URUNLER whose first
                         // row holds the headers.
@@ -864,7 +864,7 @@ namespace RenlaNex.Class.Tab
 
                 // Each column's combo starts on its own caption, so column 5 shows caption 5. The
                 // index is capped at the last entry.
-                ComboboxIndex.Value = ComboboxIndex.Items[ix < rwcnt - 1 ? ix++ : ix = rwcnt - 1];
+                ComboboxIndex.Value = val[ix < rwcnt - 1 ? ix++ : ix = rwcnt - 1];
             }
         }
         #endregion
