@@ -146,10 +146,6 @@ namespace RenlaNex
             {
                 dY = 14;
 
-                // Data rows are drawn only while column 6 is ticked. With it unticked, the loop
-                // still advances pY and DebugLines, which gives blank pages sized to the row
-                // count.
-                if (Class.RaporAjust.chkb_Rapor[6].Checked)
                 {
                     pX = Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[6].Value);
 
@@ -248,10 +244,9 @@ namespace RenlaNex
                 e.HasMorePages = true;
             }
 
-            // Last-page test: this compares against Rows.Count - 1, so a grid whose final row is
-            // the empty new-row placeholder still counts as finished. The page number is drawn and
-            // HasMorePages is cleared to end the job.
-            if (DebugLines >= Class.Tab.Plu.dataGridView_Plu.Rows.Count - 1)
+            // Last-page test: once every row is drawn, the page number is drawn and HasMorePages
+            // is cleared to end the job.
+            if (DebugLines >= Class.Tab.Plu.dataGridView_Plu.Rows.Count)
             {
                 doc.DrawString(" - " + pageNum + " - ", Thoma8Bold, Brushes.Black, 200, printHight - 10);
                 e.HasMorePages = false;

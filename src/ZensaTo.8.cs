@@ -102,8 +102,7 @@ namespace RenlaNex
 
 				doc.DrawString(_StrRapor[15], Thoma8Bold, Brushes.Black, pX += 110, pY);
 				pY += dY;
-				// The last row of the sum grid is never printed; the record loop skips its last
-				// row the same way.
+				// The last row of the sum grid, which holds the totals, is never printed.
 				for (int s = 0; s < Class.Tab.Rapor.dataGridView_Sum.RowCount - 1; s++)
 				{
 					pX = Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[6].Value.ToString());
@@ -208,7 +207,7 @@ namespace RenlaNex
 
 			// DebugLines is a field, so the next page resumes at the first row not yet printed. A
 			// fresh print must start it at 0.
-			while (DebugLines < Class.Tab.Rapor.dataGridView_Rapor.RowCount - 1)
+			while (DebugLines < Class.Tab.Rapor.dataGridView_Rapor.RowCount)
 			{
 				pX = Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[6].Value.ToString());
 				// The row number is 1-based and zero-padded to three digits: index 6 prints "007".
@@ -247,28 +246,28 @@ namespace RenlaNex
 				}
 				if (Class.RaporAjust.chkb_Rapor[11].Checked && (Class.Tab.Rapor.tabloColonSyisi > 15))
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[15, DebugLines].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[6, DebugLines].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
 					pX += 100;
 				}
 				if (Class.RaporAjust.chkb_Rapor[6].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[6, DebugLines].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 7 : 6, DebugLines].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
 					pX += 100;
 				}
 				pX += 90;
 				if (Class.RaporAjust.chkb_Rapor[7].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[7, DebugLines].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Thoma8, Brushes.Black, pX, pY, formatR);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 8 : 7, DebugLines].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Thoma8, Brushes.Black, pX, pY, formatR);
 					pX += 70;
 				}
 				if (Class.RaporAjust.chkb_Rapor[8].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[8, DebugLines].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Thoma8, Brushes.Black, pX, pY, formatR);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 9 : 8, DebugLines].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Thoma8, Brushes.Black, pX, pY, formatR);
 					pX += 70;
 				}
 				if (Class.RaporAjust.chkb_Rapor[9].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[9, DebugLines].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Thoma8, Brushes.Black, pX, pY, formatR);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 10 : 9, DebugLines].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Thoma8, Brushes.Black, pX, pY, formatR);
 				}
 				pY += dY;
 
@@ -289,7 +288,7 @@ namespace RenlaNex
 				e.HasMorePages = true;
 			}
 			// All rows are done, so this writes the last page number and ends the job.
-			if (DebugLines >= Class.Tab.Rapor.dataGridView_Rapor.RowCount - 1)
+			if (DebugLines >= Class.Tab.Rapor.dataGridView_Rapor.RowCount)
 			{
 				doc.DrawString(" - " + pageNum.ToString() + " - ", Thoma8Bold, Brushes.Black, 200, Height - 20);
 				e.HasMorePages = false;
