@@ -144,7 +144,7 @@ namespace RenlaNex
                     break;
 
                 case 1: //PLU
-                    Tab.Plu.spcon_PLU.Panel2Collapsed = true;
+                    Tab.Plu.spcon_PLU.Panel1Collapsed = false; Tab.Plu.spcon_PLU.Panel2Collapsed = true;
                     bt_Ust_[3].Visible = Tab.Plu.tb_PluLast.Visible = bt_Ust_[8].Visible = false;
                     bt_Ust_[6].Image = bt_Ust_[5].Image = ImageList_Icons.Images[4];
                     bt_Ust_[7].Image = ImageList_Icons.Images[6];
@@ -203,7 +203,7 @@ namespace RenlaNex
                     break;
 
                 case (int)en_TabMod.Plu_Rapor_Ekran: //PLU Rapor
-                    Tab.Plu.spcon_PLU.Panel1Collapsed = true;
+                    Tab.Plu.spcon_PLU.Panel2Collapsed = false; Tab.Plu.spcon_PLU.Panel1Collapsed = true;
                     bt_Ust_[0].Visible = bt_Ust_[1].Visible = bt_Ust_[2].Visible = bt_Ust_[4].Visible = bt_Ust_[5].Visible = bt_Ust_[6].Visible = bt_Ust_[7].Visible = bt_Ust_[8].Visible =
                     bt_Ust_[9].Visible = bt_Ust_[10].Visible = false;
 
@@ -211,7 +211,7 @@ namespace RenlaNex
                     break;
 
                 case (int)en_TabMod.System_Ayarları_Ekran: // SETUP
-                    Tab.SetAyar.splitContainer_System.Panel2Collapsed = true;
+                    Tab.SetAyar.splitContainer_System.Panel1Collapsed = false; Tab.SetAyar.splitContainer_System.Panel2Collapsed = true;
                     bt_Ust_[0].Visible = bt_Ust_[3].Visible = false;
 
                     Tab.SetAyar.bt_Set_ExelAdress.Text = dt_lng.Rows[29][language].ToString().PadRight(18, ' ').Substring(0, 11).Trim();
@@ -233,7 +233,7 @@ namespace RenlaNex
                     break;
 
                 case (int)en_TabMod.Rapor_Ekran:
-                    Tab.SetAyar.splitContainer_System.Panel1Collapsed = true;
+                    Tab.SetAyar.splitContainer_System.Panel2Collapsed = false; Tab.SetAyar.splitContainer_System.Panel1Collapsed = true;
                     bt_Ust_[0].Visible = bt_Ust_[1].Visible = bt_Ust_[2].Visible = bt_Ust_[4].Visible = bt_Ust_[5].Visible = bt_Ust_[6].Visible =
                         bt_Ust_[7].Visible = bt_Ust_[8].Visible = bt_Ust_[9].Visible = bt_Ust_[10].Visible = false;
                     bt_Ust_[3].Text = dt_lng.Rows[154][language].ToString().PadRight(18, ' ').Substring(0, 15).Trim();
@@ -267,7 +267,7 @@ namespace RenlaNex
                     break;
 
                 case (int)en_TabMod.Rapor_Kategori_Ekran:
-                    Tab.Plu.spcon_PLU.Panel2Collapsed = true;
+                    Tab.Plu.spcon_PLU.Panel1Collapsed = false; Tab.Plu.spcon_PLU.Panel2Collapsed = true;
                     bt_Ust_[0].Visible = bt_Ust_[1].Visible = bt_Ust_[2].Visible = bt_Ust_[4].Visible = bt_Ust_[8].Visible = bt_Ust_[9].Visible = false;
 
                     bt_Ust_[3].Text = dt_lng.Rows[153][language].ToString().PadRight(18, ' ').Substring(0, 18).Trim();
@@ -284,7 +284,7 @@ namespace RenlaNex
                     break;
 
                 case (int)en_TabMod.Rapor_Kategori_Ekran_Classic:
-                    Tab.SetAyar.splitContainer_System.Panel2Collapsed = true;
+                    Tab.SetAyar.splitContainer_System.Panel1Collapsed = false; Tab.SetAyar.splitContainer_System.Panel2Collapsed = true;
                     bt_Ust_[0].Visible = bt_Ust_[1].Visible = bt_Ust_[2].Visible = bt_Ust_[4].Visible = bt_Ust_[8].Visible = bt_Ust_[9].Visible = false;
 
                     bt_Ust_[3].Text = dt_lng.Rows[153][language].ToString().PadRight(18, ' ').Substring(0, 18).Trim();
@@ -298,7 +298,7 @@ namespace RenlaNex
                     Tab.SetAyar.splitContainer_System.Panel2.Controls.Add(RaporAjust.grb_Rapor_PluChkb);
                     break;
                 case (int)en_TabMod.Report2_Ekran: // Rapor2 repot tab yazdır butonu gözükmüyor
-                    Tab.Rapor.spcon_RaporYazdirma.Panel2Collapsed = true;
+                    Tab.Rapor.spcon_RaporYazdirma.Panel1Collapsed = false; Tab.Rapor.spcon_RaporYazdirma.Panel2Collapsed = true;
                     bt_Ust_[0].Visible = bt_Ust_[3].Visible = bt_Ust_[6].Visible = bt_Ust_[7].Visible = bt_Ust_[8].Visible = false;
 
                     bt_Ust_[0].Text = dt_lng.Rows[150][language].ToString().PadRight(18, ' ').Substring(0, 18).Trim();
@@ -313,12 +313,12 @@ namespace RenlaNex
                 case (int)en_TabMod.Report2_Ekran_Salter: //REPORT-SALTER
                     bt_Ust_[0].Visible = bt_Ust_[1].Visible = bt_Ust_[2].Visible = bt_Ust_[4].Visible =
                         bt_Ust_[5].Visible = bt_Ust_[6].Visible = bt_Ust_[7].Visible = bt_Ust_[8].Visible = bt_Ust_[9].Visible = bt_Ust_[10].Visible = false;
-                    Tab.Rapor.spcon_RaporYazdirma.Panel1Collapsed = true;
+                    Tab.Rapor.spcon_RaporYazdirma.Panel2Collapsed = false; Tab.Rapor.spcon_RaporYazdirma.Panel1Collapsed = true;
                     bt_Ust_[3].Text = dt_lng.Rows[154][language].ToString().PadRight(18, ' ').Substring(0, 15).Trim();
 
                     break;
                 case (int)en_TabMod.Rapor_Yazdirma_Ekran_Classic: //Rapor2 YAZDIR
-                    Tab.Rapor.spcon_RaporYazdirma.Panel2Collapsed = true;
+                    Tab.Rapor.spcon_RaporYazdirma.Panel1Collapsed = false; Tab.Rapor.spcon_RaporYazdirma.Panel2Collapsed = true;
                     bt_Ust_[0].Visible = bt_Ust_[1].Visible = bt_Ust_[2].Visible = bt_Ust_[4].Visible = bt_Ust_[8].Visible = bt_Ust_[9].Visible = false;
 
                     bt_Ust_[3].Text = dt_lng.Rows[153][language].ToString().PadRight(18, ' ').Substring(0, 18).Trim();
