@@ -6,6 +6,9 @@
 // for landscape; Mono knows no hard margins of a printer. On a printer's page (not the preview),
 // libgdiplus places and sizes text in points while the page unit is 1/100 inch, so text came out
 // 100/72 too large and too far out; the report pages draw only text, so such a page is scaled by 72/100.
+// Mono's print preview leaves its preview controller on the document, where .NET puts the old one
+// back: a Print after a preview drew into the preview again and reached no printer. A job started
+// with the controller of the last preview gets a standard controller.
 extern alias FrameworkDrawing;
 using System.Reflection;
 
@@ -13,6 +16,21 @@ namespace System.Drawing.Printing
 {
     class PrintDocument : FrameworkDrawing::System.Drawing.Printing.PrintDocument
     {
+        private PrintController onizleme;
+
+        protected override void OnBeginPrint(PrintEventArgs e)
+        {
+            if (PrintController == onizleme)
+                PrintController = new StandardPrintController();
+            base.OnBeginPrint(e);
+        }
+
+        protected override void OnEndPrint(PrintEventArgs e)
+        {
+            base.OnEndPrint(e);
+            onizleme = PrintController.IsPreview ? PrintController : null;
+        }
+
         protected override void OnQueryPageSettings(QueryPageSettingsEventArgs e)
         {
             base.OnQueryPageSettings(e);
