@@ -16,6 +16,8 @@ namespace RenlaNex.Tests
     public class RaporAjustTests : IDisposable
     {
         private readonly IniReadWrite programIni = Fonksiyon.IniRead;
+        private readonly int tabMod = ZensaTo.tabMod;
+        private readonly TextBox kgBirim = ConnectRapor.tb_kgBirim;
 
         public RaporAjustTests()
         {
@@ -28,6 +30,8 @@ namespace RenlaNex.Tests
         public void Dispose()
         {
             Fonksiyon.IniRead = programIni;
+            ZensaTo.tabMod = tabMod;
+            ConnectRapor.tb_kgBirim = kgBirim;
         }
 
         [Fact]
@@ -67,23 +71,35 @@ namespace RenlaNex.Tests
         [Fact]
         public void PluListPageLeavesOutAColumnTurnedOff()
         {
+            // The PLU grid is shared with the other test classes: it is given back as it was.
             var grid = Plu.dataGridView_Plu;
+            var yeniSatir = grid.AllowUserToAddRows;
+            grid.DataSource = null;
             grid.Columns.Clear();
-            grid.AllowUserToAddRows = false;
-            for (var c = 0; c < 13; c++) grid.Columns.Add("c" + c, "c" + c);
-            grid.Rows.Add("1", "7", "ELMA AMASYA", "G12", "KOD4711", "TR", "10", "1450", "1.000", "01", "02", "L99", "");
-            RaporAjust.toolInitilation("_Plu");
+            try
+            {
+                grid.AllowUserToAddRows = false;
+                for (var c = 0; c < 13; c++) grid.Columns.Add("c" + c, "c" + c);
+                grid.Rows.Add("1", "7", "ELMA AMASYA", "G12", "KOD4711", "TR", "10", "1450", "1.000", "01", "02", "L99", "");
+                RaporAjust.toolInitilation("_Plu");
 
-            var hepsi = Sayfa(13);
-            Assert.True(Var(hepsi, "ELMA AMASYA"));
-            Assert.True(Var(hepsi, "KOD4711"));
+                var hepsi = Sayfa(13);
+                Assert.True(Var(hepsi, "ELMA AMASYA"));
+                Assert.True(Var(hepsi, "KOD4711"));
 
-            RaporAjust.chkb_Rapor[1].Checked = false;
-            RaporAjust.chkb_Rapor[6].Checked = false;
-            var eksik = Sayfa(13);
-            Assert.False(Var(eksik, "ELMA AMASYA"));
-            Assert.False(Var(eksik, "1450"));
-            Assert.True(Var(eksik, "KOD4711"));
+                RaporAjust.chkb_Rapor[1].Checked = false;
+                RaporAjust.chkb_Rapor[6].Checked = false;
+                var eksik = Sayfa(13);
+                Assert.False(Var(eksik, "ELMA AMASYA"));
+                Assert.False(Var(eksik, "1450"));
+                Assert.True(Var(eksik, "KOD4711"));
+            }
+            finally
+            {
+                grid.Rows.Clear();
+                grid.Columns.Clear();
+                grid.AllowUserToAddRows = yeniSatir;
+            }
         }
 
         [Fact]
