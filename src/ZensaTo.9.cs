@@ -221,10 +221,10 @@ public enum en_Mode : int
         {
             DP301 = 0,
             DP401 = 1,
-            ST_GS = 2,
-            SH_AH = 3,
-            DP301_Adet = 4,
-            DP401_Adet = 5,
+            DP301_SH_AH = 2,
+            DP401_SH_AH = 3,
+            ST_GS = 4,
+            SH_AH = 5,
             MobileScaleTwin = 6,
             MobileScale = 7
         }

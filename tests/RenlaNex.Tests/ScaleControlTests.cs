@@ -1,0 +1,187 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using RenlaNex.Class;
+using RenlaNex.Class.Comm;
+using RenlaNex.Class.Scale;
+using RenlaNex.Class.Tab;
+using Xunit;
+
+namespace RenlaNex.Tests
+{
+    public class ScaleControlTests
+    {
+        static readonly object kilit = new object();
+        static bool kurulu;
+
+        // The connection tab's controls, as Rapor_Visible builds them inside the port tab's split panels.
+        public ScaleControlTests()
+        {
+            lock (kilit)
+            {
+                if (!kurulu)
+                {
+                    SeriComPort.spcon_Rp_Connect_LR = new SplitContainer();
+                    SeriComPort.spcon_Rp_Connect_LT_LR = new SplitContainer();
+                    SeriComPort.spcon_Rp_Connect_LB_LR = new SplitContainer();
+                    SeriComPort.spcon_Rp_Connect_L_TB = new SplitContainer();
+                    ZensaTo.bt_Ust_[2] = new Button();
+                    ZensaTo.bt_Ust_[3] = new Button();
+                    ConnectRapor.Rapor_Visible(null);
+                    kurulu = true;
+                }
+            }
+            ConnectRapor.SorguPause = false;
+            ConnectRapor.chkb_Limit.Checked = false;
+            ConnectRapor.chkb_TableRecord.Checked = false;
+            ConnectRapor.tb_TareIn.Text = "0";
+            ZensaTo.dt_PluIn = Urunler();
+            Plu.pluSel = 0;
+        }
+
+        static DataTable Urunler()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Plu_Id", typeof(int));
+            dt.Columns.Add("01SiraNo", typeof(int));
+            dt.Columns.Add("02Adi");
+            dt.Columns.Add("AltLimit");
+            dt.Columns.Add("UstLimit");
+            dt.Rows.Add(1, 7, "ELMA", "10", "20");
+            return dt;
+        }
+
+        static string[] Oku(ScaleControl.en_IndicatorName model, string frame)
+        {
+            ConnectRapor.cb_ScaleModel.SelectedIndex = (int)model;
+            ScaleControl.gosterge(frame);
+            return ScaleControl.parcala;
+        }
+
+        static string Alan(string[] p, ZensaTo.en_recData f) { return p[(int)f]; }
+
+        [Fact]
+        public void FramesOfEachModelGiveNetTareAndStability()
+        {
+            string[] p = Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,GS,+    123.5,T=   12.0,kg\r\n");
+            Assert.Equal("123.5", Alan(p, ZensaTo.en_recData.brut));
+            Assert.Equal("12.0", Alan(p, ZensaTo.en_recData.tara));
+            Assert.Equal("111.5", Alan(p, ZensaTo.en_recData.net1));
+            Assert.True(ScaleControl.bool_unStable);
+            Assert.Equal("0.0", ScaleControl.pointer);
+            Assert.Equal("111.5", ConnectRapor.lb_Gosterge_Net.Text);
+            Assert.Equal("123.5\n12.0", ConnectRapor.lb_Gosterge_BrutTare_Decimal.Text);
+            Assert.Equal("001 :ELMA", ConnectRapor.lb_Gosterge_PluName.Text);
+
+            // A net frame while the weight moves; the reading may not be recorded.
+            p = Oku(ScaleControl.en_IndicatorName.DP401, "US,NT,-      5.25,T=    1.00,kg\r\n");
+            Assert.Equal("-5.25", Alan(p, ZensaTo.en_recData.net1));
+            Assert.Equal("-4.25", Alan(p, ZensaTo.en_recData.brut));
+            Assert.False(ScaleControl.bool_unStable);
+
+            // The test weight of the picture click.
+            p = Oku(ScaleControl.en_IndicatorName.SH_AH, "SH AH  1234.55kg\r\n");
+            Assert.Equal("1234.55", Alan(p, ZensaTo.en_recData.net1));
+            Assert.Equal("0.00", Alan(p, ZensaTo.en_recData.tara));
+            Assert.True(ScaleControl.bool_unStable);
+            Assert.Equal("0.00", ScaleControl.pointer);
+
+            // The twin scale's frames are net of the preset tare.
+            ConnectRapor.tb_TareIn.Text = "2.5";
+            p = Oku(ScaleControl.en_IndicatorName.MobileScaleTwin, "SH AH   100.00kg");
+            Assert.Equal("100.00", Alan(p, ZensaTo.en_recData.net1));
+            Assert.Equal("2.50", Alan(p, ZensaTo.en_recData.tara));
+            Assert.Equal("102.50", Alan(p, ZensaTo.en_recData.brut));
+
+            // A DP record line: digits without the point, decimals in poi1.
+            p = Oku(ScaleControl.en_IndicatorName.DP301, "12,10:15:30,13.12.2025,ARMUT,9,L01,Ali,0000012345,0000000345,0000012000,3,0,2,0,H,Firma,0000010.000,0000011.000,S1\r\n");
+            Assert.Equal("0000012.345", Alan(p, ZensaTo.en_recData.brut));
+            Assert.Equal("0000000.345", Alan(p, ZensaTo.en_recData.tara));
+            Assert.Equal("0000012.000", Alan(p, ZensaTo.en_recData.net1));
+            Assert.Equal("ARMUT", Alan(p, ZensaTo.en_recData.plu1));
+            Assert.True(ScaleControl.bool_unStable);
+            Assert.Equal("0.000", ScaleControl.pointer);
+            Assert.Equal(Color.Red, ConnectRapor.lb_Gosterge_Net.BackColor);
+
+            // A frame of another layout than the model's is not taken, and a paused indicator keeps its text.
+            ConnectRapor.SorguPause = true;
+            p = Oku(ScaleControl.en_IndicatorName.ST_GS, "SH AH     1.00kg");
+            Assert.Equal("ARMUT", Alan(p, ZensaTo.en_recData.plu1));
+            p = Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,GS,+      1.0,T=    0.0,kg");
+            Assert.Equal("1.0", Alan(p, ZensaTo.en_recData.net1));
+            Assert.Equal("12.000", ConnectRapor.lb_Gosterge_Net.Text);
+        }
+
+        [Fact]
+        public void AReadingOutsideTheProductsLimitsIsFlagged()
+        {
+            ConnectRapor.chkb_Limit.Checked = true;
+            string[] p = Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,GS,+     25.0,T=    0.0,kg");
+            Assert.Equal("H", Alan(p, ZensaTo.en_recData.opt1));
+            Assert.Equal(Color.Red, ConnectRapor.lb_Gosterge_Net.BackColor);
+            Assert.Equal("20.0\n10.0", ConnectRapor.lb_Gosterge_Limit_Dec.Text);
+
+            p = Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,GS,+      9.5,T=    0.0,kg");
+            Assert.Equal("L", Alan(p, ZensaTo.en_recData.opt1));
+            Assert.Equal(Color.Yellow, ConnectRapor.lb_Gosterge_Net.BackColor);
+
+            p = Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,GS,+     15.0,T=    0.0,kg");
+            Assert.Equal("N", Alan(p, ZensaTo.en_recData.opt1));
+
+            // "Limitsiz": no limit check.
+            ConnectRapor.chkb_Limit.Checked = false;
+            p = Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,GS,+     25.0,T=    0.0,kg");
+            Assert.Equal("N", Alan(p, ZensaTo.en_recData.opt1));
+
+            // A grid row shown on the indicator is checked against the product of its PLU number.
+            ConnectRapor.chkb_Limit.Checked = true;
+            ConnectRapor.lb_Gosterge_Net.Text = "21.0";
+            ScaleControl.Question_Control_BotTopLimit("7");
+            Assert.Equal(Color.Red, ConnectRapor.lb_Gosterge_Net.BackColor);
+            Assert.Equal("ELMA", ConnectRapor.lb_Gosterge_Limit_PluName.Text);
+        }
+
+        [Fact]
+        public void ARecordedReadingAppearsInTheRecordTable()
+        {
+            string klasor = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(klasor, "dlls"));
+            string eski = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(klasor);
+            try
+            {
+                ZensaTo.DbFileName = "Test.mdb";
+                ZensaTo.tbl_Plu_sql = "Tartim";
+                ConnectRapor.bool_Sql_Local = false;
+                dbApplication.dbCreat(Path.Combine(klasor, "dlls", ZensaTo.DbFileName));
+                dbApplication.TableCreate("ilk", ZensaTo.DbFileName);
+
+                ConnectRapor.chkb_Limit.Checked = true;
+                Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,GS,+     25.0,T=    1.5,kg");
+                ScaleControl.SqlWrite(ScaleControl.parcala, true);
+
+                // A DP record line goes into the table by itself with "Kayıt Yap".
+                ConnectRapor.chkb_TableRecord.Checked = true;
+                Oku(ScaleControl.en_IndicatorName.DP401, "12,10:15:30,13.12.2025,ARMUT,9,L01,Ali,0000012345,0000000345,0000012000,3,0,2,0,L,Firma,0000010.000,0000011.000,S1");
+
+                DataTable dt = ConnectRapor.dt_serial;
+                Assert.Equal(2, dt.Rows.Count);
+                DataRow r = dt.Rows[1];
+                Assert.Equal("ELMA", r["UrunAdi"]);
+                Assert.Equal(7, Convert.ToInt32(r["PluNo"]));
+                Assert.Equal(23.5, Convert.ToDouble(r["Net"]));
+                Assert.Equal(1.5, Convert.ToDouble(r["Dara"]));
+                Assert.Equal("1,0,0,0,H", r["Opt"]);
+                r = dt.Rows[0];
+                Assert.Equal("ARMUT", r["UrunAdi"]);
+                Assert.Equal("Ali", r["Oparator"]);
+                Assert.Equal(12.0, Convert.ToDouble(r["Net"]));
+                Assert.Equal(new DateTime(2025, 12, 13, 10, 15, 30), Convert.ToDateTime(r["Tarih"]));
+                Assert.Equal("3,0,2,0,L", r["Opt"]);
+            }
+            finally { Directory.SetCurrentDirectory(eski); }
+        }
+    }
+}
