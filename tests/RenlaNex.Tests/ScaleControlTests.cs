@@ -148,7 +148,8 @@ namespace RenlaNex.Tests
         {
             string klasor = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(Path.Combine(klasor, "dlls"));
-            string eski = Directory.GetCurrentDirectory();
+            string eski = Directory.GetCurrentDirectory(), dbEski = ZensaTo.DbFileName, tabloEski = ZensaTo.tbl_Plu_sql;
+            bool sqlEski = ConnectRapor.bool_Sql_Local;
             Directory.SetCurrentDirectory(klasor);
             try
             {
@@ -181,7 +182,13 @@ namespace RenlaNex.Tests
                 Assert.Equal(new DateTime(2025, 12, 13, 10, 15, 30), Convert.ToDateTime(r["Tarih"]));
                 Assert.Equal("3,0,2,0,L", r["Opt"]);
             }
-            finally { Directory.SetCurrentDirectory(eski); }
+            finally
+            {
+                Directory.SetCurrentDirectory(eski);
+                ZensaTo.DbFileName = dbEski;
+                ZensaTo.tbl_Plu_sql = tabloEski;
+                ConnectRapor.bool_Sql_Local = sqlEski;
+            }
         }
     }
 }
