@@ -98,7 +98,7 @@ namespace RenlaNex.Class.Tab
             // Setting the index here, before the handler is attached, means the tare-button
             // visibility is not applied at startup.
             cb_ScaleModel.SelectedIndex = 1;
-            cb_ScaleModel.MouseClick += Cb_ScaleModel_MouseClick;
+            cb_ScaleModel.Click += (s, e) => Cb_ScaleModel_MouseClick(s, null);
             cb_ScaleModel.SelectedIndexChanged += Cb_ScaleModel_SelectedIndexChanged;
 
 
