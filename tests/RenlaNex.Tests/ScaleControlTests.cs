@@ -148,7 +148,7 @@ namespace RenlaNex.Tests
         {
             string klasor = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(Path.Combine(klasor, "dlls"));
-            string eski = Directory.GetCurrentDirectory(), dbEski = ZensaTo.DbFileName, tabloEski = ZensaTo.tbl_Plu_sql;
+            string eski = Directory.GetCurrentDirectory(), dbEski = ZensaTo.DbFileName, tabloEski = ZensaTo.tbl_Plu_sql, katalogEski = dbApplication.Sql_Catalog;
             bool sqlEski = ConnectRapor.bool_Sql_Local;
             Directory.SetCurrentDirectory(klasor);
             try
@@ -181,6 +181,16 @@ namespace RenlaNex.Tests
                 Assert.Equal(12.0, Convert.ToDouble(r["Net"]));
                 Assert.Equal(new DateTime(2025, 12, 13, 10, 15, 30), Convert.ToDateTime(r["Tarih"]));
                 Assert.Equal("3,0,2,0,L", r["Opt"]);
+
+                // The same on SQL Server (its stand-in keeps the catalog as dlls/<catalog>.db).
+                ConnectRapor.bool_Sql_Local = true;
+                dbApplication.Sql_Catalog = "Kantar";
+                File.Copy(Path.Combine(klasor, "dlls", ZensaTo.DbFileName), Path.Combine(klasor, "dlls", "Kantar.db"));
+                Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,NT,+     14.0,T=    2.0,kg");
+                ScaleControl.SqlWrite(ScaleControl.parcala, true);
+                Assert.Equal(3, ConnectRapor.dt_serial.Rows.Count);
+                Assert.Equal(16.0, Convert.ToDouble(ConnectRapor.dt_serial.Rows[0]["Brut"]));
+                Assert.Equal(2.0, ScaleControl.daraAgirlik);
             }
             finally
             {
@@ -188,6 +198,7 @@ namespace RenlaNex.Tests
                 ZensaTo.DbFileName = dbEski;
                 ZensaTo.tbl_Plu_sql = tabloEski;
                 ConnectRapor.bool_Sql_Local = sqlEski;
+                dbApplication.Sql_Catalog = katalogEski;
             }
         }
     }
