@@ -46,13 +46,15 @@ namespace RenlaNex.Class
         static void Hata(string errMsg)
         { if (errMsg != "") Mesajlar.Msg_Mükerrer(errMsg); }
 
-        public static void Db_Command(string dbFileName, string sql, string errMsg)
+        /// <summary>Runs a command on dlls\&lt;dbFileName&gt;; values fill its ? marks in order.</summary>
+        public static void Db_Command(string dbFileName, string sql, string errMsg, params object[] values)
         {
             try
             {
                 using (OleDbConnection cnn = new OleDbConnection(Mdb_Connect(dbFileName)))
                 using (OleDbCommand cmd = new OleDbCommand(sql, cnn))
                 {
+                    for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
                     cnn.Open();
                     cmd.ExecuteNonQuery();
                 }
@@ -60,13 +62,15 @@ namespace RenlaNex.Class
             catch (Exception) { Hata(errMsg); }
         }
 
-        public static void Sql_Command(string sql, string errMsg)
+        /// <summary>Runs a command on SQL Server; values fill its @p0, @p1 ... in order.</summary>
+        public static void Sql_Command(string sql, string errMsg, params object[] values)
         {
             try
             {
                 using (SqlConnection cnn = new SqlConnection(Sql_Connect()))
                 using (SqlCommand cmd = new SqlCommand(sql, cnn))
                 {
+                    for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
                     cnn.Open();
                     cmd.ExecuteNonQuery();
                 }
@@ -175,8 +179,8 @@ namespace RenlaNex.Class
                     for (int i = 1; i < 21; i++) sql += ", " + Mdb_Plu_Columns[i] + " TEXT(255)";
                     using (OleDbCommand cmd = new OleDbCommand(sql + ", PluSend YESNO, PluMode INTEGER, AltLimit VARCHAR(10), UstLimit VARCHAR(10))", cnn)) { cmd.ExecuteNonQuery(); }
                     if (ZensaTo.tbl_Plu_sql != "")
-                        using (OleDbCommand cmd = new OleDbCommand("CREATE TABLE " + ZensaTo.tbl_Plu_sql + " (Id COUNTER PRIMARY KEY, Tarih DATETIME, UrunAdi TEXT(255), PluNo LONG, Oparator TEXT(255), Adet LONG, " +
-                            "Dara DOUBLE, Brut DOUBLE, Net DOUBLE, Musteri TEXT(255), SubeKodu TEXT(255), AltLimit DOUBLE, UstLimit DOUBLE, Opt TEXT(20))", cnn)) { cmd.ExecuteNonQuery(); }
+                        using (OleDbCommand cmd = new OleDbCommand("CREATE TABLE " + ZensaTo.tbl_Plu_sql + " (Id COUNTER PRIMARY KEY, Tarih DATETIME, UrunAdi TEXT(255), PluNo LONG, LotNo TEXT(255), Oparator TEXT(255), " +
+                            "Brut DOUBLE, Dara DOUBLE, Net DOUBLE, Musteri TEXT(255), SubeKodu TEXT(255), AltLimit DOUBLE, UstLimit DOUBLE, Opt TEXT(20))", cnn)) { cmd.ExecuteNonQuery(); }
                 }
             }
             catch (Exception ex) { Mesajlar.Msg_Mükerrer(ex.Message); }

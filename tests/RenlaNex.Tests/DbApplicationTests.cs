@@ -220,8 +220,8 @@ namespace RenlaNex.Tests
             if (ConnectRapor.dataGridView_Deger == null) { Panel page = new Panel { Size = new System.Drawing.Size(1000, 600) }; RenlaNex.Class.Comm.SeriComPort.SeriPort_Tool(page); ConnectRapor.Rapor_Visible(page); }
             ConnectRapor.bool_Sql_Local = false;
             for (int i = 1; i <= 2; i++)
-                dbApplication.Db_Command(ZensaTo.DbFileName, "insert into Tartim (Tarih, UrunAdi, PluNo, Oparator, Adet, Dara, Brut, Net, Musteri, SubeKodu, AltLimit, UstLimit, Opt) " +
-                    "values ('2026-12-13 10:0" + i + ":00', 'ELMA', 1, 'Ali', 1, 0.5, 1.5, 1, 'M', '01', 0, 0, '2-0-0000N')", "");
+                dbApplication.Db_Command(ZensaTo.DbFileName, "insert into Tartim (Tarih, UrunAdi, PluNo, LotNo, Oparator, Brut, Dara, Net, Musteri, SubeKodu, AltLimit, UstLimit, Opt) " +
+                    "values ('2026-12-13 10:0" + i + ":00', 'ELMA', 1, '0042', 'Ali', 1.5, 0.5, 1, 'M', '01', 0, 0, '2-0-0000N')", "");
             ConnectRapor.ToplamTablo();
             Assert.Equal(2, ConnectRapor.dt_serial.Rows.Count);
             Assert.Equal(14, ConnectRapor.dt_serial.Columns.Count);

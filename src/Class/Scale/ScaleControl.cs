@@ -1,8 +1,6 @@
 using RenlaNex.Class.Tab;
 using System;
 using System.Data;
-using System.Data.OleDb;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -215,10 +213,10 @@ namespace RenlaNex.Class.Scale
                 tarih,
                 data[(int)ZensaTo.en_recData.plu1] ?? "",
                 Fonksiyon.OnlyNumber(data[(int)ZensaTo.en_recData.Pcod] ?? ""),
+                data[(int)ZensaTo.en_recData.dend] ?? "",
                 data[(int)ZensaTo.en_recData.oprt] ?? "",
-                1,
-                (double)Sayi(data[(int)ZensaTo.en_recData.tara]),
                 (double)Sayi(data[(int)ZensaTo.en_recData.brut]),
+                (double)Sayi(data[(int)ZensaTo.en_recData.tara]),
                 (double)Sayi(data[(int)ZensaTo.en_recData.net1]),
                 data[(int)ZensaTo.en_recData.must] ?? "",
                 data[(int)ZensaTo.en_recData.Ccod] ?? "",
@@ -226,32 +224,12 @@ namespace RenlaNex.Class.Scale
                 (double)Sayi(data[(int)ZensaTo.en_recData.TLim]),
                 string.Join(",", data, (int)ZensaTo.en_recData.poi1, 5)
             };
-            string sql = "insert into " + ZensaTo.tbl_Plu_sql + " (Tarih, UrunAdi, PluNo, Oparator, Adet, Dara, Brut, Net, Musteri, SubeKodu, AltLimit, UstLimit, Opt) values ";
-            try
-            {
-                // The same connections as dbApplication's readers; the values go in as parameters.
-                if (ConnectRapor.bool_Sql_Local)
-                {
-                    using (SqlConnection cnn = new SqlConnection("Data Source=" + dbApplication.Sql_Source + ";Initial Catalog=" + dbApplication.Sql_Catalog + ";User ID=" + dbApplication.Sql_UserId + ";Password=" + dbApplication.Sql_Psw))
-                    using (SqlCommand cmd = new SqlCommand(sql + "(@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12)", cnn))
-                    {
-                        for (int i = 0; i < deger.Length; i++) cmd.Parameters.AddWithValue("@p" + i, deger[i]);
-                        cnn.Open();
-                        cmd.ExecuteNonQuery();
-                    }
-                }
-                else
-                {
-                    using (OleDbConnection cnn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + ZensaTo.Dll_Klasor + ZensaTo.DbFileName + ";Jet OLEDB:Database Password=" + ZensaTo.DbPass))
-                    using (OleDbCommand cmd = new OleDbCommand(sql + "(?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", cnn))
-                    {
-                        for (int i = 0; i < deger.Length; i++) cmd.Parameters.AddWithValue("@p" + i, deger[i]);
-                        cnn.Open();
-                        cmd.ExecuteNonQuery();
-                    }
-                }
-            }
-            catch (Exception E) { MessageBox.Show("Kayıt hatalı : " + E.Message); return; }
+            // The record table's columns in the order of en_recData (and of ConnectRapor's grid).
+            string sql = "insert into " + ZensaTo.tbl_Plu_sql + " (Tarih, UrunAdi, PluNo, LotNo, Oparator, Brut, Dara, Net, Musteri, SubeKodu, AltLimit, UstLimit, Opt) values ";
+            if (ConnectRapor.bool_Sql_Local)
+                dbApplication.Sql_Command(sql + "(@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12)", "Kayıt hatalı", deger);
+            else
+                dbApplication.Db_Command(ZensaTo.DbFileName, sql + "(?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", "Kayıt hatalı", deger);
 
             if (tabloYenile) ConnectRapor.ToplamTablo();
         }
