@@ -72,7 +72,8 @@ namespace RenlaNex.Tests
             Pump(() => ZensaTo.PortMod == 0 && !SeriComPort.comport.IsOpen);
             Assert.Equal(sent, File.ReadAllBytes("Buffer.txt"));
             dialogs.Stop();
-            form.Dispose();
+            // Hidden, not disposed: the tabs' controls are static and the other test classes use them.
+            form.Hide();
         }
     }
 }
