@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the scale indicator stand-in (Program.cs here) and then the program beside it; when the
 # program closes, the stand-in stops too. Build the program first (cd src && dotnet build); it runs with
-# libwinpath.so and libptyioctl.so (the pty's modem lines for Mono's SerialPort) preloaded.
+# the stand-ins of stubs/ (libptyioctl.so: the pty's modem lines for Mono's SerialPort) as the top start.sh.
 #   bash stubs/device/start.sh serial [/dev/ttyUSB9]  a socat pty pair; the program opens the first end
 #                                                    (choose it as its COM port), the stand-in the other
 #   bash stubs/device/start.sh tcp-server 9301        the stand-in listens on 127.0.0.1:9301 (program as client)
@@ -38,6 +38,6 @@ exec 3<> "$files.in"
 dotnet "$here/bin/out/ScaleIndicator.dll" "${args[@]}" --folder "$files" <&3 > "$files.log" 2>&1 &
 pids+=($!)
 cd "$exe"
-export LD_PRELOAD="$PWD/libwinpath.so $PWD/libptyioctl.so" MONO_IOMAP=all
+export LD_PRELOAD="$PWD/libwinpath.so $PWD/libptyioctl.so" MONO_IOMAP=all FONTCONFIG_FILE="$here/../fonts/fonts.conf"
 if [ -n "$DISPLAY" ]; then mono RenlaNex.exe
 else xvfb-run -a -s '-screen 0 1280x1024x24' mono RenlaNex.exe; fi
