@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the scale indicator stand-in (Program.cs here) and then the program beside it; when the
-# program closes, the stand-in stops too. Build the program first (cd src && dotnet build); it runs with
-# the stand-ins of stubs/ (libptyioctl.so: the pty's modem lines for Mono's SerialPort) as the top start.sh.
+# program closes, the stand-in stops too. The program runs through the top start.sh (builds it, preloads
+# the stand-ins of stubs/, libptyioctl.so among them: the pty's modem lines for Mono's SerialPort).
 #   bash stubs/device/start.sh serial [/dev/ttyUSB9]  a socat pty pair; the program opens the first end
 #                                                    (choose it as its COM port), the stand-in the other
 #   bash stubs/device/start.sh tcp-server 9301        the stand-in listens on 127.0.0.1:9301 (program as client)
@@ -12,7 +12,6 @@
 #        [--folder DIR] [--format ST|SH] [--weight KG], and a number typed into it sets the load.
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
-exe=$here/../../src/bin/Debug/net48
 files=${DEVICE_FILES:-/tmp/scale-indicator}
 dotnet build "$here/ScaleIndicator.csproj" -o "$here/bin/out" -nologo -v q > /dev/null
 pids=()
@@ -37,7 +36,4 @@ esac
 exec 3<> "$files.in"
 dotnet "$here/bin/out/ScaleIndicator.dll" "${args[@]}" --folder "$files" <&3 > "$files.log" 2>&1 &
 pids+=($!)
-cd "$exe"
-export LD_PRELOAD="$PWD/libwinpath.so $PWD/libptyioctl.so" MONO_IOMAP=all FONTCONFIG_FILE="$here/../fonts/fonts.conf"
-if [ -n "$DISPLAY" ]; then mono RenlaNex.exe
-else xvfb-run -a -s '-screen 0 1280x1024x24' mono RenlaNex.exe; fi
+bash "$here/../../start.sh"
