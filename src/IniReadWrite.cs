@@ -55,7 +55,7 @@ namespace RenlaNex
                     if (string.Equals(KeyOf(l), key, StringComparison.OrdinalIgnoreCase))
                     {
                         lines[i] = key + "=" + value;
-                        File.WriteAllLines(path, lines, Encoding.UTF8);
+                        File.WriteAllLines(path, lines, new UTF8Encoding(false));
                         return;
                     }
                 }
@@ -69,7 +69,7 @@ namespace RenlaNex
             var folder = Path.GetDirectoryName(path);
             if (!string.IsNullOrEmpty(folder))
                 Directory.CreateDirectory(folder);
-            File.WriteAllLines(path, lines, Encoding.UTF8);
+            File.WriteAllLines(path, lines, new UTF8Encoding(false));
         }
 
         private static string KeyOf(string line)
