@@ -215,18 +215,12 @@ public enum en_Mode : int
         }
 
         /// <summary>
-        /// Indicator models in the order of ScaleControl.en_IndicatorName (cb_ScaleModel's items).
+        /// The indicator models the top buttons tell apart, by their place in cb_ScaleModel
+        /// (ScaleControl.en_IndicatorName).
         /// </summary>
         public enum en_ScaleModels : int
         {
-            DP301 = 0,
-            DP401 = 1,
-            DP301_SH_AH = 2,
-            DP401_SH_AH = 3,
-            ST_GS = 4,
-            SH_AH = 5,
-            MobileScaleTwin = 6,
-            MobileScale = 7
+            MobileScaleTwin = Class.Scale.ScaleControl.en_IndicatorName.MobileScaleTwin
         }
 
         /// <summary>

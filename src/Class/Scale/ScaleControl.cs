@@ -16,7 +16,7 @@ namespace RenlaNex.Class.Scale
     {
         /// <summary>
         /// The models listed in cb_ScaleModel, by position ('_' shows as a space); ZensaTo.en_ScaleModels
-        /// keeps the same order. DP301/DP401 also send record lines (fields in the order of
+        /// names MobileScaleTwin from here. DP301/DP401 also send record lines (fields in the order of
         /// ZensaTo.en_recData); the name part after the device tells the layout of its weight frames:
         /// none = "ST,GS,+    123.5,T=   12.0,kg", SH_AH = "SH AH  1234.55kg". The mobile scales send
         /// SH AH frames; MobileScaleTwin takes its preset tare from tb_TareIn.
