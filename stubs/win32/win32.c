@@ -56,6 +56,38 @@ void *CreateRoundRectRgn(int left, int top, int right, int bottom, int wEllipse,
 
 #define WM_CLOSE 0x0010
 
+/* Xlib's error handler is one for the whole process, and Mono's is installed. A window that
+ * closes while this library walks the tree raises BadWindow on this library's own connection:
+ * such errors are dropped here, the others still go to Mono's handler. */
+static Display *walking;
+static XErrorHandler mono_handler;
+
+static int on_error(Display *d, XErrorEvent *e)
+{
+    if (d == walking || !mono_handler)
+        return 0;
+    return mono_handler(d, e);
+}
+
+static Display *open_display(void)
+{
+    Display *d = XOpenDisplay(NULL);
+    if (d && !mono_handler) {
+        mono_handler = XSetErrorHandler(on_error);
+        if (mono_handler == on_error)
+            mono_handler = NULL;
+    }
+    walking = d;
+    return d;
+}
+
+static void close_display(Display *d)
+{
+    XSync(d, False);
+    walking = NULL;
+    XCloseDisplay(d);
+}
+
 static int title_is(Display *d, Window w, const char *title)
 {
     Atom utf8 = XInternAtom(d, "UTF8_STRING", False);
@@ -98,10 +130,10 @@ void *FindWindow(const char *className, const char *windowName)
     Display *d;
     Window w = 0;
     (void)className;
-    if (!windowName || !*windowName || !(d = XOpenDisplay(NULL)))
+    if (!windowName || !*windowName || !(d = open_display()))
         return NULL;
     w = find_titled(d, DefaultRootWindow(d), windowName);
-    XCloseDisplay(d);
+    close_display(d);
     return (void *)(uintptr_t)w;
 }
 
@@ -111,7 +143,7 @@ void *SendMessage(void *hwnd, unsigned int msg, void *wParam, void *lParam)
     XEvent ev;
     (void)wParam;
     (void)lParam;
-    if (msg != WM_CLOSE || !hwnd || !(d = XOpenDisplay(NULL)))
+    if (msg != WM_CLOSE || !hwnd || !(d = open_display()))
         return NULL;
     memset(&ev, 0, sizeof ev);
     ev.xclient.type = ClientMessage;
@@ -121,8 +153,7 @@ void *SendMessage(void *hwnd, unsigned int msg, void *wParam, void *lParam)
     ev.xclient.data.l[0] = XInternAtom(d, "WM_DELETE_WINDOW", False);
     ev.xclient.data.l[1] = CurrentTime;
     XSendEvent(d, ev.xclient.window, False, NoEventMask, &ev);
-    XFlush(d);
-    XCloseDisplay(d);
+    close_display(d);
     return NULL;
 }
 
