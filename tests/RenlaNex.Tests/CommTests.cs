@@ -6,9 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Windows.Forms;
 using RenlaNex.Class.Comm;
-using RenlaNex.Class.Tab;
 using Xunit;
 
 namespace RenlaNex.Tests
@@ -16,22 +14,19 @@ namespace RenlaNex.Tests
     /// <summary>
     /// The connection tab's TCP side against a peer on 127.0.0.1 that answers as the device does.
     /// </summary>
+    [Collection("Program")]
     public class CommTests : IDisposable
     {
         readonly Peer peer = new Peer();
         readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        readonly string klasor = ZensaTo.Klasor_Label;
 
+        // Connected as a client from the connection tab, in TCP mode.
         public CommTests()
         {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            var tab = new TabPage { Size = new System.Drawing.Size(918, 571) };
-            SeriComPort.SeriPort_Tool(tab);
-            PortControl.PortTool(tab);
-            ConnectRapor.lb_CihazAdi = new Label();
+            TheProgram.Tab(4);
             Directory.CreateDirectory(folder);
             ZensaTo.Klasor_Label = folder;
-            ZensaTo.BufByte = 128;
-            ZensaTo.PortMod = 0;
             PortControl.chb_Seri_TCP_Haberlesme.Checked = false;
             PortControl.chb_ServerClient.Checked = false;
             PortControl.tb_IpName.Text = "127.0.0.1";
@@ -45,15 +40,13 @@ namespace RenlaNex.Tests
             if (PortControl.TCP_portOpen) PortControl.PortSlot_Click();
             peer.Stop();
             File.Delete(folder + "\\L1.bin");
+            ZensaTo.Klasor_Label = klasor;
+            ZensaTo.PortMod = 0;
+            SeriComPort.chkb_ComportDataYonlendir.Checked = SeriComPort.chkb_TerminalGoster.Checked = false;
+            TheProgram.Tab(0);
         }
 
-        static void Pump(Func<bool> done)
-        {
-            var end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
-        }
-
-        [Fact]
+        [ProgramFact]
         public void TcpSendDeliversTheWholeFileInChunksAndTcpReadBringsItBack()
         {
             byte[] label = Enumerable.Range(0, 1000).Select(i => (byte)('A' + i % 26)).ToArray();
@@ -66,13 +59,12 @@ namespace RenlaNex.Tests
             Assert.Equal(0, ZensaTo.PortMod);
 
             File.Delete("Buffer.txt");
-            ZensaTo.tabMod = (int)ZensaTo.en_TabMod.Connect_Ekran;
             PortControl.TCP_Read("L1.bin");
-            Pump(() => ZensaTo.PortMod == 0);
+            TheProgram.Pump(() => ZensaTo.PortMod == 0);
             Assert.Equal(label, File.ReadAllBytes("Buffer.txt"));
         }
 
-        [Fact]
+        [ProgramFact]
         public void ReplyIsSeenByASenderWaitingOnTheUiThread()
         {
             // OnePluSend_TCP sleeps on the UI thread after "f_close" and then reads the reply from
@@ -86,19 +78,20 @@ namespace RenlaNex.Tests
             Assert.Equal(-1, string.Compare("f_close ok", PortControl.lstV_Clients.Items[PortControl.selPort].SubItems[2].Text));
         }
 
-        [Fact]
+        [ProgramFact]
         public void WeightFrameSplitOverTwoPacketsReachesTheTerminalWhole()
         {
             SeriComPort.chkb_ComportDataYonlendir.Checked = true;
             SeriComPort.chkb_TerminalGoster.Checked = true;
+            SeriComPort.rtb_Ekran.Clear();
             peer.Send("ST,GS,+    12");
             Thread.Sleep(20);
             peer.Send("3.5,T=   12.0,kg\r\n");
-            Pump(() => SeriComPort.rtb_Ekran.Text.Contains("kg"));
+            TheProgram.Pump(() => SeriComPort.rtb_Ekran.Text.Contains("kg"));
             Assert.Equal("ST,GS,+    123.5,T=   12.0,kg", SeriComPort.rtb_Ekran.Text.Trim());
         }
 
-        [Fact]
+        [ProgramFact]
         public void ClosedPortsSendNothingAndDoNotThrow()
         {
             // ConnectRapor sends weighing commands without looking at the port first.

@@ -12,43 +12,28 @@ using Xunit;
 namespace RenlaNex.Tests
 {
     /// <summary>dbApplication through the PLU tab's code, on a database made in a temporary folder.</summary>
+    [Collection("Program")]
     public class DbApplicationTests : IDisposable
     {
         readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
-        readonly Form form = new Form();
-        readonly System.Windows.Forms.Control gridParent;
-        readonly DataTable msg = ZensaTo.dt_Msg;
-        readonly string records = ZensaTo.tbl_Plu_sql;
+        readonly string dlls = ZensaTo.Dll_Klasor, db = ZensaTo.DbFileName;
 
+        // On the PLU tab, with the database folder pointed at a new one; the program's own is
+        // listed again after.
         public DbApplicationTests()
         {
             Directory.CreateDirectory(folder);
             ZensaTo.Dll_Klasor = folder;
             ZensaTo.DbFileName = "PLU.mdb";
-            ZensaTo.tbl_Plu_sql = "Tartim";
-            ZensaTo.tabMod = 1;
-            ZensaTo.dt_Msg = new DataTable();
-            ZensaTo.dt_Msg.Columns.Add(); ZensaTo.dt_Msg.Columns.Add(); ZensaTo.dt_Msg.Columns.Add();
-            for (int i = 0; i < 12; i++) ZensaTo.dt_Msg.Rows.Add("", "", "Kayıt hatası");
-            if (Plu.spcon_PLU == null) { SetAyar.SetAyarTool(new Panel()); Plu.PluTool(new Panel()); }
-            if (Plu.cb_PluModeSelect.Items.Count == 0) Plu.cb_PluModeSelect.Items.AddRange(ZensaTo._CalismaModu);
-            // As leaving the import screen does, so no import columns stay in the grid.
-            Plu.dataGridView_Plu.DataSource = null;
-            Plu.dataGridView_Plu.Columns.Clear();
-            // The grid is shown on a form of this test while it runs, and given back after.
-            gridParent = Plu.dataGridView_Plu.Parent;
-            form.Controls.Add(Plu.dataGridView_Plu);
-            form.Show();
+            TheProgram.Tab(1);
         }
 
         public void Dispose()
         {
-            gridParent.Controls.Add(Plu.dataGridView_Plu);
-            form.Dispose();
-            ZensaTo.Dll_Klasor = "dlls\\";
-            ZensaTo.dt_Msg = msg;
-            ZensaTo.tbl_Plu_sql = records;
-            ZensaTo.tabMod = 0;
+            ZensaTo.Dll_Klasor = dlls;
+            ZensaTo.DbFileName = db;
+            Plu.Plu_Read(0);
+            TheProgram.Tab(0);
             Directory.Delete(folder, true);
         }
 
@@ -74,19 +59,7 @@ namespace RenlaNex.Tests
             return values;
         }
 
-        /// <summary>Runs act and counts the program's message boxes it opens, closing each.</summary>
-        static int MessageBoxesShown(Action act)
-        {
-            int shown = 0;
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Text == ZensaTo.MesajBaslik) { shown++; f.Close(); break; } };
-            timer.Start();
-            act();
-            timer.Dispose();
-            return shown;
-        }
-
-        [Fact]
+        [ProgramFact]
         public void PluTabWritesUpdatesFindsAndDeletesProductsOnANewDatabase()
         {
             CreateDatabase();
@@ -115,7 +88,6 @@ namespace RenlaNex.Tests
             Assert.Equal(new[] { "", "0000000025" }, Column("AltLimit"));
 
             // Search: by name prefix, and the products not yet sent to the scale.
-            Plu.cb_PluArama.Items.Clear(); Plu.cb_PluArama.Items.AddRange(Plu._Cb_Find);
             Plu.tb_SearchPlu.Text = "ARM"; Plu.cb_PluArama.SelectedIndex = 1;
             Assert.Equal(1, ZensaTo.dt_PluIn.DefaultView.Count);
             Plu.cb_PluArama.SelectedIndex = 6;
@@ -146,7 +118,7 @@ namespace RenlaNex.Tests
             return dgv;
         }
 
-        [Fact]
+        [ProgramFact]
         public void PluImportInsertsThenUpdatesBySiraNoWithinTheRange()
         {
             CreateDatabase();
@@ -166,7 +138,7 @@ namespace RenlaNex.Tests
             Assert.Equal(new[] { "ELMA", "KIRAZ2" }, Column("02Adi"));
         }
 
-        [Fact]
+        [ProgramFact]
         public void ExcelSheetIsReadByNameWithItsFirstRowAsColumnNames()
         {
             string file = folder + "Plu.xlsx";
@@ -185,7 +157,7 @@ namespace RenlaNex.Tests
 
             // A missing sheet or file gives an empty table and, with a message, shows it.
             Assert.Equal(0, dbApplication.DataTable_Read_Excel(file, "Select * From [Language$]", "").Columns.Count);
-            Assert.Equal(1, MessageBoxesShown(() => dbApplication.DataTable_Read_Excel(folder + "yok.xls", "Select * From [Mesaj$]", "Mesajlar Tablosu bulunmadı.")));
+            Assert.Equal(1, TheProgram.MessageBoxes(() => dbApplication.DataTable_Read_Excel(folder + "yok.xls", "Select * From [Mesaj$]", "Mesajlar Tablosu bulunmadı.")));
         }
 
         static void AddSheet(WorkbookPart book, uint id, string name, params string[][] rows)
@@ -202,23 +174,21 @@ namespace RenlaNex.Tests
             book.Workbook.Sheets.Append(new Sheet { Id = book.GetIdOfPart(part), SheetId = id, Name = name });
         }
 
-        [Fact]
+        [ProgramFact]
         public void MissingDatabaseIsReportedAndNotCreated()
         {
             ZensaTo.DbFileName = "yok.mdb";
-            Assert.Equal(1, MessageBoxesShown(() => dbApplication.Db_Command(ZensaTo.DbFileName, "delete from PLU_01", "Silme işlemi hatalı")));
-            Assert.Equal(0, MessageBoxesShown(() => dbApplication.Db_Command(ZensaTo.DbFileName, "ALTER TABLE PLU_01 ADD PluMode integer", "")));
+            Assert.Equal(1, TheProgram.MessageBoxes(() => dbApplication.Db_Command(ZensaTo.DbFileName, "delete from PLU_01", "Silme işlemi hatalı")));
+            Assert.Equal(0, TheProgram.MessageBoxes(() => dbApplication.Db_Command(ZensaTo.DbFileName, "ALTER TABLE PLU_01 ADD PluMode integer", "")));
             DataTable dt = dbApplication.DataTable_Read("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + folder + "yok.mdb;Jet OLEDB:Database Password=" + ZensaTo.DbPass, "Select * from PLU_01");
             Assert.Equal(0, dt.Rows.Count);
             Assert.False(File.Exists(folder + "yok.mdb"));
         }
 
-        [Fact]
+        [ProgramFact]
         public void RecordTableOfANewDatabaseIsListedNewestFirst()
         {
             CreateDatabase();
-            if (ConnectRapor.dataGridView_Deger == null) { Panel page = new Panel { Size = new System.Drawing.Size(1000, 600) }; RenlaNex.Class.Comm.SeriComPort.SeriPort_Tool(page); ConnectRapor.Rapor_Visible(page); }
-            ConnectRapor.bool_Sql_Local = false;
             for (int i = 1; i <= 2; i++)
                 dbApplication.Db_Command(ZensaTo.DbFileName, "insert into Tartim (Tarih, UrunAdi, PluNo, LotNo, Oparator, Brut, Dara, Net, Musteri, SubeKodu, AltLimit, UstLimit, Opt) " +
                     "values ('2026-12-13 10:0" + i + ":00', 'ELMA', 1, '0042', 'Ali', 1.5, 0.5, 1, 'M', '01', 0, 0, '2-0-0000N')", "");

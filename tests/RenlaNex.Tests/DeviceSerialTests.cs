@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using RenlaNex.Class.Comm;
 using Xunit;
@@ -14,16 +13,18 @@ namespace RenlaNex.Tests
     /// (stubs/device) at the other end of a socat pty pair. Mono opens the pty only with
     /// libptyioctl.so preloaded, as tests/run.sh does.
     /// </summary>
+    [Collection("Program")]
     public class DeviceSerialTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         readonly Process socat, device;
+        readonly string klasor = ZensaTo.Klasor_Label;
 
         public DeviceSerialTests()
         {
             Directory.CreateDirectory(dir + "/device");
             socat = Process.Start("socat", $"pty,link={dir}/ttyUSB9,raw,echo=0 pty,link={dir}/device.pty,raw,echo=0");
-            Pump(() => File.Exists(dir + "/ttyUSB9") && File.Exists(dir + "/device.pty"));
+            TheProgram.Pump(() => File.Exists(dir + "/ttyUSB9") && File.Exists(dir + "/device.pty"));
             device = Process.Start(new ProcessStartInfo("dotnet", $"device/ScaleIndicator.dll --serial {dir}/device.pty --folder {dir}/device")
             { UseShellExecute = false, RedirectStandardOutput = true });
             device.BeginOutputReadLine();
@@ -34,15 +35,12 @@ namespace RenlaNex.Tests
             device.Kill();
             socat.Kill();
             Directory.Delete(dir, true);
+            ZensaTo.Klasor_Label = klasor;
+            PortControl.chb_Seri_TCP_Haberlesme.Checked = false;
+            TheProgram.Tab(0);
         }
 
-        static void Pump(Func<bool> done)
-        {
-            var end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
-        }
-
-        [Fact]
+        [ProgramFact]
         public void SettingsSentOverTheSerialLineReplaceTheDevicesFileAndReadBackIdentical()
         {
             // The device already holds a settings file, so the program asks before overwriting it.
@@ -55,13 +53,11 @@ namespace RenlaNex.Tests
                     f.AcceptButton?.PerformClick();
             };
             dialogs.Start();
-            var form = new ZensaTo();
-            form.Show();
             Directory.CreateDirectory(ZensaTo.Klasor_Label = dir + "/label");
             SeriComPort.cb_Comport.Text = dir + "/ttyUSB9";
             SeriComPort.cb_Baudrade.Text = "115200";
             PortControl.chb_Seri_TCP_Haberlesme.Checked = true;
-            form.tabControl1.SelectedIndex = 2;
+            TheProgram.Tab(2);
 
             ZensaTo.bt_Ust_[5].PerformClick();
             byte[] sent = File.ReadAllBytes(ZensaTo.Klasor_Label + "\\system.txt");
@@ -69,11 +65,9 @@ namespace RenlaNex.Tests
 
             File.Delete("Buffer.txt");
             ZensaTo.bt_Ust_[4].PerformClick();
-            Pump(() => ZensaTo.PortMod == 0 && !SeriComPort.comport.IsOpen);
+            TheProgram.Pump(() => ZensaTo.PortMod == 0 && !SeriComPort.comport.IsOpen);
             Assert.Equal(sent, File.ReadAllBytes("Buffer.txt"));
             dialogs.Stop();
-            // Hidden, not disposed: the tabs' controls are static and the other test classes use them.
-            form.Hide();
         }
     }
 }

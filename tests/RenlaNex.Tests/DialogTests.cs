@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -9,59 +8,29 @@ using Xunit;
 
 namespace RenlaNex.Tests
 {
+    [Collection("Program")]
     public class DialogTests : IDisposable
     {
-        static readonly string[] PluColumns = { "Plu_Id", "01SiraNo", "02Adi", "04Group", "05Code", "06Origin", "07Life", "08Price",
-            "12BirimAgirlik", "03BArForm", "11EtikForm", "10LotNo", "13Aciklama1", "14Aciklama2", "15Aciklama3", "16Aciklama4",
-            "17Aciklama5", "18Aciklama6", "19Aciklama7", "20Aciklama8", "21Aciklama9", "22Aciklama10", "PluSend", "PluMode", "AltLimit", "UstLimit" };
-
-        static Form pluForm;
-
-        // The PLU tab as ZensaTo's constructor builds it (Plu.PluTool on a tab page of the shown
-        // form), listing dt_PluIn (PLU_01's layout, as Plu_Read leaves it) as Load's PluSearch
-        // does; then the import screen (bt7 on the PLU tab, tabMod 21).
-        static void PluTab(params object[][] rows)
+        // The PLU tab lists dt_PluIn (PLU_01's layout, as Plu_Read leaves it) as Load's PluSearch
+        // does; then bt7 opens the import screen (tabMod 21).
+        static void PluTab(params object[] row)
         {
-            if (pluForm == null)
-            {
-                pluForm = new Form();
-                var tabs = new TabControl();
-                var page = new TabPage();
-                var setPage = new TabPage();
-                tabs.TabPages.Add(page);
-                tabs.TabPages.Add(setPage);
-                pluForm.Controls.Add(tabs);
-                // SetAyar's boxes too: the PLU boxes' TextChanged handler counts them.
-                SetAyar.SetAyarTool(setPage);
-                Plu.PluTool(page);
-                pluForm.Show();
-            }
-            ZensaTo.dt_PluIn = new DataTable();
-            foreach (var c in PluColumns)
-                ZensaTo.dt_PluIn.Columns.Add(c);
-            foreach (var r in rows)
-                ZensaTo.dt_PluIn.Rows.Add(r);
-            ZensaTo.tabMod = 1;
+            TheProgram.Tab(1);
+            Plu.Plu_Read(0);
+            if (row.Length > 0) ZensaTo.dt_PluIn.Rows.Add(row);
             Plu.PluSearch();
-            ZensaTo.tabMod = 21;
+            ZensaTo.bt_Ust_[7].PerformClick();
         }
 
-        public void Dispose() { ZensaTo.tabMod = 0; }
-
-        // DatagridAl ends with a message box; this closes it from the box's own modal loop.
-        static void CloseMessageBoxes(Action act)
+        // Leaves the import screen with its exit button, which lists the products again.
+        public void Dispose()
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.Text == ZensaTo.MesajBaslik) { f.Close(); break; }
-            };
-            timer.Start();
-            try { act(); } finally { timer.Dispose(); }
+            if (ZensaTo.tabMod != 21) return;
+            ZensaTo.bt_Ust_[10].PerformClick();
+            TheProgram.Tab(0);
         }
 
-        [Fact]
+        [ProgramFact]
         public void TextFileCutAtTheChosenPositionsFillsTheImportGrid()
         {
             PluTab();
@@ -77,7 +46,7 @@ namespace RenlaNex.Tests
                 TextAyikla._Text_Location[6, 0] = 18; TextAyikla._Text_Location[6, 1] = 6;
                 TextAyikla._Text_Location[4, 0] = 25; TextAyikla._Text_Location[4, 1] = 2;
 
-                CloseMessageBoxes(() => Plu.DatagridAl(path, true));
+                TheProgram.MessageBoxes(() => Plu.DatagridAl(path, true));
 
                 var g = Plu.dataGridView_Plu;
                 Assert.IsType<DataGridViewComboBoxCell>(g.Rows[0].Cells[0]);
@@ -101,7 +70,7 @@ namespace RenlaNex.Tests
             return v;
         }
 
-        [Fact]
+        [ProgramFact]
         public void DeviceLineWrittenByPluDoldurReadsBackThroughTheFixedLayout()
         {
             object[] plu = { "7", "42", "KIYMA", "3", "869000000012", "TURKIYE", "5", "12990", "125", "2", "17", "1230",
@@ -111,7 +80,7 @@ namespace RenlaNex.Tests
             File.WriteAllText(path, Plu.Plu_Doldur(0, Plu.dataGridView_Plu) + "\n", Encoding.GetEncoding("windows-1254"));
             try
             {
-                CloseMessageBoxes(() => Plu.DatagridAl(path, false));
+                TheProgram.MessageBoxes(() => Plu.DatagridAl(path, false));
 
                 var g = Plu.dataGridView_Plu;
                 for (int i = 0; i < 21; i++)
@@ -123,7 +92,7 @@ namespace RenlaNex.Tests
             finally { File.Delete(path); }
         }
 
-        [Fact]
+        [ProgramFact]
         public void OperatorSavesThePasswordEncodedAndReadsItBack()
         {
             var ini = Fonksiyon.IniRead;

@@ -3,6 +3,7 @@ using Xunit;
 
 namespace RenlaNex.Tests
 {
+    [Collection("Program")]
     public class IniReadWriteTests
     {
         [Fact]

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Windows.Forms;
 using RenlaNex.Class.Tab;
 using Xunit;
 
@@ -9,12 +8,13 @@ namespace RenlaNex.Tests
     /// The label-element editor reads its captions and variable names from dlls\Language.xls
     /// (sheet LControl) in the chosen language column.
     /// </summary>
+    [Collection("Program")]
     public class LanguageTests
     {
-        [Fact]
+        [ProgramFact]
         public void ElementEditorOpensInEveryLanguageAndKeepsTheVariableNamesDistinct()
         {
-            csLabel.cdLabelTool(new TabPage());
+            int language = ZensaTo.language, mode = ZensaTo.cb_DP_Mod.SelectedIndex;
             var ean13 = csLabel._diziAra("@034", 5, 0);
             int[] columns = { 1, 2 };
             var productName = new string[3];
@@ -22,8 +22,6 @@ namespace RenlaNex.Tests
                 foreach (int column in columns)
                 {
                     ZensaTo.language = column;
-                    ZensaTo.cb_DP_Mod.Items.Clear();
-                    ZensaTo.cb_DP_Mod.Items.AddRange(new object[] { "DP301", "DP401" });
                     ZensaTo.cb_DP_Mod.SelectedIndex = dpMode;
                     var form = FormControl.formControl = new FormControl { Name = "FormControl" };
                     try
@@ -44,7 +42,8 @@ namespace RenlaNex.Tests
                         form.Close();
                     }
                 }
-            ZensaTo.language = 1;
+            ZensaTo.language = language;
+            ZensaTo.cb_DP_Mod.SelectedIndex = mode;
             Assert.NotEqual(productName[1], productName[2]);
         }
     }

@@ -4,13 +4,12 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Windows.Forms;
-using RenlaNex.Class.Comm;
 using RenlaNex.Class.Tab;
 using Xunit;
 
 namespace RenlaNex.Tests
 {
+    [Collection("Program")]
     public class PictureTests
     {
         static readonly Encoding Tr = Encoding.GetEncoding("windows-1254");
@@ -33,19 +32,13 @@ namespace RenlaNex.Tests
             return bmp;
         }
 
-        [Fact]
+        [ProgramFact]
         public void LabelWithQrBoxAndLogoSavedByTheDesignerCarriesTheirTsplCommands()
         {
             var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             string klasor = ZensaTo.Klasor_Label;
             ZensaTo.Klasor_Label = dir;
-            if (SeriComPort.chkb_ComportDataYonlendir == null) SeriComPort.chkb_ComportDataYonlendir = new CheckBox();
-            var form = new Form { Size = new Size(1200, 800) };
-            csLabel.cdLabelTool(form);
-            form.Show();
-            csLabel.dmUd_Label_Rotate.SelectedIndex = 0;   // as ZensaTo's start-up sets it from the INI
-            foreach (string mode in ZensaTo._CalismaModu) csLabel.cb_CalismaModu.Items.Add(mode);   // as Text_Language does
 
             // A label file as the designer writes it: the QR code holds variable @001, then a box
             // and a logo with its DOWNLOAD bitmap.
@@ -76,7 +69,6 @@ namespace RenlaNex.Tests
             csLabel.tb_Sirano.Text = "3";
             csLabel.buttonLabelWrite();
             CheckSaved(File.ReadAllBytes(Path.Combine(dir, "RP80VI_003.bin")));
-            form.Dispose();
             ZensaTo.Klasor_Label = klasor;
         }
 
@@ -126,7 +118,7 @@ namespace RenlaNex.Tests
             Assert.Equal("LMQH"[ecc].ToString(), result.ResultMetadata[ZXing.ResultMetadataType.ERROR_CORRECTION_LEVEL].ToString());
         }
 
-        [Fact]
+        [ProgramFact]
         public void WeightDisplayFontComesFromTheEmbeddedSevenSegmentFileAndDrawsEvenAtSizeZero()
         {
             Font big = Picture.GetCustomFont(Properties.Resources._7segment, 54, FontStyle.Regular);

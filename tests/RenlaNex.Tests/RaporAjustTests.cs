@@ -5,36 +5,31 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.Runtime.Serialization;
-using System.Windows.Forms;
 using RenlaNex.Class;
 using RenlaNex.Class.Tab;
 using Xunit;
 
 namespace RenlaNex.Tests
 {
+    [Collection("Program")]
     public class RaporAjustTests : IDisposable
     {
         private readonly IniReadWrite programIni = Fonksiyon.IniRead;
-        private readonly int tabMod = ZensaTo.tabMod;
-        private readonly TextBox kgBirim = ConnectRapor.tb_kgBirim;
 
+        // On the report tab, with a settings file of the test's own.
         public RaporAjustTests()
         {
             Fonksiyon.IniRead = new IniReadWrite(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "LoginSetting.ini"));
-            RaporAjust.PluAjustTool(null);
-            if (Rapor.dataGridView_Rapor == null)
-                Rapor.RaporTool(new Panel());
+            TheProgram.Tab(3);
         }
 
         public void Dispose()
         {
             Fonksiyon.IniRead = programIni;
-            ZensaTo.tabMod = tabMod;
-            ConnectRapor.tb_kgBirim = kgBirim;
+            TheProgram.Tab(0);
         }
 
-        [Fact]
+        [ProgramFact]
         public void SavedLayoutComesBackThroughTheIniForItsOwnReportAndRaporlaReadsIt()
         {
             RaporAjust.toolInitilation("_Rapor");
@@ -68,7 +63,7 @@ namespace RenlaNex.Tests
             Assert.Equal(ZensaTo._TextStr[3], RaporAjust.chkb_Rapor[3].Text);
         }
 
-        [Fact]
+        [ProgramFact]
         public void PluListPageLeavesOutAColumnTurnedOff()
         {
             // The PLU grid is shared with the other test classes: it is given back as it was.
@@ -96,13 +91,13 @@ namespace RenlaNex.Tests
             }
             finally
             {
-                grid.Rows.Clear();
                 grid.Columns.Clear();
                 grid.AllowUserToAddRows = yeniSatir;
+                Plu.Plu_Read(0);
             }
         }
 
-        [Fact]
+        [ProgramFact]
         public void WeighingReportPageFollowsTheSavedColumnsAndTheCustomerColumnsPlace()
         {
             // A device report of 16 fields: the customer (field 15) moves to grid column 6.
@@ -111,11 +106,7 @@ namespace RenlaNex.Tests
                 "1,10:15:00,05/03/2024,ELMA,KOD4711,L01,AHMET,0000012500,0000000500,0000012000,3,0,3,0,0,MIGROS",
                 "2,10:16:00,05/03/2024,ARMUT,KOD4712,L01,AHMET,0000010500,0000000500,0000010000,3,0,3,0,0,MIGROS" },
                 System.Text.Encoding.GetEncoding("windows-1254"));
-            Rapor.cb_RaporTipi.Items.Clear();
-            Rapor.cb_RaporTipi.Items.Add(ZensaTo._StrRapor[3]);
             Rapor.dt_Rapor = Rapor.ConvertToDataTable(file, 14, ZensaTo._StrRapor);
-            ConnectRapor.tb_kgBirim = new TextBox();
-            new Form().Controls.Add(Rapor.spcon_RaporYazdirma.Parent);
 
             RaporAjust.toolInitilation("_Rapor");
             foreach (var c in RaporAjust.chkb_RaporAvaraj) c.Checked = false;
@@ -130,19 +121,13 @@ namespace RenlaNex.Tests
             Assert.False(Var(page, " - MIGROS"));
         }
 
-        /// <summary>Draws page 1 of report tabMod through ZensaTo's own PrintPage handler.</summary>
+        /// <summary>Draws page 1 of report tabMod through the program's own PrintPage handler.</summary>
         private static Bitmap Sayfa(int tabMod)
         {
-            var form = (ZensaTo)FormatterServices.GetUninitializedObject(typeof(ZensaTo));
-            GC.SuppressFinalize(form);
-            Alan(form, "Thoma11Bold", new Font("Tahoma", 11, FontStyle.Bold));
-            Alan(form, "Thoma8", new Font("Tahoma", 8, FontStyle.Regular));
-            Alan(form, "Thoma8Bold", new Font("Tahoma", 8, FontStyle.Bold));
-            Alan(form, "formatR", new StringFormat(StringFormatFlags.DirectionRightToLeft));
-            Alan(form, "AciklamaAdet", new int[10]);
-            Alan(form, "pageNum", 1);
-            Alan(form, "DebugLines", 0);
-
+            var form = TheProgram.Form;
+            typeof(ZensaTo).GetField("pageNum", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 1);
+            typeof(ZensaTo).GetField("DebugLines", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 0);
+            int eski = ZensaTo.tabMod;
             ZensaTo.tabMod = tabMod;
             var page = new Bitmap(827, 1169, PixelFormat.Format32bppArgb);
             using (var g = Graphics.FromImage(page))
@@ -154,13 +139,9 @@ namespace RenlaNex.Tests
                 var e = new PrintPageEventArgs(g, new Rectangle(100, 100, 627, 969), new Rectangle(0, 0, 827, 1169), settings);
                 typeof(ZensaTo).GetMethod("printDocument_Rapor_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, e });
             }
+            ZensaTo.tabMod = eski;
             if (Environment.GetEnvironmentVariable("RAPOR_PNG") != null) page.Save("/tmp/page_" + tabMod + "_" + DateTime.Now.Ticks + ".png");
             return page;
-        }
-
-        private static void Alan(object o, string name, object value)
-        {
-            typeof(ZensaTo).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
         }
 
         /// <summary>

@@ -2,43 +2,41 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
 using RenlaNex.Class;
-using RenlaNex.Class.Comm;
 using RenlaNex.Class.Scale;
 using RenlaNex.Class.Tab;
 using Xunit;
 
 namespace RenlaNex.Tests
 {
-    public class ScaleControlTests
+    [Collection("Program")]
+    public class ScaleControlTests : IDisposable
     {
-        static readonly object kilit = new object();
-        static bool kurulu;
+        readonly DataTable urunler = ZensaTo.dt_PluIn;
+        readonly int model = ConnectRapor.cb_ScaleModel.SelectedIndex;
+        readonly bool pause = ConnectRapor.SorguPause;
 
-        // The connection tab's controls, as Rapor_Visible builds them inside the port tab's split panels.
+        // The connection tab's indicator with live readings, one product listed, no limit check and
+        // no automatic records; the program's own settings come back after.
         public ScaleControlTests()
         {
-            lock (kilit)
-            {
-                if (!kurulu)
-                {
-                    SeriComPort.spcon_Rp_Connect_LR = new SplitContainer();
-                    SeriComPort.spcon_Rp_Connect_LT_LR = new SplitContainer();
-                    SeriComPort.spcon_Rp_Connect_LB_LR = new SplitContainer();
-                    SeriComPort.spcon_Rp_Connect_L_TB = new SplitContainer();
-                    ZensaTo.bt_Ust_[2] = new Button();
-                    ZensaTo.bt_Ust_[3] = new Button();
-                    ConnectRapor.Rapor_Visible(null);
-                    kurulu = true;
-                }
-            }
+            TheProgram.Tab(4);
             ConnectRapor.SorguPause = false;
             ConnectRapor.chkb_Limit.Checked = false;
             ConnectRapor.chkb_TableRecord.Checked = false;
             ConnectRapor.tb_TareIn.Text = "0";
             ZensaTo.dt_PluIn = Urunler();
             Plu.pluSel = 0;
+        }
+
+        public void Dispose()
+        {
+            ZensaTo.dt_PluIn = urunler;
+            ConnectRapor.cb_ScaleModel.SelectedIndex = model;
+            ConnectRapor.SorguPause = pause;
+            ConnectRapor.chkb_Limit.Checked = ConnectRapor.chkb_TableRecord.Checked = false;
+            ConnectRapor.tb_TareIn.Text = "0";
+            TheProgram.Tab(0);
         }
 
         static DataTable Urunler()
@@ -62,7 +60,7 @@ namespace RenlaNex.Tests
 
         static string Alan(string[] p, ZensaTo.en_recData f) { return p[(int)f]; }
 
-        [Fact]
+        [ProgramFact]
         public void FramesOfEachModelGiveNetTareAndStability()
         {
             string[] p = Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,GS,+    123.5,T=   12.0,kg\r\n");
@@ -114,7 +112,7 @@ namespace RenlaNex.Tests
             Assert.Equal("12.000", ConnectRapor.lb_Gosterge_Net.Text);
         }
 
-        [Fact]
+        [ProgramFact]
         public void AReadingOutsideTheProductsLimitsIsFlagged()
         {
             ConnectRapor.chkb_Limit.Checked = true;
@@ -143,22 +141,14 @@ namespace RenlaNex.Tests
             Assert.Equal("ELMA", ConnectRapor.lb_Gosterge_Limit_PluName.Text);
         }
 
-        [Fact]
+        [ProgramFact]
         public void ARecordedReadingAppearsInTheRecordTable()
         {
-            string klasor = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(klasor, "dlls"));
-            string eski = Directory.GetCurrentDirectory(), dbEski = ZensaTo.DbFileName, tabloEski = ZensaTo.tbl_Plu_sql, katalogEski = dbApplication.Sql_Catalog;
+            // Into the program's record table, emptied again after.
+            string katalogEski = dbApplication.Sql_Catalog;
             bool sqlEski = ConnectRapor.bool_Sql_Local;
-            Directory.SetCurrentDirectory(klasor);
             try
             {
-                ZensaTo.DbFileName = "Test.mdb";
-                ZensaTo.tbl_Plu_sql = "Tartim";
-                ConnectRapor.bool_Sql_Local = false;
-                dbApplication.dbCreat(Path.Combine(klasor, "dlls", ZensaTo.DbFileName));
-                dbApplication.TableCreate("ilk", ZensaTo.DbFileName);
-
                 ConnectRapor.chkb_Limit.Checked = true;
                 Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,GS,+     25.0,T=    1.5,kg");
                 ScaleControl.SqlWrite(ScaleControl.parcala, true);
@@ -185,7 +175,7 @@ namespace RenlaNex.Tests
                 // The same on SQL Server (its stand-in keeps the catalog as dlls/<catalog>.db).
                 ConnectRapor.bool_Sql_Local = true;
                 dbApplication.Sql_Catalog = "Kantar";
-                File.Copy(Path.Combine(klasor, "dlls", ZensaTo.DbFileName), Path.Combine(klasor, "dlls", "Kantar.db"));
+                File.Copy("dlls/" + ZensaTo.DbFileName, "dlls/Kantar.db");
                 Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,NT,+     14.0,T=    2.0,kg");
                 ScaleControl.SqlWrite(ScaleControl.parcala, true);
                 Assert.Equal(3, ConnectRapor.dt_serial.Rows.Count);
@@ -194,11 +184,10 @@ namespace RenlaNex.Tests
             }
             finally
             {
-                Directory.SetCurrentDirectory(eski);
-                ZensaTo.DbFileName = dbEski;
-                ZensaTo.tbl_Plu_sql = tabloEski;
                 ConnectRapor.bool_Sql_Local = sqlEski;
                 dbApplication.Sql_Catalog = katalogEski;
+                dbApplication.Db_Command(ZensaTo.DbFileName, "delete from " + ZensaTo.tbl_Plu_sql, "");
+                File.Delete("dlls/Kantar.db");
             }
         }
     }
