@@ -1,9 +1,10 @@
 #!/usr/bin/env bash
 # Builds the program and its tests, then runs the tests under Mono with the stand-ins of stubs/
-# preloaded (forms need a display: xvfb-run). Arguments go to the xunit console runner.
+# preloaded (forms need a display: xvfb-run); a run that hangs is stopped after 15 minutes.
+# Arguments go to the xunit console runner.
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 dotnet build "$root/tests/RenlaNex.Tests" -c Debug
 cd "$root/tests/RenlaNex.Tests/bin/Debug/net48"
 xvfb-run -a -s "-screen 0 1280x1024x24" env LD_PRELOAD="$PWD/libwinpath.so $PWD/libptyioctl.so" MONO_IOMAP=all FONTCONFIG_FILE="$root/stubs/fonts/fonts.conf" \
-  mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" RenlaNex.Tests.dll -parallel none -noshadow "$@"
+  timeout -k 10 900 mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" RenlaNex.Tests.dll -parallel none -noshadow "$@"
