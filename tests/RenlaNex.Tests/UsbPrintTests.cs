@@ -18,7 +18,10 @@ namespace RenlaNex.Tests
         {
             File.Delete(UsbPrinterSuppurtFinder.SharedDevicePath);
             TheProgram.Tab(0);
-            csLabel.ListViewSelect(csLabel.lV_Label.FindItemWithText("RP80VI_001.bin").Index);
+            // The shipped label, chosen in the designer's file list as a click does.
+            csLabel.ListViewSelect(0);
+            csLabel.lV_Label.SelectedItems.Clear();
+            csLabel.lV_Label.FindItemWithText("RP80VI_001.bin").Selected = true;
 
             ZensaTo.button_USBSend();
 
