@@ -175,7 +175,7 @@ namespace RenlaNex.Class
                 using (OleDbConnection cnn = new OleDbConnection(Mdb_Connect(dbFileName)))
                 {
                     cnn.Open();
-                    string sql = "CREATE TABLE " + ZensaTo.tbl_Plu_db + " (Plu_Id COUNTER PRIMARY KEY, [01SiraNo] LONG";
+                    string sql = "CREATE TABLE " + ZensaTo.tbl_Plu_db + " (Plu_Id COUNTER PRIMARY KEY, [01SiraNo] LONG UNIQUE";
                     for (int i = 1; i < 21; i++) sql += ", " + Mdb_Plu_Columns[i] + " TEXT(255)";
                     using (OleDbCommand cmd = new OleDbCommand(sql + ", PluSend YESNO, PluMode INTEGER, AltLimit VARCHAR(10), UstLimit VARCHAR(10))", cnn)) { cmd.ExecuteNonQuery(); }
                     if (ZensaTo.tbl_Plu_sql != "")

@@ -68,6 +68,8 @@ namespace RenlaNex.Tests
             Plu.PluSearch();
             WritePlu("2", "ARMUT", "150");
             WritePlu("1", "ELMA", "120");
+            // A second product with the same number is refused with the duplicate message.
+            Assert.Equal(1, TheProgram.MessageBoxes(() => WritePlu("2", "DUP", "1")));
 
             // Read back in the grid's order: by Sıra No, with the columns the grid lays out by position.
             string[] columns = { "Plu_Id", "01SiraNo", "02Adi", "04Group", "05Code", "06Origin", "07Life", "08Price", "12BirimAgirlik", "03BArForm", "11EtikForm", "10LotNo" };
