@@ -508,8 +508,7 @@ namespace RenlaNex
                     {
                         FileStream fs = new FileStream(saveFileDialog2.FileName, FileMode.Create, FileAccess.Write);
                         Encoding encoding = Encoding.GetEncoding("windows-1254"); StreamWriter sw = new StreamWriter(fs, encoding);
-                        // RowCount - 1 leaves out the grid's final row.
-                        for (int i = 0; i < Class.Tab.Rapor.dataGridView_Rapor.RowCount - 1; i++)
+                        for (int i = 0; i < Class.Tab.Rapor.dataGridView_Rapor.RowCount; i++)
                         {
                             // Columns 7 to 9 lose their commas and are zero-padded to ten
                             // characters. For example, "1,234" becomes "0000001234". Unlike the

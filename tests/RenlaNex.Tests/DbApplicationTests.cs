@@ -197,6 +197,9 @@ namespace RenlaNex.Tests
             Assert.Equal(14, ConnectRapor.dt_serial.Columns.Count);
             Assert.Equal(new DateTime(2026, 12, 13, 10, 2, 0), ConnectRapor.dt_serial.Rows[0][1]);
             Assert.Equal(1.0, ConnectRapor.dt_serial.Rows[0]["Net"]);
+            // The totals grid: ELMA's row, then the Toplam row (count, net sum) over the whole table.
+            var toplam = ConnectRapor.dataGridView_Toplam;
+            Assert.Equal(new object[] { 2, "Toplam", 2m, 2m }, new[] { toplam.RowCount, toplam[0, 1].Value, toplam[1, 1].Value, toplam[2, 1].Value });
         }
     }
 }

@@ -98,13 +98,14 @@ namespace RenlaNex.Tests
         }
 
         [ProgramFact]
-        public void WeighingReportPageFollowsTheSavedColumnsAndTheCustomerColumnsPlace()
+        public void WeighingReportPageFollowsTheSavedColumnsAndTheCustomerColumnsPlaceAndItsSumsEndInTheTotals()
         {
             // A device report of 16 fields: the customer (field 15) moves to grid column 6.
             var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             File.WriteAllLines(file, new[] {
                 "1,10:15:00,05/03/2024,ELMA,KOD4711,L01,AHMET,0000012500,0000000500,0000012000,3,0,3,0,0,MIGROS",
-                "2,10:16:00,05/03/2024,ARMUT,KOD4712,L01,AHMET,0000010500,0000000500,0000010000,3,0,3,0,0,MIGROS" },
+                "2,10:16:00,05/03/2024,ARMUT,KOD4712,L01,AHMET,0000010500,0000000500,0000010000,3,0,3,0,0,MIGROS",
+                "3,10:17:00,05/03/2024,ELMA,KOD4711,L01,AHMET,0000008250,0000000250,0000008000,3,0,3,0,0,MIGROS" },
                 System.Text.Encoding.GetEncoding("windows-1254"));
             Rapor.dt_Rapor = Rapor.ConvertToDataTable(file, 14, ZensaTo._StrRapor);
 
@@ -119,6 +120,14 @@ namespace RenlaNex.Tests
             Assert.True(Var(page, " - ARMUT"));
             Assert.True(Var(page, " - AHMET"));
             Assert.False(Var(page, " - MIGROS"));
+
+            // The sum grid: a row per product, then the totals (count, gross, tare, net); a search filters both.
+            var sum = Rapor.dataGridView_Sum;
+            Assert.Equal(new object[] { 3, "ELMA", 20.75m, ZensaTo._StrRapor[18], 3m, 31.25m, 1.25m, 30m },
+                new[] { sum.RowCount, sum[0, 1].Value, sum[2, 1].Value, sum[0, 2].Value, sum[1, 2].Value, sum[2, 2].Value, sum[3, 2].Value, sum[4, 2].Value });
+            Rapor.tb_AramaKriteri.Text = "ARMUT";
+            Assert.Equal(new object[] { 2, "ARMUT", 1m, 10m }, new[] { sum.RowCount, sum[0, 0].Value, sum[1, 1].Value, sum[4, 1].Value });
+            Rapor.tb_AramaKriteri.Text = "";
         }
 
         /// <summary>Draws page 1 of report tabMod through the program's own PrintPage handler.</summary>

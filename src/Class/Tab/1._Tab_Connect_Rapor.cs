@@ -279,6 +279,7 @@ namespace RenlaNex.Class.Tab
             // Double-clicking the totals grid reloads the report.
             dataGridView_Toplam.DoubleClick += cb_AramaTipi_SelectedIndexChanged;
             dataGridView_Toplam.Dock = DockStyle.Fill;
+            dataGridView_Toplam.AllowUserToAddRows = false;
 
 
             ScaleTool();
@@ -1136,6 +1137,8 @@ namespace RenlaNex.Class.Tab
                         drEmployee[tekrar] = i_dSourceTable.Compute("Sum([Adet])", "[" + GroupName + "] = '" + drEmployee[GroupName] + "'");
 
                 }
+                // An empty last row, which OranBul fills with the totals.
+                dtEmployee.Rows.Add();
             }
             catch (Exception) { }
             return dtEmployee;
@@ -1147,9 +1150,9 @@ namespace RenlaNex.Class.Tab
 
             try
             {
-                // Walks every row but the last: with user-added rows enabled the final grid row is
-                // the empty new-row slot, and it is overwritten below with the overall totals. An
-                // empty grid has RowCount 0 and the index -1 throws, which the catch swallows.
+                // Walks every row but the last: the final grid row is the empty row GroupBy adds,
+                // and it is filled below with the overall totals. An empty grid has RowCount 0 and
+                // the index -1 throws, which the catch swallows.
                 for (int i = 0; i < dgrv.RowCount - 1; i++)
                 {
                     // Sum and average per group go into columns 2 and 3, the two decimal columns

@@ -111,6 +111,7 @@ namespace RenlaNex.Class.Tab
                  | AnchorStyles.Right;
             dataGridView_Sum.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dataGridView_Sum.ReadOnly = true;
+            dataGridView_Sum.AllowUserToAddRows = false;
             dataGridView_Sum.Click += new EventHandler(DataGridView_Sum_Click);
             gb_RaporCiktilari.Controls.Add(dataGridView_Sum);
             //*******************************************************
@@ -462,8 +463,8 @@ namespace RenlaNex.Class.Tab
             }
         }
         /// <summary>
-        /// Fills the summary grid. Row i holds one group, and the last row, which is the grid's
-        /// new-row line, receives the totals. On an empty table, SUM returns DBNull and the decimal
+        /// Fills the summary grid. Row i holds one group, and the last row, the empty row GroupBy
+        /// adds, receives the totals. On an empty table, SUM returns DBNull and the decimal
         /// cast throws.
         /// </summary>
         public static void OranBul(DataTable dtable, DataGridView dgrv, string[] _StrRapor, int CalismaModu)
@@ -582,8 +583,8 @@ namespace RenlaNex.Class.Tab
         }
         /// <summary>
         /// Returns one row per distinct value of _StrRapor[3], with its count in column
-        /// _StrRapor[14]. The other added columns stay empty here and are written into grid cells
-        /// by OranBul.
+        /// _StrRapor[14], then an empty row for the totals. The other added columns stay empty here
+        /// and are written into grid cells by OranBul.
         /// </summary>
         public static DataTable GroupBy(string GroupName, DataTable i_dSourceTable, string[] _StrRapor)
         {
@@ -612,6 +613,7 @@ namespace RenlaNex.Class.Tab
 
 
             }
+            t2.Rows.Add();
             return t2;
         }
         /// <summary>
