@@ -234,7 +234,7 @@ namespace RenlaNex
             {
                 // Builds the layout list saved as "Split_Connect". The field order is a contract
                 // with Splitdistance and the Load handler: 0–2 are the connection splitters, 3–5
-                // the label splitters, 6–7 the width and height of the active form, and 8 the left
+                // the label splitters, 6–7 the width and height of the main form, and 8 the left
                 // panel width. A missing splitter writes "0" so the field positions never shift.
                 // For example "220,180,150,300,250,200,1024,768,220".
                 strsplCon = (SeriComPort.spcon_Rp_Connect_LR != null
@@ -252,8 +252,8 @@ namespace RenlaNex
                             "," +
                             (csLabel.spcon_Label3 != null ? csLabel.spcon_Label3.SplitterDistance.ToString() : "0") +
                             "," +
-                            (ActiveForm != null ? ActiveForm.Size.Width.ToString() : "0") + "," +
-                            (ActiveForm != null ? ActiveForm.Size.Height.ToString() : "0") + "," +
+                            (Application.OpenForms["ZensaTo"] != null ? Application.OpenForms["ZensaTo"].Size.Width.ToString() : "0") + "," +
+                            (Application.OpenForms["ZensaTo"] != null ? Application.OpenForms["ZensaTo"].Size.Height.ToString() : "0") + "," +
                             (SeriComPort.spcon_Rp_Connect_LR != null && SeriComPort.spcon_Rp_Connect_LR.Panel1 != null
                                  ? SeriComPort.spcon_Rp_Connect_LR.Panel1.Width.ToString()
                                  : "0");
