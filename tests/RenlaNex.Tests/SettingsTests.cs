@@ -1,0 +1,88 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using RenlaNex.Class;
+using RenlaNex.Class.Tab;
+using Xunit;
+
+namespace RenlaNex.Tests
+{
+    /// <summary>
+    /// dlls\LoginSetting.ini: written when the main form closes, read back when it starts. The
+    /// settings file is given back after each test.
+    /// </summary>
+    [Collection("Program")]
+    public class SettingsTests : IDisposable
+    {
+        readonly string ini = File.ReadAllText("dlls/LoginSetting.ini");
+
+        public void Dispose() { File.WriteAllText("dlls/LoginSetting.ini", ini); }
+
+        // Raises the main form's FormClosing event, as a close does, without closing it.
+        static void Closing()
+        {
+            typeof(Form).GetMethod("OnFormClosing", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(TheProgram.Form, new object[] { new FormClosingEventArgs(CloseReason.UserClosing, false) });
+        }
+
+        [ProgramFact]
+        public void SettingsSavedOnCloseAreReadBackAtStart()
+        {
+            int language = ZensaTo.language, mode = ZensaTo.cb_DP_Mod.SelectedIndex, zoom = csLabel.trb_Zoom.Value;
+            try
+            {
+                TheProgram.Tab(1);
+                csLabel.trb_Zoom.Value = 3;
+                ZensaTo.language = 2;
+                ZensaTo.cb_DP_Mod.SelectedIndex = 1;
+                Closing();
+
+                TheProgram.Tab(0);
+                csLabel.trb_Zoom.Value = 1;
+                ZensaTo.language = 1;
+                // What the constructor reads from the settings file at start.
+                typeof(ZensaTo).GetMethod("InitializeControlValues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TheProgram.Form, null);
+                Assert.Equal(1, TheProgram.Form.tabControl1.SelectedIndex);
+                Assert.Equal(3, csLabel.trb_Zoom.Value);
+                Assert.Equal("X-3", csLabel.lb_Zoom.Text);
+                Assert.Equal(2, ZensaTo.language);
+                // The DP mode box is filled and set from this key when the main form is built.
+                Assert.Equal("1", Fonksiyon.IniRead.IniOku("Database", "DP_Mod"));
+            }
+            finally
+            {
+                ZensaTo.language = language;
+                ZensaTo.cb_DP_Mod.SelectedIndex = mode;
+                csLabel.trb_Zoom.Value = zoom;
+                csLabel._zoom = zoom;
+                TheProgram.Tab(0);
+            }
+        }
+
+        [ProgramFact]
+        public void MainFormSizeIsSavedWhateverFormIsActive()
+        {
+            var form = TheProgram.Form;
+            var size = form.Size;
+            // Another form open, as the element editor is; with no window manager, none may be active.
+            var other = new Form { Size = new Size(300, 200) };
+            try
+            {
+                other.Show();
+                other.Activate();
+                form.Size = new Size(size.Width - 40, size.Height - 30);
+                Closing();
+                var saved = Fonksiyon.IniRead.IniOku("ElsatoEndustriyel", "Split_Connect").Split(',');
+                Assert.Equal(new[] { form.Width.ToString(), form.Height.ToString() }, saved.Skip(6).Take(2));
+            }
+            finally
+            {
+                other.Close();
+                form.Size = size;
+            }
+        }
+    }
+}
