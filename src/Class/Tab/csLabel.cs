@@ -1448,7 +1448,10 @@ namespace RenlaNex.Class.Tab
         {
             spcon_Label1.Panel1.Focus();
             pcNo = pcNoClick;
-            dataGridView_grPic.CurrentCell = dataGridView_grPic.Rows[pcNo].Cells[0];
+            // Mono scrolls a new current row into view from row -1 when the grid shows no whole
+            // row (collapsed, or only its header), so there the row is only selected.
+            if (dataGridView_grPic.DisplayedRowCount(false) > 0) dataGridView_grPic.CurrentCell = dataGridView_grPic.Rows[pcNo].Cells[0];
+            else { dataGridView_grPic.ClearSelection(); dataGridView_grPic.Rows[pcNo].Selected = true; }
         }
 
         /// <summary>
