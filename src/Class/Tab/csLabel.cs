@@ -2181,6 +2181,9 @@ namespace RenlaNex.Class.Tab
         public static void FileDirector(string dizin)
         {
             string[] dosyalar = Directory.GetFiles(dizin);
+            // NTFS lists a folder in name order and labelnumber relies on it; other file systems
+            // do not.
+            Array.Sort(dosyalar, StringComparer.OrdinalIgnoreCase);
             foreach (string dosya in dosyalar)
             {
                 FileInfo finfo = new FileInfo(dosya);
