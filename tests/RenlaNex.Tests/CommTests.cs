@@ -6,7 +6,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using RenlaNex.Class;
 using RenlaNex.Class.Comm;
+using RenlaNex.Class.Tab;
 using Xunit;
 
 namespace RenlaNex.Tests
@@ -89,6 +91,34 @@ namespace RenlaNex.Tests
             peer.Send("3.5,T=   12.0,kg\r\n");
             TheProgram.Pump(() => SeriComPort.rtb_Ekran.Text.Contains("kg"));
             Assert.Equal("ST,GS,+    123.5,T=   12.0,kg", SeriComPort.rtb_Ekran.Text.Trim());
+        }
+
+        [ProgramFact]
+        public void ProductSentFromThePluTabReachesTheDeviceAndIsMarkedSent()
+        {
+            dbApplication.Db_Command(ZensaTo.DbFileName, "insert into PLU_01 ([01SiraNo], [02Adi], [08Price]) values (7, 'ELMA', '1250')", "");
+            try
+            {
+                TheProgram.Tab(1);
+                Plu.Plu_Read(0);
+                Plu.PluSearch();
+                Plu.dataGridView_Plu.ClearSelection();
+                Plu.dataGridView_Plu.Rows[0].Selected = true;
+                string line = Plu.Plu_Doldur(0, Plu.dataGridView_Plu);
+
+                // Its "sent" message closes itself.
+                ZensaTo.bt_Ust_[6].PerformClick();
+
+                // Announced by its number, then the whole line in chunks, in code page 1254.
+                Assert.StartsWith("00007~ELMA            ~", line);
+                Assert.Equal("f_urun 00007" + line, Encoding.GetEncoding(1254).GetString(peer.Files["Plu.txt"]));
+                Assert.Equal("True", ZensaTo.dt_PluIn.Rows[0]["PluSend"].ToString());
+            }
+            finally
+            {
+                dbApplication.Db_Command(ZensaTo.DbFileName, "delete from PLU_01 where [01SiraNo]=7", "");
+                Plu.Plu_Read(0);
+            }
         }
 
         [ProgramFact]

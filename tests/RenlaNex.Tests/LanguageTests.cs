@@ -1,12 +1,14 @@
 using System.Linq;
+using RenlaNex.Class.Comm;
 using RenlaNex.Class.Tab;
 using Xunit;
 
 namespace RenlaNex.Tests
 {
     /// <summary>
-    /// The label-element editor reads its captions and variable names from dlls\Language.xls
-    /// (sheet LControl) in the chosen language column.
+    /// The program reads its captions from dlls\Language.xls in the chosen language column: the main
+    /// form from sheet Language, the label-element editor its captions and variable names from
+    /// sheet LControl.
     /// </summary>
     [Collection("Program")]
     public class LanguageTests
@@ -45,6 +47,27 @@ namespace RenlaNex.Tests
             ZensaTo.language = language;
             ZensaTo.cb_DP_Mod.SelectedIndex = mode;
             Assert.NotEqual(productName[1], productName[2]);
+        }
+
+        [ProgramFact]
+        public void LanguageChosenOnTheConnectionTabRelabelsItAndSwitchesBack()
+        {
+            TheProgram.Tab(4);
+            try
+            {
+                // Each choice is confirmed by a message without a title.
+                Assert.Equal(1, TheProgram.MessageBoxes(() => SeriComPort.cb_Language.SelectedIndex = 2, ""));
+                Assert.Equal(2, ZensaTo.language);
+                Assert.Equal("Language", SeriComPort.lb_Language.Text);
+                Assert.Equal("Connection", TheProgram.Form.tabControl1.TabPages[4].Text);
+            }
+            finally
+            {
+                TheProgram.MessageBoxes(() => SeriComPort.cb_Language.SelectedIndex = 1, "");
+                TheProgram.Tab(0);
+            }
+            Assert.Equal("Dil", SeriComPort.lb_Language.Text);
+            Assert.Equal("Bağlantı Ayarları", TheProgram.Form.tabControl1.TabPages[4].Text);
         }
     }
 }

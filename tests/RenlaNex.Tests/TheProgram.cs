@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -56,19 +57,41 @@ namespace RenlaNex.Tests
             for (var end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
         }
 
-        /// <summary>Runs act and counts the program's message boxes it opens, closing each from its own modal loop.</summary>
-        public static int MessageBoxes(Action act)
+        /// <summary>
+        /// Runs act and counts the program's message boxes it opens (titled MesajBaslik, or title),
+        /// closing each from its own modal loop.
+        /// </summary>
+        public static int MessageBoxes(Action act, string title = null)
         {
             int shown = 0;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (System.Windows.Forms.Form f in Application.OpenForms)
-                    if (f.Text == ZensaTo.MesajBaslik) { shown++; f.Close(); break; }
+                    if (f.Text == (title ?? ZensaTo.MesajBaslik)) { shown++; f.Close(); break; }
             };
             timer.Start();
             try { act(); } finally { timer.Dispose(); }
             return shown;
+        }
+
+        /// <summary>
+        /// Runs act and answers each dialog it opens with the dialog's accept button, as Enter does:
+        /// Yes to a question, OK to a message; fill first fills a dialog in (a file dialog's name).
+        /// </summary>
+        public static void Accept(Action act, Action<System.Windows.Forms.Form> fill = null)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => !(f is ZensaTo) && !f.InvokeRequired).ToList())
+                {
+                    fill?.Invoke(f);
+                    f.AcceptButton?.PerformClick();
+                }
+            };
+            timer.Start();
+            try { act(); } finally { timer.Dispose(); }
         }
 
         public void Dispose()

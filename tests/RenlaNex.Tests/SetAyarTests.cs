@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using RenlaNex.Class.Tab;
+using Xunit;
+
+namespace RenlaNex.Tests
+{
+    /// <summary>The Set Ayarları tab: the device's settings file system.txt and its layouts for DP301 and DP401.</summary>
+    [Collection("Program")]
+    public class SetAyarTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        readonly string klasor = ZensaTo.Klasor_Label;
+
+        // On the Set Ayarları tab, with the label folder pointed at a new one.
+        public SetAyarTests()
+        {
+            Directory.CreateDirectory(ZensaTo.Klasor_Label = dir);
+            TheProgram.Tab(2);
+        }
+
+        // The screen is given back empty, as the program starts without a settings file.
+        public void Dispose()
+        {
+            foreach (var box in SetAyar.tb_Set_Oprtr.Concat(SetAyar.tb_Set_Text1).Concat(SetAyar.tb_Set_Text5)) box.Text = "";
+            SetAyar.lv_Set_Adress.Items.Clear();
+            ZensaTo.Klasor_Label = klasor;
+            TheProgram.Tab(0);
+            Directory.Delete(dir, true);
+        }
+
+        [ProgramFact]
+        public void SaveWritesTheScreenToSystemTxtAndOpenReadsTheFileBackIntoIt()
+        {
+            SetAyar.tb_Set_Oprtr[0].Text = "Ayşe Kaya";
+            SetAyar.tb_Set_Text1[4].Text = "Kalite 5";
+            SetAyar.tb_Set_Text5[3].Text = "Son satır";
+            SetAyar.lv_Set_Adress.Items.Add("7").SubItems.AddRange(new[] { "Merkez", "Konya" });
+
+            ZensaTo.bt_Ust_[1].PerformClick();
+
+            // DP301 layout: 20 operators, 5 quality names, 4 text groups of 4, two address lines.
+            string[] lines = File.ReadAllLines(dir + "/system.txt", Encoding.GetEncoding("windows-1254"));
+            Assert.Equal(48, lines.Length);
+            Assert.Equal("OPERATOR NAME1   : Ayşe Kaya".PadRight(67), lines[2]);
+            Assert.Equal("QALiTOR  NAME1.5 : Kalite 5".PadRight(67), lines[27]);
+            Assert.Equal("TEXT ALANI 4.4   : Son satır".PadRight(67), lines[44]);
+            Assert.Equal("MUSTER_@_000007.1: Merkez".PadRight(67), lines[46]);
+            Assert.Equal("MUSTER_@_000007.2: Konya".PadRight(67), lines[47]);
+
+            SetAyar.tb_Set_Oprtr[0].Text = SetAyar.tb_Set_Text1[4].Text = SetAyar.tb_Set_Text5[3].Text = "";
+            // The open dialog is given the saved file's full name.
+            TheProgram.Accept(() => ZensaTo.bt_Ust_[2].PerformClick(), dialog =>
+            {
+                foreach (var name in Controls(dialog).OfType<ComboBox>().Where(c => c.Text == "system.txt")) name.Text = dir + "/system.txt";
+            });
+
+            Assert.Equal("Ayşe Kaya", SetAyar.tb_Set_Oprtr[0].Text);
+            Assert.Equal("Kalite 5", SetAyar.tb_Set_Text1[4].Text);
+            Assert.Equal("Son satır", SetAyar.tb_Set_Text5[3].Text);
+            var address = SetAyar.lv_Set_Adress.Items.Cast<ListViewItem>().Single();
+            Assert.Equal(new[] { "000007", "Merkez", "Konya" }, address.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+        }
+
+        static IEnumerable<Control> Controls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+
+        [ProgramFact]
+        public void Dp401ShowsTenLinesATextGroupAndAThirdAddressLineDp301Fewer()
+        {
+            ZensaTo.cb_DP_Mod.SelectedIndex = 1;
+            Assert.True(SetAyar.tb_Set_Text1[9].Visible);
+            Assert.True(SetAyar.tb_Set_Text5[9].Visible);
+            Assert.True(SetAyar.tb_Set_Adres[3].Visible);
+            Assert.Equal("Text Alanı 1.1", SetAyar.lb_Set_Text1_Name[0].Text);
+            Assert.Equal("Text Alanı 5.10", SetAyar.lb_Set_Text5_Name[9].Text);
+
+            ZensaTo.cb_DP_Mod.SelectedIndex = 0;
+            Assert.True(SetAyar.tb_Set_Text1[4].Visible);
+            Assert.False(SetAyar.tb_Set_Text1[5].Visible);
+            Assert.True(SetAyar.tb_Set_Text2[3].Visible);
+            Assert.False(SetAyar.tb_Set_Text2[4].Visible);
+            Assert.False(SetAyar.tb_Set_Adres[3].Visible);
+            Assert.Equal("Kontrolcü 1.1", SetAyar.lb_Set_Text1_Name[0].Text);
+            Assert.Equal("Text Alanı 1.1", SetAyar.lb_Set_Text2_Name[0].Text);
+        }
+    }
+}
