@@ -21,18 +21,15 @@ namespace RenlaNex.Tests
             File.Copy("Label/RP80VI_001.bin", Path.Combine(dir, "RP80VI_001.bin"));
             string klasor = ZensaTo.Klasor_Label;
             ZensaTo.Klasor_Label = dir;
-            // Answers the "file exists, make a new one?" question with Yes from its modal loop.
-            var yes = new Timer { Interval = 50 };
-            yes.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Yes; break; } };
             try
             {
                 TheProgram.Tab(0);
                 csLabel.ListViewSelect(0);
-                yes.Start();
                 for (int n = 2; n <= 4; n++)
                 {
                     ZensaTo.bt_Ust_[9].PerformClick();   // Yeni Öğe: label n has n elements
-                    ZensaTo.bt_Ust_[0].PerformClick();   // Yeni Etiket
+                    // Yeni Etiket; Yes to "file exists, make a new one?"
+                    TheProgram.Accept(ZensaTo.bt_Ust_[0].PerformClick);
                     Assert.Equal("RP80VI_00" + n + ".bin", csLabel.lV_Label.SelectedItems[0].Text);
                     Assert.Equal(n.ToString(), csLabel.tb_Sirano.Text);
                     Assert.Equal(n, csLabel.dt_Picture.Rows.Count);
@@ -43,7 +40,6 @@ namespace RenlaNex.Tests
             }
             finally
             {
-                yes.Dispose();
                 ZensaTo.Klasor_Label = klasor;
                 Directory.Delete(dir, true);
                 csLabel.ListViewSelect(0);
