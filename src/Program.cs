@@ -10,6 +10,9 @@ namespace RenlaNex
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono: libgdiplus keeps the font list it had when it first measured text, so the weight
+            // display's font is handed to fontconfig before any control is made.
+            Picture.GetCustomFont(Properties.Resources._7segment, 1, System.Drawing.FontStyle.Regular).Dispose();
             Application.Run(new ZensaTo());
         }
     }
