@@ -177,8 +177,8 @@ namespace RenlaNex.Class.Scale
             }
             ConnectRapor.lb_Gosterge_Net.Text = textConvert(parcala[(int)ZensaTo.en_recData.net1], m);
             ConnectRapor.lb_Gosterge_Net.BackColor = LimitRengi(parcala[(int)ZensaTo.en_recData.opt1]);
-            ConnectRapor.lb_Gosterge_BrutTare_Decimal.Text = textConvert(parcala[(int)ZensaTo.en_recData.brut], m)
-                + "\n" + Sayi(parcala[(int)ZensaTo.en_recData.tara]).ToString(pointer);
+            ConnectRapor.lb_Gosterge_BrutTare_Decimal.Text = Sayi(parcala[(int)ZensaTo.en_recData.tara]).ToString(pointer)
+                + "\n" + textConvert(parcala[(int)ZensaTo.en_recData.brut], m);
             ConnectRapor.lb_Gosterge_Net_St.Text = durum;
             ConnectRapor.lb_Gosterge_PluName.Text = parcala[(int)ZensaTo.en_recData.idNo] + " :" + parcala[(int)ZensaTo.en_recData.plu1];
             ConnectRapor.lb_Gosterge_PluCode.Text = Enum.GetName(typeof(ZensaTo.en_Mode), mod) + " : " + parcala[(int)ZensaTo.en_recData.Pcod];
