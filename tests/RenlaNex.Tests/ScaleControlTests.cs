@@ -60,6 +60,20 @@ namespace RenlaNex.Tests
 
         static string Alan(string[] p, ZensaTo.en_recData f) { return p[(int)f]; }
 
+        // How many pixel rows the dark text takes in the label's own drawing (0 when none is drawn).
+        static int Drawn(System.Windows.Forms.Label l)
+        {
+            int first = -1, last = -1;
+            using (var b = new Bitmap(l.Width, l.Height))
+            {
+                l.DrawToBitmap(b, new Rectangle(Point.Empty, l.Size));
+                for (int y = 0; y < b.Height; y++)
+                    for (int x = 0; x < b.Width; x++)
+                        if (b.GetPixel(x, y).GetBrightness() < 0.3f) { if (first < 0) first = y; last = y; }
+            }
+            return first < 0 ? 0 : last - first + 1;
+        }
+
         [ProgramFact]
         public void FramesOfEachModelGiveNetTareAndStability()
         {
@@ -70,8 +84,12 @@ namespace RenlaNex.Tests
             Assert.True(ScaleControl.bool_unStable);
             Assert.Equal("0.0", ScaleControl.pointer);
             Assert.Equal("111.5", ConnectRapor.lb_Gosterge_Net.Text);
-            Assert.Equal("123.5\n12.0", ConnectRapor.lb_Gosterge_BrutTare_Decimal.Text);
+            Assert.Equal("12.0\n123.5", ConnectRapor.lb_Gosterge_BrutTare_Decimal.Text);
             Assert.Equal("001 :ELMA", ConnectRapor.lb_Gosterge_PluName.Text);
+            // The net line is drawn in the 7-segment font, whose digits fill the line as a sans
+            // font's do not; the product name line, a little taller than its label, is drawn too.
+            Assert.True(Drawn(ConnectRapor.lb_Gosterge_Net) > ConnectRapor.lb_Gosterge_Net.Height * 9 / 10);
+            Assert.True(Drawn(ConnectRapor.lb_Gosterge_PluName) > 0);
 
             // A net frame while the weight moves; the reading may not be recorded.
             p = Oku(ScaleControl.en_IndicatorName.DP401, "US,NT,-      5.25,T=    1.00,kg\r\n");
@@ -152,6 +170,12 @@ namespace RenlaNex.Tests
                 ConnectRapor.chkb_Limit.Checked = true;
                 Oku(ScaleControl.en_IndicatorName.ST_GS, "ST,GS,+     25.0,T=    1.5,kg");
                 ScaleControl.SqlWrite(ScaleControl.parcala, true);
+
+                // With records in the grid the display takes its captions from the record table's
+                // headers: each value beside its own caption.
+                ConnectRapor.TextUpdate(0);
+                Assert.Equal("DARA :\n\nBRÜT :", ConnectRapor.lb_Gosterge_BrutTare_St.Text);
+                Assert.Equal("1.5\n25.0", ConnectRapor.lb_Gosterge_BrutTare_Decimal.Text);
 
                 // A DP record line goes into the table by itself with "Kayıt Yap".
                 ConnectRapor.chkb_TableRecord.Checked = true;

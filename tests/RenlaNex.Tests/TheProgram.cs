@@ -26,6 +26,8 @@ namespace RenlaNex.Tests
         public TheProgram()
         {
             var shown = new ManualResetEvent(false);
+            // As Program.Main does, before the program's classes measure any text.
+            Picture.GetCustomFont(Properties.Resources._7segment, 1, System.Drawing.FontStyle.Regular).Dispose();
             // All of the program runs on this thread, its static controls too.
             var main = new Thread(() =>
             {
