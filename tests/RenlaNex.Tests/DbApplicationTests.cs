@@ -48,7 +48,7 @@ namespace RenlaNex.Tests
             for (int i = 0; i < 11; i++) Plu.tb_Urun_Text[i].Text = "";
             for (int i = 0; i < 10; i++) Plu.tb_Acik_Text[i].Text = "";
             Plu.tb_Urun_Text[0].Text = siraNo; Plu.tb_Urun_Text[1].Text = adi; Plu.tb_Urun_Text[6].Text = price;
-            Plu.tb_Acik_Text[0].Text = "O'Brien";
+            Plu.tb_Acik_Text[0].Text = "O'Brien " + siraNo;
             Plu.buttonPluWrite();
         }
 
@@ -68,6 +68,7 @@ namespace RenlaNex.Tests
             Plu.PluSearch();
             WritePlu("2", "ARMUT", "150");
             WritePlu("1", "ELMA", "120");
+            WritePlu("3", "KIRAZ", "450");
             // A second product with the same number is refused with the duplicate message.
             Assert.Equal(1, TheProgram.MessageBoxes(() => WritePlu("2", "DUP", "1")));
 
@@ -77,30 +78,49 @@ namespace RenlaNex.Tests
             Assert.Equal("22Aciklama10", ZensaTo.dt_PluIn.Columns[21].ColumnName);
             Assert.Equal(new[] { "PluSend", "PluMode", "AltLimit", "UstLimit" },
                 new[] { ZensaTo.dt_PluIn.Columns[22].ColumnName, ZensaTo.dt_PluIn.Columns[23].ColumnName, ZensaTo.dt_PluIn.Columns[24].ColumnName, ZensaTo.dt_PluIn.Columns[25].ColumnName });
-            Assert.Equal(new[] { "1", "2" }, Column("01SiraNo"));
-            Assert.Equal(new[] { "ELMA", "ARMUT" }, Column("02Adi"));
-            Assert.Equal("O`Brien", ZensaTo.dt_PluIn.Rows[0]["13Aciklama1"]);
+            Assert.Equal(new[] { "1", "2", "3" }, Column("01SiraNo"));
+            Assert.Equal(new[] { "ELMA", "ARMUT", "KIRAZ" }, Column("02Adi"));
+            Assert.Equal("O`Brien 1", ZensaTo.dt_PluIn.Rows[0]["13Aciklama1"]);
 
             // Update the selected product from the edit boxes.
             Plu.Plu_Read(1);
             Plu.datagridview_txt_slc("1");
             Plu.tb_Urun_Text[1].Text = "ARMUT SANTA"; Plu.tb_AltLimit.Text = "0000000025";
             Plu.buttonPluUpdate();
-            Assert.Equal(new[] { "ELMA", "ARMUT SANTA" }, Column("02Adi"));
-            Assert.Equal(new[] { "", "0000000025" }, Column("AltLimit"));
+            Assert.Equal(new[] { "ELMA", "ARMUT SANTA", "KIRAZ" }, Column("02Adi"));
+            Assert.Equal(new[] { "", "0000000025", "" }, Column("AltLimit"));
+
+            // Selecting the first row shows its own descriptions, and an update keeps them.
+            Plu.dataGridView_Plu.CurrentCell = Plu.dataGridView_Plu.Rows[0].Cells[1];
+            Assert.Equal("O`Brien 1", Plu.tb_Acik_Text[0].Text);
+            Plu.tb_Urun_Text[6].Text = "130";
+            Plu.buttonPluUpdate();
+            Assert.Equal(new[] { "130", "O`Brien 1" }, new[] { Column("08Price")[0], Column("13Aciklama1")[0] });
+
+            // A name edited in the grid is saved for the edited row.
+            foreach (int row in new[] { 0, 1 })
+            {
+                Plu.dataGridView_Plu.CurrentCell = Plu.dataGridView_Plu.Rows[row].Cells[2];
+                Plu.dataGridView_Plu.BeginEdit(true);
+                Plu.dataGridView_Plu.EditingControl.Text = "YENI " + row;
+                Plu.dataGridView_Plu.EndEdit();
+            }
+            Plu.Plu_Read(0);
+            Assert.Equal(new[] { "YENI 0", "YENI 1", "KIRAZ" }, Column("02Adi"));
+            Assert.Equal(new[] { "1", "2", "3" }, Column("01SiraNo"));
 
             // Search: by name prefix, and the products not yet sent to the scale.
-            Plu.tb_SearchPlu.Text = "ARM"; Plu.cb_PluArama.SelectedIndex = 1;
+            Plu.tb_SearchPlu.Text = "KIR"; Plu.cb_PluArama.SelectedIndex = 1;
             Assert.Equal(1, ZensaTo.dt_PluIn.DefaultView.Count);
             Plu.cb_PluArama.SelectedIndex = 6;
-            Assert.Equal(2, ZensaTo.dt_PluIn.DefaultView.Count);
+            Assert.Equal(3, ZensaTo.dt_PluIn.DefaultView.Count);
             ZensaTo.dt_PluIn.DefaultView.RowFilter = "";
 
             // Delete the selected row, as the PLU tab's delete button does after its question.
             Plu.Plu_Read(0);
             new dbApplication().select_dgv_Delete_Question(Plu.dataGridView_Plu, "delete from " + ZensaTo.tbl_Plu_db + " where Plu_Id=", ZensaTo.prgbar);
             Plu.Plu_Read(0);
-            Assert.Equal(new[] { "2" }, Column("01SiraNo"));
+            Assert.Equal(new[] { "2", "3" }, Column("01SiraNo"));
         }
 
         /// <summary>An import grid as DatagridAl/DatagridAlExcel leave it: a header row of field combos, then products.</summary>

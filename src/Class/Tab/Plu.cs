@@ -446,9 +446,9 @@ namespace RenlaNex.Class.Tab
             int selIndex = 0;
             try
             {
-                // A null argument comes from CellEndEdit. It then uses row 2 whenever a current
-                // row exists, whatever row is being edited.
-                if (sel == null && dataGridView_Plu.CurrentRow != null) selIndex = pluSel = 2;
+                // A null argument comes from CellEndEdit. It then uses the current row, the one
+                // being edited.
+                if (sel == null && dataGridView_Plu.CurrentRow != null) selIndex = pluSel = dataGridView_Plu.CurrentRow.Index;
                 else selIndex = pluSel = Convert.ToInt32(sel);
 
                 if (dataGridView_Plu.SelectedRows.Count == 1)
@@ -471,7 +471,7 @@ namespace RenlaNex.Class.Tab
                     {
                         // Description cells start at column 12: the id plus eleven product
                         // columns.
-                        object value = dataGridView_Plu.Rows[(selIndex != 0 || dataGridView_Plu.RowCount <= 1) ? selIndex : 1].Cells[i + 12].Value;
+                        object value = dataGridView_Plu.Rows[selIndex].Cells[i + 12].Value;
                         tb_Acik_Text[i].Text = Convert.ToString(value)?.PadRight(48)?.Substring(0, 48).Trim() ?? string.Empty;
                     }
 
