@@ -64,6 +64,13 @@ namespace RenlaNex.Tests
             Assert.Equal("Son satır", SetAyar.tb_Set_Text5[3].Text);
             var address = SetAyar.lv_Set_Adress.Items.Cast<ListViewItem>().Single();
             Assert.Equal(new[] { "000007", "Merkez", "Konya" }, address.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+
+            // Adres Güncelle on an address read back in the two-line layout saves its new line.
+            address.Selected = true;
+            SetAyar.tb_Set_Adres[0].Text = "000007"; SetAyar.tb_Set_Adres[1].Text = "Merkez"; SetAyar.tb_Set_Adres[2].Text = "Ankara Cad 77";
+            ZensaTo.bt_Ust_[7].PerformClick();
+            Assert.Equal("Ankara Cad 77", SetAyar.lv_Set_Adress.Items[0].SubItems[2].Text);
+            Assert.Equal("MUSTER_@_000007.2: Ankara Cad 77".PadRight(67), File.ReadAllLines(dir + "/system.txt", Encoding.GetEncoding("windows-1254"))[47]);
         }
 
         static IEnumerable<Control> Controls(Control parent) =>

@@ -542,7 +542,7 @@ namespace RenlaNex.Class.Tab
                 lv_Set_Adress.SelectedItems[0].SubItems[0].Text = tb_Set_Adres[0].Text;
                 lv_Set_Adress.SelectedItems[0].SubItems[1].Text = tb_Set_Adres[1].Text;
                 lv_Set_Adress.SelectedItems[0].SubItems[2].Text = tb_Set_Adres[2].Text;
-                lv_Set_Adress.SelectedItems[0].SubItems[3].Text = tb_Set_Adres[3].Text;
+                if (ZensaTo.cb_DP_Mod.SelectedIndex != 0) lv_Set_Adress.SelectedItems[0].SubItems[3].Text = tb_Set_Adres[3].Text;
                 ListViewGuncelle();
                 SetKayit(ZensaTo.Klasor_Label + "\\system.txt",ZensaTo.dt_Msg.Rows[7][ZensaTo.language].ToString());
                 SetOku(ZensaTo.Klasor_Label + "\\System.txt","");
