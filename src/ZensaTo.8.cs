@@ -313,8 +313,10 @@ namespace RenlaNex
 				// image when it prints.
 				Class.Comm.USB_Printer.usbprint("PRINT 1,1" + "\r\n");
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				// The printer is absent or a send failed, so nothing was printed.
+				MessageBox.Show(ex.Message, MesajBaslik);
 			}
 		}
 
@@ -327,7 +329,7 @@ namespace RenlaNex
 				Class.Comm.SeriComPort.cb_PrinterSelect.Items.Add(value);
 			}
 
-			Class.Comm.SeriComPort.cb_PrinterSelect.SelectedItem = 1;
+			Class.Comm.SeriComPort.cb_PrinterSelect.SelectedIndex = Math.Min(1, Class.Comm.SeriComPort.cb_PrinterSelect.Items.Count - 1);
 		}
 
 		/// <summary>

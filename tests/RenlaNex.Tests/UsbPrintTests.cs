@@ -31,5 +31,14 @@ namespace RenlaNex.Tests
             Assert.Contains("TEXT 40,40,\"3\",0,1,1,\"RenlaNex\"\r\n", printed);
             Assert.EndsWith("PRINT 1,1\r\n", printed);
         }
+
+        [ProgramFact]
+        public void APrinterThatCannotBeOpenedIsAnError()
+        {
+            string chosen = UsbPrinterSuppurtFinder.SharedDevicePath;
+            UsbPrinterSuppurtFinder.SharedDevicePath = "usbprinter/absent/label.prn";
+            try { Assert.Throws<IOException>(() => USB_Printer.usbprint("PRINT 1,1\r\n")); }
+            finally { UsbPrinterSuppurtFinder.SharedDevicePath = chosen; }
+        }
     }
 }

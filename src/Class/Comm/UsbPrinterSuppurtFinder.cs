@@ -148,6 +148,9 @@ namespace RenlaNex.Class.Comm
             out uint lpNumberOfBytesRead,
             IntPtr lpOverlapped);
 
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool CancelIoEx(SafeFileHandle hFile, IntPtr lpOverlapped);
+
         // COMMTIMEOUTS yapısı
         private struct COMMTIMEOUTS
         {
@@ -472,8 +475,8 @@ namespace RenlaNex.Class.Comm
         {
             bool hasSelection = lstDevices.SelectedIndex >= 0;
             USBPrinterInfo printer = (USBPrinterInfo)lstDevices.SelectedItem;
-            // Clearing the list raises this event with no selection, so printer is null there and
-            // this line throws.
+            // Clearing the list raises this event with no selection; the last chosen path stays.
+            if (!hasSelection) return;
             SharedDevicePath = printer.DevicePath;
         
         }
@@ -672,18 +675,16 @@ namespace RenlaNex.Class.Comm
                                     printer.Pid = deviceId.Substring(pidIndex + 4, 4);
 
                                 // Device path oluştur
+                                // A device interface path is \\?\, the instance ID with '#' for each
+                                // backslash, '#' and the USB printing interface GUID.
+                                string guid = "#{28d78fad-5a12-11d1-ae5b-0000f803a8c2}";
                                 if (path.Contains("USBPRINT"))
                                 {
-                                    // Everything after "USBPRINT" in DeviceID is kept, including
-                                    // its leading backslash, to form the \\.\USBPRINT path.
-                                    string guid = path.Substring(path.IndexOf("USBPRINT") + 8);
-                                    printer.DevicePath = @"\\.\USBPRINT" + guid;
+                                    printer.DevicePath = @"\\?\" + path.Replace('\\', '#') + guid;
                                 }
                                 else
                                 {
-                                    // Backslashes become '#' because the instance ID is used as a
-                                    // single path component.
-                                    printer.DevicePath = @"\\.\USBPRINT\" + deviceId.Replace('\\', '#');
+                                    printer.DevicePath = @"\\?\" + deviceId.Replace('\\', '#') + guid;
                                 }
 
                                 // Seri numarasını al
@@ -724,7 +725,7 @@ namespace RenlaNex.Class.Comm
             if (printer == null || string.IsNullOrEmpty(printer.DevicePath))
             {
                 LogError("Device Path boş!");
-                return;
+                throw new IOException("Device Path boş!");
             }
 
             try
@@ -741,8 +742,7 @@ namespace RenlaNex.Class.Comm
                     if (handle.IsInvalid)
                     {
                         int error = Marshal.GetLastWin32Error();
-                        LogError($"Bağlantı hatası: {error}");
-                        return;
+                        throw new IOException($"Bağlantı hatası: {error}");
                     }
 
                     LogSuccess("Bağlantı başarılı!");
@@ -759,13 +759,15 @@ namespace RenlaNex.Class.Comm
                     }
                     else
                     {
-                        LogError($"Test etiketi gönderilemedi! Yazılan: {written}/{data.Length}");
+                        throw new IOException($"Test etiketi gönderilemedi! Yazılan: {written}/{data.Length}");
                     }
                 }
             }
             catch (Exception ex)
             {
+                // Logged, then handed on so the caller knows nothing was printed.
                 LogError($"Hata: {ex.Message}");
+                throw;
             }
         }
         #endregion
@@ -778,10 +780,9 @@ namespace RenlaNex.Class.Comm
 
             try
             {
-                // Opened for write only, so the ReadFile calls below run on a handle without read
-                // access.
+                // Opened with read and write access so the reply can be read on the same handle.
                 using (SafeFileHandle handle = CreateFile(printer.DevicePath,
-                    GENERIC_WRITE, FILE_SHARE_WRITE,
+                    GENERIC_WRITE | GENERIC_READ, FILE_SHARE_WRITE | FILE_SHARE_READ,
                     IntPtr.Zero, OPEN_EXISTING, 0, IntPtr.Zero))
                 {
                     if (handle.IsInvalid)
@@ -814,18 +815,20 @@ namespace RenlaNex.Class.Comm
                     uint bytesRead = 0;
                     bool success = false;
                     int maxAttempts = 15; // 15 x 200ms = 3 saniye
+                    Exception readException = null;
+                    uint tempBytesRead = 0;
+                    bool readCompleted = false;
+                    // A read still waiting from an earlier attempt keeps waiting for the reply; a
+                    // new one starts only after the last one returned.
+                    Thread readThread = null;
 
                     for (int attempt = 0; attempt < maxAttempts; attempt++)
                     {
                         if (attempt > 0) Thread.Sleep(200);
 
-                        Exception readException = null;
-                        uint tempBytesRead = 0;
-                        bool readCompleted = false;
-
-                        // ReadFile on a synchronous handle blocks with no timeout, so each read
-                        // runs on its own thread that can be abandoned after the wait.
-                        Thread readThread = new Thread(() =>
+                        // ReadFile on a synchronous handle blocks with no timeout, so the read
+                        // runs on its own thread.
+                        if (readThread == null) readThread = new Thread(() =>
                         {
                             try
                             {
@@ -841,11 +844,12 @@ namespace RenlaNex.Class.Comm
                             }
                         });
 
-                        readThread.Start();
+                        if (readThread.ThreadState == ThreadState.Unstarted) readThread.Start();
 
                         // 200ms içinde okuma tamamlanmalı
                         if (readThread.Join(200))
                         {
+                            readThread = null;
                             if (readCompleted && bytesRead > 0)
                             {
                                 string response = Encoding.ASCII.GetString(readBuffer, 0, (int)bytesRead).Trim();
@@ -862,10 +866,6 @@ namespace RenlaNex.Class.Comm
                         }
                         else
                         {
-                            // Abort cannot interrupt a thread blocked in native ReadFile; the
-                            // abort takes effect only when it returns, and the handle may be
-                            // disposed by then.
-                            try { readThread.Abort(); } catch { }
                             int totalMs = (attempt + 1) * 200;
                             Log($"   ⏳ Cevap bekleniyor... ({attempt + 1}/15, {totalMs}ms)");
                         }
@@ -874,6 +874,13 @@ namespace RenlaNex.Class.Comm
                     if (!success)
                     {
                         LogError("   ❌ 3 saniye içinde cevap alınamadı! (timeout)");
+                    }
+                    // A read still blocked in ReadFile holds the handle; cancelling it ends the
+                    // thread, so the handle is closed.
+                    if (readThread != null)
+                    {
+                        CancelIoEx(handle, IntPtr.Zero);
+                        readThread.Join();
                     }
                 }
             }
@@ -915,16 +922,18 @@ namespace RenlaNex.Class.Comm
                     uint bytesRead = 0;
                     bool success = false;
                     int maxAttempts = 15; // 15 x 200ms = 3 saniye
+                    Exception readException = null;
+                    uint tempBytesRead = 0;
+                    bool readCompleted = false;
+                    // A read still waiting from an earlier attempt keeps waiting for the reply; a
+                    // new one starts only after the last one returned.
+                    Thread readThread = null;
 
                     for (int attempt = 0; attempt < maxAttempts; attempt++)
                     {
                         if (attempt > 0) Thread.Sleep(200);
 
-                        Exception readException = null;
-                        uint tempBytesRead = 0;
-                        bool readCompleted = false;
-
-                        Thread readThread = new Thread(() =>
+                        if (readThread == null) readThread = new Thread(() =>
                         {
                             try
                             {
@@ -940,12 +949,13 @@ namespace RenlaNex.Class.Comm
                             }
                         });
 
-                        readThread.Start();
+                        if (readThread.ThreadState == ThreadState.Unstarted) readThread.Start();
 
                         // Here each attempt waits 100ms after a 200ms sleep, while the log counts
                         // 100ms per attempt.
                         if (readThread.Join(100))
                         {
+                            readThread = null;
                             if (readCompleted && bytesRead > 0)
                             {
                                 string response = Encoding.ASCII.GetString(readBuffer, 0, (int)bytesRead).Trim();
@@ -960,7 +970,6 @@ namespace RenlaNex.Class.Comm
                         }
                         else
                         {
-                            try { readThread.Abort(); } catch { }
                             int totalMs = (attempt + 1) * 100;
                             Log($"   ⏳ Cevap bekleniyor... ({attempt + 1}/15, {totalMs}ms)");
                         }
@@ -969,6 +978,13 @@ namespace RenlaNex.Class.Comm
                     if (!success)
                     {
                         LogError("   ❌ 3 saniye içinde cevap alınamadı! (timeout)");
+                    }
+                    // A read still blocked in ReadFile holds the handle; cancelling it ends the
+                    // thread, so the handle is closed.
+                    if (readThread != null)
+                    {
+                        CancelIoEx(handle, IntPtr.Zero);
+                        readThread.Join();
                     }
                 }
             }
