@@ -45,5 +45,30 @@ namespace RenlaNex.Tests
                 csLabel.ListViewSelect(0);
             }
         }
+
+        [ProgramFact]
+        public void WriteWithNoFileSelectedSavesUnderTheTypedNumber()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.Copy("Label/RP80VI_001.bin", Path.Combine(dir, "RP80VI_001.bin"));
+            string klasor = ZensaTo.Klasor_Label;
+            ZensaTo.Klasor_Label = dir;
+            try
+            {
+                TheProgram.Tab(0);
+                csLabel.ListViewSelect(0);
+                csLabel.lV_Label.SelectedItems.Clear();
+                csLabel.tb_Sirano.Text = "5";
+                ZensaTo.bt_Ust_[0].PerformClick();   // Yeni Etiket
+                Assert.True(File.Exists(Path.Combine(dir, "RP80VI_005.bin")));
+            }
+            finally
+            {
+                ZensaTo.Klasor_Label = klasor;
+                Directory.Delete(dir, true);
+                csLabel.ListViewSelect(0);
+            }
+        }
     }
 }

@@ -1,9 +1,12 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using RenlaNex.Class.Tab;
 using Xunit;
 
@@ -93,6 +96,139 @@ namespace RenlaNex.Tests
                         for (int x = 0; x < 16; x++)
                             Assert.Equal(orig.GetPixel(x, y).R, bw.GetPixel(x, y).R);
             }
+        }
+
+        static readonly string Label1 = File.ReadAllText("Label/RP80VI_001.bin", Tr);
+        static readonly MethodInfo MouseMove = typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        // Writes body as the only label file of a new folder and selects it in the list, as a
+        // click does. The caller gives the folder back with Restore.
+        static string Open(string body)
+        {
+            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "RP80VI_001.bin"), body, Tr);
+            TheProgram.Tab(0);
+            ZensaTo.Klasor_Label = dir;
+            csLabel.ListViewSelect(0);
+            return dir;
+        }
+
+        static void Restore(string klasor)
+        {
+            ZensaTo.Klasor_Label = klasor;
+            csLabel.ListViewSelect(0);
+        }
+
+        [ProgramFact]
+        public void ElementNumbersAfterTheLabelNameMarkTheirElementsReversed()
+        {
+            string klasor = ZensaTo.Klasor_Label;
+            try
+            {
+                int errors = TheProgram.MessageBoxes(() => Open(Label1.Replace("REM DA-Etiket 1", "REM DA-Etiket 1,0")), "GalbeTor Tartı Sistemleri");
+                Assert.Equal(0, errors);
+                Assert.Equal("Etiket 1", csLabel.tb_EtiketName.Text);
+                Assert.Equal(1, csLabel.dt_Picture.Rows[0]["Reverse"]);
+            }
+            finally { Restore(klasor); }
+        }
+
+        [ProgramFact]
+        public void FourDigitWaitAndNoWorkingModeComeBackFromTheSavedFile()
+        {
+            string klasor = ZensaTo.Klasor_Label;
+            int mode = csLabel.cb_CalismaModu.SelectedIndex;
+            try
+            {
+                Open(Label1);
+                csLabel.cb_CalismaModu.SelectedIndex = -1;
+                csLabel.tb_BeklemeSuresi.Text = "1234";
+                csLabel.tb_Sirano.Text = "2";
+                csLabel.buttonLabelWrite();   // saves RP80VI_002.bin and opens it
+                Assert.Equal("RP80VI_002.bin", csLabel.lV_Label.SelectedItems[0].Text);
+                Assert.Equal("1234", csLabel.tb_BeklemeSuresi.Text);
+                Assert.Equal(-1, csLabel.cb_CalismaModu.SelectedIndex);
+            }
+            finally
+            {
+                csLabel.cb_CalismaModu.SelectedIndex = mode;
+                Restore(klasor);
+            }
+        }
+
+        [ProgramFact]
+        public void FirstElementOfAnEmptyLabelIsStoredInDotsWhereItIsDrawn()
+        {
+            string klasor = ZensaTo.Klasor_Label;
+            try
+            {
+                Open(Label1.Replace("TEXT 40,40,\"3\",0,1,1,\"RenlaNex\"\r\n", ""));
+                Assert.Equal(0, csLabel.dt_Picture.Rows.Count);
+                ZensaTo.bt_Ust_[9].PerformClick();   // Yeni Öğe, drawn at 100, 100 screen pixels
+                int dots = (int)(100 * 0.266 * 8 / csLabel._zoom);
+                Assert.Equal(dots, csLabel.dt_Picture.Rows[0]["pX"]);
+                Assert.Equal(dots, csLabel.dt_Picture.Rows[0]["pY"]);
+            }
+            finally { Restore(klasor); }
+        }
+
+        [ProgramFact]
+        public void TurningTheCanvasKeepsTheSizeTypedIntoTheBoxes()
+        {
+            string klasor = ZensaTo.Klasor_Label;
+            int rotate = csLabel.dmUd_Label_Rotate.SelectedIndex;
+            try
+            {
+                Open(Label1);   // 60 x 40 mm
+                csLabel.tb_Etiket_Genisligi.Text = "50";
+                csLabel.tb_Etiket_Boyu.Text = "30";
+                csLabel.dmUd_Label_Rotate.SelectedIndex = rotate == 1 ? 2 : 1;
+                Assert.Equal("50", csLabel.tb_Etiket_Genisligi.Text);
+                Assert.Equal("30", csLabel.tb_Etiket_Boyu.Text);
+            }
+            finally
+            {
+                csLabel.dmUd_Label_Rotate.SelectedIndex = rotate;
+                Restore(klasor);
+            }
+        }
+
+        [ProgramFact]
+        public void PointerOverTheBottomCutHandleWithTheLengthBoxEmptyIsNoError()
+        {
+            string text = csLabel.tb_Etiket_Boyu.Text;
+            csLabel.tb_Etiket_Boyu.Text = "";
+            try { MouseMove.Invoke(csLabel.pictureBox_Bottom_Cursor, new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0) }); }
+            finally { csLabel.tb_Etiket_Boyu.Text = text; }
+        }
+
+        [ProgramFact]
+        public void HoveringOverAnElementAgainAddsNoSecondClickHandler()
+        {
+            string klasor = ZensaTo.Klasor_Label;
+            try
+            {
+                Open(Label1);
+                var rect = ((Rectangle[])typeof(csLabel).GetField("_rectangleDizi", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))[0];
+                for (int i = 0; i < 3; i++)
+                    MouseMove.Invoke(csLabel.picBackground, new object[] { new MouseEventArgs(MouseButtons.None, 0, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0) });
+                var events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(csLabel.picBackground);
+                var click = (Delegate)events[typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)];
+                Assert.Equal(1, click.GetInvocationList().Count(d => d.Method.Name == "picBackground_Click"));
+            }
+            finally { Restore(klasor); }
+        }
+
+        [ProgramFact]
+        public void RedrawingTheCanvasReleasesItsFormerImage()
+        {
+            TheProgram.Tab(0);
+            csLabel.labelciz();
+            Image old = csLabel.picBackground.BackgroundImage;
+            csLabel.labelciz();
+            Assert.NotSame(old, csLabel.picBackground.BackgroundImage);
+            Assert.Throws<ArgumentException>(() => old.Width);   // disposed
         }
 
         [Theory]

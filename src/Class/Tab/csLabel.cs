@@ -563,9 +563,9 @@ namespace RenlaNex.Class.Tab
             #region Offset Space
             // Offset
             tb_Offset = new TextBox();
-            // Shows "5mm", but only digits can be typed in; the writer appends "mm", and the
-            // reader strips it off again.
-            tb_Offset.Text = "5mm";
+            // Only digits can be typed in; the writer appends "mm", and the reader strips it off
+            // again.
+            tb_Offset.Text = "5";
             tb_Offset.Location = new Point(133, y += 22);
             tb_Offset.Size = new Size(45, 20);
             tb_Offset.MaxLength = 5;
@@ -908,9 +908,8 @@ namespace RenlaNex.Class.Tab
         }
 
         /// <summary>
-        /// Changing the canvas rotation re-reads the size from the trackbars, rebuilds every
-        /// element bitmap for the new orientation, and then redraws the rulers. The order matters,
-        /// since Guncelle_Zoom reads the sizes set by Trb_Ayar_Scroll.
+        /// Changing the canvas rotation redraws the canvas, rebuilds every element bitmap for the
+        /// new orientation, and then redraws the rulers.
         /// </summary>
         private static void DmUd_Label_Rotate_SelectedItemChanged(object sender, EventArgs e)
         {
@@ -954,8 +953,8 @@ namespace RenlaNex.Class.Tab
         /// </summary>
         public static void buttonLabelWrite()
         {
-            // Throws if no file is selected in the list.
-            ListViewItem ListIndex = lV_Label.FindItemWithText(lV_Label.SelectedItems[0].SubItems[0].Text);
+            // With no file selected in the list, the list starts again from its first entry.
+            ListViewItem ListIndex = lV_Label.SelectedItems.Count > 0 ? lV_Label.FindItemWithText(lV_Label.SelectedItems[0].SubItems[0].Text) : null;
             string selectedLabel = ZensaTo.Klasor_Label + "\\" + ZensaTo.ln_RP80VI + tb_Sirano.Text.PadLeft(3, '0') + ".bin";
             if (File.Exists(selectedLabel))
             {
@@ -1076,7 +1075,7 @@ namespace RenlaNex.Class.Tab
                     Bitmap bmp = p.ConvertToImage("BELVEVEL", "Monospac821 BT",
                         42, "", 2, System.Drawing.Color.White, System.Drawing.Brushes.Black);
                     RowsInsertUpdate(bmp, 0, 100, 100, 50, 50);
-                    dt_Picture.Rows.Add(0, "BELVEVEL", "@201", (int)(100 / _zoom), (int)(100 / _zoom), (int)(50 / _zoom), (int)(50 / _zoom), 0, 1, 2, 0, null, null, null, null, null, DateTime.Now);
+                    dt_Picture.Rows.Add(0, "BELVEVEL", "@201", (int)(100 * (_mm * _pxSayisi) / _zoom), (int)(100 * (_mm * _pxSayisi) / _zoom), (int)(50 / _zoom), (int)(50 / _zoom), 0, 1, 2, 0, null, null, null, null, null, DateTime.Now);
                 }
                 // The new element becomes the selection; pcadet then counts it.
                 pcNo = pcadet;
@@ -1158,7 +1157,7 @@ namespace RenlaNex.Class.Tab
                             // Drawing goes straight into the cached element bitmaps, so frames
                             // stay in them until the bitmaps are rebuilt.
                             g = Graphics.FromImage(_bitmapDizi[i]);
-                            g.DrawRectangle(pwhite, WidthImage, WidthImage, _bitmapDizi[Onceki_pcNo].Width - HeightImage, _bitmapDizi[i].Height - HeightImage);
+                            g.DrawRectangle(pwhite, WidthImage, WidthImage, _bitmapDizi[i].Width - HeightImage, _bitmapDizi[i].Height - HeightImage);
                             g.FillRectangles(new SolidBrush(Color.Transparent), _rectangleDizi);
                         }
                         catch (Exception) { }
@@ -1255,9 +1254,8 @@ namespace RenlaNex.Class.Tab
         {
             int y = 220;
             int px;//Etiket uzunluğu
-            // Throws on a non-numeric length; MaxLength and Integer_KeyPress limit what can be
-            // typed.
-            px = Convert.ToInt32(tb_Etiket_Boyu.Text);
+            // An empty length box counts as 0, which keeps the handle where it is.
+            int.TryParse(tb_Etiket_Boyu.Text, out px);
             int GapKaydirma = 10;
             y = (int)(px * _px) - GapKaydirma;
             if (location != Point.Empty)
@@ -1374,8 +1372,9 @@ namespace RenlaNex.Class.Tab
                             cs_Cursor = Cursors.Hand;
                             ZensaTo.label_SelItemNo = i;
                             pcNoClick = i;
-                            // A handler is attached on every hover hit, so picBackground_Click can
-                            // run several times per click.
+                            // The handler is taken off before it is attached, so a click runs it once
+                            // however often the pointer has been over an element.
+                            picBackground.Click -= new EventHandler(picBackground_Click);
                             picBackground.Click += new EventHandler(picBackground_Click);
                         }
                     }
@@ -1664,12 +1663,16 @@ namespace RenlaNex.Class.Tab
             ZensaTo.UstButonVisible();
         }
         /// <summary>
-        /// Both trackbars share this handler, and either one rewrites both size fields.
+        /// Both trackbars share this handler, and either one rewrites both size fields. Zoom and
+        /// rotation call it only to redraw, and leave the size fields as they are.
         /// </summary>
         private static void Trb_Ayar_Scroll(object sender, EventArgs e)
         {
-            tb_Etiket_Genisligi.Text = trb_Ayar_H.Value.ToString();
-            tb_Etiket_Boyu.Text = trb_Ayar_V.Value.ToString();
+            if (sender == trb_Ayar_H || sender == trb_Ayar_V)
+            {
+                tb_Etiket_Genisligi.Text = trb_Ayar_H.Value.ToString();
+                tb_Etiket_Boyu.Text = trb_Ayar_V.Value.ToString();
+            }
             labelciz();
         }
         private static void Trb_Zoom_Scroll(object sender, EventArgs e)
@@ -1824,9 +1827,10 @@ namespace RenlaNex.Class.Tab
                     // The element indices after the first comma are applied as Reverse flags after
                     // the loop.
                     if (satir.StartsWith("REM DA-")) { str_Reverse = satir; tb_EtiketName.Text = satir.Split(',')[0].Substring(7); }// Etiket adı
-                    // Fixed positions from the writer's "REM 1S_CM05_B99_M1---": chars 9-10 are
-                    // the mode ("--" means 0), 13-14 the wait, and 17 the receipt flag.
-                    if (satir.StartsWith("REM 1S")) { cb_CalismaModu.SelectedIndex = Convert.ToInt16(satir.Substring(9, 2) == "--" ? 0 : Convert.ToInt16(satir.Substring(9, 2))); tb_BeklemeSuresi.Text = satir.Substring(9, 2) == "--" ? "0" : satir.Substring(13, 2); chkb_Label_FisModu.Checked = chkb_CursorVisible.Checked = satir.Substring(17, 1) == "1" ? true : false; }
+                    // The writer's "REM 1S_CM05_B99_M1---" split at "_": after CM the mode ("--"
+                    // means 0, -01 none chosen), after B the wait (two to four digits), after M the
+                    // receipt flag.
+                    if (satir.StartsWith("REM 1S")) { string[] rem1S = satir.Split('_'); cb_CalismaModu.SelectedIndex = Convert.ToInt16(rem1S[1].Substring(2) == "--" ? 0 : Convert.ToInt16(rem1S[1].Substring(2))); tb_BeklemeSuresi.Text = rem1S[1].Substring(2) == "--" ? "0" : rem1S[2].Substring(1); chkb_Label_FisModu.Checked = chkb_CursorVisible.Checked = rem1S[3].Substring(1, 1) == "1" ? true : false; }
 
                     // "REM :!BOL_DEG-------" is 20 chars, so Substring(20) reads the four-digit
                     // dot value written by Fis_Etiket.
@@ -2074,6 +2078,7 @@ namespace RenlaNex.Class.Tab
                 { k = i + picsizeadet + 3; break; }
             }
             picms.Write(array, k, lng);
+            picms.Position = 0;
             Bitmap bm = new Bitmap(picms);
             return bm;
         }
@@ -2155,6 +2160,7 @@ namespace RenlaNex.Class.Tab
             dt_Picture.Columns.Add("Narrow", typeof(int));
             dt_Picture.Columns.Add("Rectangle", typeof(string));
             dt_Picture.Columns.Add("Tarih", typeof(DateTime));
+            dt_Picture.Columns.Add("Reverse", typeof(int));
             dataGridView_grPic.DataSource = dt_Picture;
 
             dataGridView_grPic.RowHeadersWidth = 30;
@@ -2257,8 +2263,8 @@ namespace RenlaNex.Class.Tab
             int px_1;
             // px_1 is in dots: 100 mm * 8 = 800.
             if (chkb_Label_FisModu.Checked) px_1 = BOL_DEG; else px_1 = Convert.ToInt32(tb_Etiket_Boyu.Text) * _pxSayisi;
-            // The REM 1S line has fixed char positions that binFileread depends on; the mode and
-            // wait have to stay two digits.
+            // binFileread splits the REM 1S line at "_", so the mode and wait may take more than
+            // two characters.
             string value = "<ESC>@\r\n" + "CODEPAGE " + tb_CodePage.Text + "\r\nSIZE " + tb_Etiket_Genisligi.Text + "mm, " + (px_1 / _pxSayisi).ToString() + "mm\r\n" +
                             "GAP " + (chkb_Label_FisModu.Checked ? "0,0mm" : "3mm,0mm") + "\r\nDENSITY " + tb_Density.Text + "\r\nDIRECTION " + (chkb_Direction.Checked ? "1,0" : "0,0") +
                             "\r\nREFERENCE " + tb_Referance.Text + "\r\nOFFSET " + tb_Offset.Text + "mm\r\n" + "SET TEAR " + (chkb_SetTearOn.Checked ? "ON" : "OFF") +
@@ -2630,10 +2636,18 @@ namespace RenlaNex.Class.Tab
                 int px_X = (int)(Convert.ToInt32(dmUd_Label_Rotate.SelectedIndex == 0 || dmUd_Label_Rotate.SelectedIndex == 2 ? tb_Etiket_Genisligi.Text : tb_Etiket_Boyu.Text) * _px * zoom);
                 int px_Y = (int)(Convert.ToInt32(dmUd_Label_Rotate.SelectedIndex == 0 || dmUd_Label_Rotate.SelectedIndex == 2 ? tb_Etiket_Boyu.Text : tb_Etiket_Genisligi.Text) * _px * zoom);
                 if (!chkb_BackgrounON.Checked)   //Arka plan resmi tamamıyla pasifleştirip tamamen boş bitmap gönderim
+                {
+                    if (bmp_org != null) bmp_org.Dispose();
                     bmp_org = new Bitmap(px_X, px_Y);
+                }
                 picBackground.Size = new Size(px_X, px_Y);//BackGroundImage
                 if (bmp_org != null)
+                {
+                    // The former canvas image is released once the new one is shown.
+                    Image eskiResim = picBackground.BackgroundImage;
                     picBackground.BackgroundImage = new Bitmap(bmp_org, new Size((int)(px_X + Convert.ToInt32(tb_BackgroundWeight.Text) * _px * zoom), (int)(px_Y + Convert.ToInt32(tb_BackgroundHeight.Text) * _px * zoom)));
+                    if (eskiResim != null) eskiResim.Dispose();
+                }
                 // pic_Rounded returns the control that picBackground points to afterwards.
                 picBackground = p.pic_Rounded(picBackground, (int)(10 * zoom));
                 Graphics g = spcon_Label1.Panel1.CreateGraphics();
@@ -2646,8 +2660,8 @@ namespace RenlaNex.Class.Tab
                 g.FillRectangle(brush, 0, 0, spcon_Label1.Panel1.Size.Width, spcon_Label1.Panel1.Size.Height);
                 g.DrawLine(blackPen, Mx_X - 15, Mx_Y - 10, px_X + 20, Mx_Y - 10);
                 g.DrawLine(blackPen, Mx_X - 15, Mx_Y - 10, Mx_Y - 15, px_Y + 20);
-                int picBoyu = Convert.ToInt16(dmUd_Label_Rotate.SelectedIndex == 1 ? tb_Etiket_Genisligi.Text : tb_Etiket_Boyu.Text) / 10 + 2;
-                int picEni = Convert.ToInt16(dmUd_Label_Rotate.SelectedIndex == 1 ? tb_Etiket_Boyu.Text : tb_Etiket_Genisligi.Text) / 10 + 2;
+                int picBoyu = Convert.ToInt16(dmUd_Label_Rotate.SelectedIndex == 0 || dmUd_Label_Rotate.SelectedIndex == 2 ? tb_Etiket_Genisligi.Text : tb_Etiket_Boyu.Text) / 10 + 2;
+                int picEni = Convert.ToInt16(dmUd_Label_Rotate.SelectedIndex == 0 || dmUd_Label_Rotate.SelectedIndex == 2 ? tb_Etiket_Boyu.Text : tb_Etiket_Genisligi.Text) / 10 + 2;
                 for (int i = 0; i < picBoyu; i++)
                 {
                     double ekranPx_ = 10 * (_px * Convert.ToInt32(zoom));
@@ -2660,6 +2674,7 @@ namespace RenlaNex.Class.Tab
                     g.DrawLine(blackPen2, Mx_X - 10, (int)(Mx_Y + (ekranPx_) * i), 20, (int)(Mx_Y + (ekranPx_) * i));
                     g.DrawString(i.ToString(), f, drawBrush, 8, (int)(Mx_Y + (ekranPx_) * i));
                 }
+                g.Dispose(); f.Dispose(); drawBrush.Dispose(); brush.Dispose(); blackPen.Dispose(); blackPen2.Dispose();
 
                 panel_Fis_Control();
                 spcon_Label1.Panel1.BackColor = Color.SteelBlue;
