@@ -69,7 +69,8 @@ namespace RenlaNex
 
         /// <summary>
         /// FormControlTool must run first because Text_Language writes into the labels it creates.
-        /// cb_Variab is filled after Text_Language so it lists the texts loaded from the sheet.
+        /// cb_Variab and the EAN lists are filled after Text_Language so they list the texts loaded
+        /// from the sheet.
         /// </summary>
         void FormControl_Load(object sender, EventArgs e)
         {
@@ -81,6 +82,10 @@ namespace RenlaNex
             Text_Language();
 
             Cb_CalismaModuSec(cb_Variab, 0, "");//0=liste başlangıcı
+            for (int i = 0; i < cb_Ean128Variable.Length; i++)
+            {
+                Cb_CalismaModuSec(cb_Ean128Variable[i], 0, "ean128");
+            }
 
             // This replaces the sheet title set in Text_Language.
             this.Text = formControl.Name;
@@ -171,7 +176,6 @@ namespace RenlaNex
                 cb_Ean128Variable[i].Font = new System.Drawing.Font("Verdana", 11F, System.Drawing.FontStyle.Bold);
                 cb_Ean128Variable[i].KeyDown += new KeyEventHandler(cobobox_KeyDown);
                 cb_Ean128Variable[i].MouseClick += new MouseEventHandler(cb_EAN128_MouseClick);
-                Cb_CalismaModuSec(cb_Ean128Variable[i], 0, "ean128");
                 ctrl.Controls.Add(cb_Ean128Variable[i]);
             }
 
@@ -571,9 +575,10 @@ namespace RenlaNex
                             );
                     }
                 }
+                bb.Dispose();
             }
-            // These lines run even when the dialog is cancelled, and then Text is written as the
-            // empty BusinessLogo.
+            // A cancelled dialog leaves the element as it was.
+            else return;
             csLabel.dt_Picture.Rows[csLabel.pcNoDc]["Text"] = BusinessLogo;
             csLabel.dt_Picture.Rows[csLabel.pcNoDc]["Barkod"] = "";
             csLabel.dt_Picture.Rows[csLabel.pcNoDc]["Tur"] = formControl._Varkod;
@@ -686,11 +691,11 @@ namespace RenlaNex
             formControl._VarDegisken = ZensaTo._VariableTxt[formControl._VarSirasi, 2];
             formControl._VarUzunluk = Convert.ToInt32(ZensaTo._VariableTxt[formControl._VarSirasi, 3]);
             // Assigning Text raises TextChanged at once, so textchange runs here with the previous
-            // MaxChrAded and Sel values. The new length limit only applies from 674 on.
+            // Sel value and with the new variable's length limit, set just before.
+            MaxChrAded = formControl._VarUzunluk;
             tb_pictureName.Text = formControl._VarAdi;
             lb_Description.Text = formControl._Varkod + " - " + formControl._VarAdi
                 + " - " + formControl._VarDegisken + " - " + formControl._VarUzunluk + " - " + formControl._VarSirasi;
-                MaxChrAded = formControl._VarUzunluk;
                 formControl.FormControlVisible2();
             // Sel makes the next text change rerun FormControlVisible2 once; textchange then
             // clears it.

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using RenlaNex.Class;
@@ -123,6 +125,75 @@ namespace RenlaNex.Tests
                 Fonksiyon.IniRead = ini;
                 ZensaTo.tbl_Plu_sql = table;
                 ConnectRapor.CompanyName = company;
+            }
+        }
+
+        // The element editor as a double-click on the canvas opens it, for the label's first element.
+        static void Editor()
+        {
+            TheProgram.Tab(0);
+            csLabel.ListViewSelect(0);
+            csLabel.pcNo = 0;
+            typeof(csLabel).GetMethod("PicBackground_DoubleClick", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, EventArgs.Empty });
+        }
+
+        static void Choose(int variable)
+        {
+            FormControl.cb_Variab.SelectedIndex = FormControl.cb_Variab.FindStringExact(ZensaTo._VariableTxt[variable, 1]);
+        }
+
+        [ProgramFact]
+        public void EditorsEanListsHoldTheVariableTextsOfTheWorkingMode()
+        {
+            int mode = csLabel.cb_CalismaModu.SelectedIndex;
+            csLabel.cb_CalismaModu.SelectedIndex = mode == 1 ? 2 : 1;
+            try
+            {
+                Editor();
+                Assert.Equal(FormControl.cb_Variab.Items.Cast<object>().Skip(4), FormControl.cb_Ean128Variable[0].Items.Cast<object>());
+            }
+            finally
+            {
+                FormControl.formControl.Close();
+                csLabel.cb_CalismaModu.SelectedIndex = mode;
+            }
+        }
+
+        [ProgramFact]
+        public void ChosenVariableKeepsItsNameUpToItsOwnLengthLimit()
+        {
+            Editor();
+            try
+            {
+                Choose(11);   // @006, 3 characters
+                Choose(10);   // @005, 48 characters
+                Assert.Equal(ZensaTo._VariableTxt[10, 1], FormControl.tb_pictureName.Text);
+            }
+            finally { FormControl.formControl.Close(); }
+        }
+
+        [ProgramFact]
+        public void CancelledLogoChoiceLeavesTheElementAsItWas()
+        {
+            Editor();
+            Choose(0);    // PUTBMP: the logo button shows
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => !(f is ZensaTo) && !(f is FormControl) && !f.InvokeRequired).ToList())
+                    f.CancelButton?.PerformClick();
+            };
+            try
+            {
+                object[] row = csLabel.dt_Picture.Rows[0].ItemArray;
+                timer.Start();
+                ((Button)typeof(FormControl).GetField("bt_Logo", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).PerformClick();
+                Assert.Equal(row, csLabel.dt_Picture.Rows[0].ItemArray);
+            }
+            finally
+            {
+                timer.Dispose();
+                FormControl.formControl.Close();
             }
         }
     }
