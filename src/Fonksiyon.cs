@@ -259,9 +259,10 @@ namespace RenlaNex
 
                     Picture pic = new Picture();
                     
-                    pic.ConvertToBlackAndWhite(newSizedImage , ref newSizedImage);
+                    using (Bitmap renkli = newSizedImage) pic.ConvertToBlackAndWhite(renkli, ref newSizedImage);
 
                     newSizedImage.Save(stream, ImageFormat.Bmp);
+                    newSizedImage.Dispose();
 
                     Byte[] data = stream.ToArray();
 
@@ -419,10 +420,10 @@ namespace RenlaNex
 
                 saniye = Convert.ToInt16(StrData.Substring(2, 2));
 
-                if (dakika > 99)
-                    saniye = 99;
+                // Minutes and seconds are both capped at 59.
+                if (dakika > 59)
+                    dakika = 59;
 
-                // Seconds are capped at 59. Minutes are two digits, so they are never above 99.
                 if (saniye > 59)
                     saniye = 59;
 
@@ -462,12 +463,14 @@ namespace RenlaNex
         {
             try
             {
-                // FileMode.Create replaces any existing file. An exception from WriteTo leaves the
-                // stream unclosed.
-                FileStream originalFileStream = File.Open(FileNameBin , FileMode.Create);
-                memStr.WriteTo(originalFileStream);
-                originalFileStream.Flush();
-                originalFileStream.Close();
+                // FileMode.Create replaces any existing file. The stream is closed even when WriteTo
+                // throws.
+                using (FileStream originalFileStream = File.Open(FileNameBin , FileMode.Create))
+                {
+                    memStr.WriteTo(originalFileStream);
+                    originalFileStream.Flush();
+                    originalFileStream.Close();
+                }
                 return true;                    
             }
             catch (Exception)
