@@ -953,7 +953,7 @@ namespace RenlaNex.Class.Tab
         /// </summary>
         public static void buttonLabelWrite()
         {
-            // With no file selected in the list, the list starts again from its first entry.
+            // With no file selected in the list, the first entry is selected after the save.
             ListViewItem ListIndex = lV_Label.SelectedItems.Count > 0 ? lV_Label.FindItemWithText(lV_Label.SelectedItems[0].SubItems[0].Text) : null;
             string selectedLabel = ZensaTo.Klasor_Label + "\\" + ZensaTo.ln_RP80VI + tb_Sirano.Text.PadLeft(3, '0') + ".bin";
             if (File.Exists(selectedLabel))
