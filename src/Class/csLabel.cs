@@ -537,7 +537,7 @@ namespace RenlaNex.Class
 
             //Bu Textbox OFFSET
             tb_Offset = new TextBox();
-            tb_Offset.Text = "5mm";
+            tb_Offset.Text = "5";
             tb_Offset.Location = new Point(133, top += 22);
             tb_Offset.Size = new Size(45, 20);
             tb_Offset.MaxLength = 5;
@@ -853,8 +853,8 @@ namespace RenlaNex.Class
         /////////////////////////// Etiket Butonları Metodları/////////////////////
         public static void buttonLabelWrite()
         {
-            // Uses the selected list item, so this throws when nothing is selected.
-            ListViewItem Ara = lV_Label.FindItemWithText(lV_Label.SelectedItems[0].SubItems[0].Text);
+            // With nothing selected Ara is null, and the reselect below goes to the first item.
+            ListViewItem Ara = lV_Label.SelectedItems.Count > 0 ? lV_Label.FindItemWithText(lV_Label.SelectedItems[0].SubItems[0].Text) : null;
             if (File.Exists(ZensaTo.Klasor_Label + "\\" + ZensaTo.ln_RP80VI + tb_Sirano.Text.PadLeft(3, '0') + ".bin"))
             {
                 if (Mesajlar.Msg_Sorgu(DialogResult.Yes, "'" + ZensaTo.ln_RP80VI + tb_Sirano.Text.PadLeft(3, '0') + ".bin' Adında dosya mevcut! \n\n Yeni bir dosya oluşturulsun mu?") == DialogResult.Yes)
@@ -964,7 +964,7 @@ namespace RenlaNex.Class
             else
             {
                 RowsInsertUpdate(pc.ConvertToImage("BELVEVEL", "Monospac821 BT", 42, "", 2), 0, 100, 100, 50, 50);
-                dt_Picture.Rows.Add(0, "BELVEVEL", "@201", (int)((100) / _zoom), (int)((100) / _zoom), (int)((50) / _zoom), (int)(50 / _zoom), 0, 1, 2, 0, null, null, null, null, null, DateTime.Now);
+                dt_Picture.Rows.Add(0, "BELVEVEL", "@201", (int)((100) * (_mm * _pxSayisi) / _zoom), (int)((100) * (_mm * _pxSayisi) / _zoom), (int)((50) / _zoom), (int)(50 / _zoom), 0, 1, 2, 0, null, null, null, null, null, DateTime.Now);
 
             }
             pcNo = pcadet;
@@ -1132,7 +1132,7 @@ namespace RenlaNex.Class
         private static void PictureBox_Bottom_Cursor_MouseMove(object sender, MouseEventArgs e)
         {
             int halfPX = 220;
-            int a = Convert.ToInt32(tb_Etiket_Boyu.Text);
+            int.TryParse(tb_Etiket_Boyu.Text, out int a);
             int picHalf = 10;
             halfPX = (int)(a * _px) - picHalf;
             if (location != Point.Empty)
@@ -1225,9 +1225,9 @@ namespace RenlaNex.Class
                         toSet = Cursors.Hand;
                         ZensaTo.label_SelItemNo = i;
                         pcNoClick = i;
-                        // A new handler is attached on every mouse move over an element and none
-                        // is ever removed, so one click runs picBackground_Click once per
-                        // accumulated subscription.
+                        // The handler is taken off before it is attached, so it stays subscribed
+                        // once however often the mouse moves over an element.
+                        picBackground.Click -= new EventHandler(picBackground_Click);
                         picBackground.Click += new EventHandler(picBackground_Click);
                     }
                 }
@@ -1479,8 +1479,8 @@ namespace RenlaNex.Class
         //Zoom'dan gelen değeri çarpıp ekrana yazdırıyor. Zoom kısmında Guncelle_Zoom çalışınca çalışıyor 
         private static void Trb_Ayar_Scroll(object sender, EventArgs e)
         {
-            tb_Etiket_Genisligi.Text = trb_Ayar_H.Value.ToString();
-            tb_Etiket_Boyu.Text = trb_Ayar_V.Value.ToString();
+            if (sender == trb_Ayar_H) tb_Etiket_Genisligi.Text = trb_Ayar_H.Value.ToString();
+            if (sender == trb_Ayar_V) tb_Etiket_Boyu.Text = trb_Ayar_V.Value.ToString();
             labelciz();
 
         }
@@ -1599,11 +1599,16 @@ namespace RenlaNex.Class
 
                 // Without a background image, bmp_org is replaced by a blank bitmap of the label
                 // size, so a previously loaded background is dropped until checkControl reloads it
-                // from BackGroundImage.jpg.
+                // from BackGroundImage.jpg. The bitmaps replaced here are disposed.
                 if (!chkb_BackgrounON.Checked)
+                {
+                    if (bmp_org != null) bmp_org.Dispose();
                     bmp_org = new Bitmap(W, H);
+                }
+                Image oldBackground = picBackground.BackgroundImage;
                 if(bmp_org != null)
                     picBackground.BackgroundImage = new Bitmap(bmp_org, (int)(W+ Convert.ToInt32(tb_BackgroundWeight.Text) * _px * zoom), (int)(H+Convert.ToInt32(tb_BackgroundHeight.Text) * _px * zoom));
+                if (oldBackground != null && oldBackground != picBackground.BackgroundImage) oldBackground.Dispose();
 
                 System.Windows.Forms.PictureBox picbx = p.pic_Rounded(picBackground, (int)(10 * zoom));
                 picBackground = picbx;
@@ -1629,8 +1634,8 @@ namespace RenlaNex.Class
 
                 // Number of 10 mm ruler ticks plus two extra, taken from the dimension along each
                 // axis; a 100 mm side gives 12 ticks.
-                int parca = (Convert.ToInt16(dmUd_Label_Rotate.SelectedIndex == 1 ? tb_Etiket_Genisligi.Text : tb_Etiket_Boyu.Text) / 10) + 2;
-                int parca2 = (Convert.ToInt16(dmUd_Label_Rotate.SelectedIndex == 1 ? tb_Etiket_Boyu.Text : tb_Etiket_Genisligi.Text) / 10) + 2;
+                int parca = (Convert.ToInt16((dmUd_Label_Rotate.SelectedIndex == 0 || dmUd_Label_Rotate.SelectedIndex == 2) ? tb_Etiket_Genisligi.Text : tb_Etiket_Boyu.Text) / 10) + 2;
+                int parca2 = (Convert.ToInt16((dmUd_Label_Rotate.SelectedIndex == 0 || dmUd_Label_Rotate.SelectedIndex == 2) ? tb_Etiket_Boyu.Text : tb_Etiket_Genisligi.Text) / 10) + 2;
 
                 for (int i = 0; i < parca; i++)
                 {
@@ -1646,6 +1651,8 @@ namespace RenlaNex.Class
                     graphicsObj.DrawLine(black, X - 10, (int)(Y + sayi * i), X - 10 + 10, (int)(Y + sayi * i));
                     graphicsObj.DrawString(i.ToString(), DrawFont, blackBrush, X - 12, (int)(Y + sayi * i));
                 }
+                graphicsObj.Dispose(); DrawFont.Dispose(); blackBrush.Dispose();
+                aBrush.Dispose(); blue.Dispose(); black.Dispose();
                 panel_Fis_Control();
                 spcon_Label1.Panel1.BackColor = Color.SteelBlue;
             }
@@ -1936,17 +1943,17 @@ namespace RenlaNex.Class
                     }
                     if (line.StartsWith("REM 1S"))
                     {
-                        cb_CalismaModu.SelectedIndex = Convert.ToInt16(line.Substring(9, 2) == "--" ? "0" : line.Substring(9, 2));
+                        cb_CalismaModu.SelectedIndex = Convert.ToInt16(line.Substring(9, 2) == "--" ? "0" : line.Substring(9, line.IndexOf("_B") - 9));
                     }
                     if (line.StartsWith("REM 1S"))
                     {
-                        tb_BeklemeSuresi.Text = (line.Substring(9, 2) == "--" ? "0" : line.Substring(13, 2));
+                        tb_BeklemeSuresi.Text = (line.Substring(9, 2) == "--" ? "0" : line.Substring(line.IndexOf("_B") + 2, line.IndexOf("_M") - line.IndexOf("_B") - 2));
                     }
 
                     if (line.StartsWith("REM 1S"))
                     {
                         //Fiş modu burada aktif oluyor
-                        chkb_Label_FisModu.Checked = chkb_CursorVisible.Checked = (line.Substring(17, 1) == "1" ? true : false);
+                        chkb_Label_FisModu.Checked = chkb_CursorVisible.Checked = (line.Substring(line.IndexOf("_M") + 2, 1) == "1" ? true : false);
                     }
                     // fpCalc holds the dot offset of the current receipt section. Elements read
                     // after a BOL_DEG or BOL_TOP marker get it added to pY, placing them back on
@@ -2267,6 +2274,7 @@ namespace RenlaNex.Class
                 }
             }
             picms.Write(aa, adetcks, lng);
+            picms.Position = 0;
             return new Bitmap(picms);
         }
 
