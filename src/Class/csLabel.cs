@@ -1605,10 +1605,12 @@ namespace RenlaNex.Class
                     if (bmp_org != null) bmp_org.Dispose();
                     bmp_org = new Bitmap(W, H);
                 }
-                Image oldBackground = picBackground.BackgroundImage;
                 if(bmp_org != null)
+                {
+                    Image oldBackground = picBackground.BackgroundImage;
                     picBackground.BackgroundImage = new Bitmap(bmp_org, (int)(W+ Convert.ToInt32(tb_BackgroundWeight.Text) * _px * zoom), (int)(H+Convert.ToInt32(tb_BackgroundHeight.Text) * _px * zoom));
-                if (oldBackground != null && oldBackground != picBackground.BackgroundImage) oldBackground.Dispose();
+                    if (oldBackground != null) oldBackground.Dispose();
+                }
 
                 System.Windows.Forms.PictureBox picbx = p.pic_Rounded(picBackground, (int)(10 * zoom));
                 picBackground = picbx;
