@@ -216,7 +216,7 @@ namespace RenlaNex
                         + "',Origin='" + tb_Urun_Text[i++].Text.Replace("'", "''") + "',Life='" + tb_Urun_Text[i++].Text.Replace("'", "''") + "',Price='" + tb_Urun_Text[i++].Text.Replace("'", "''")
                         + "',LotNo='" + tb_Urun_Text[i++].Text.Replace("'", "''") + "',EtikForm='" + tb_Urun_Text[i++].Text.Replace("'", "''") + "',BirimAgirlik='" + tb_Urun_Text[i++].Text.Replace("'", "''") + "',Aciklama1='" + tb_Acik_Text[i = 0].Text.Replace("'", "''") + "',Aciklama2='" + tb_Acik_Text[++i].Text.Replace("'", "''")
                         + "',Aciklama3='" + tb_Acik_Text[++i].Text.Replace("'", "''") + "',Aciklama4='" + tb_Acik_Text[++i].Text.Replace("'", "''") + "',Aciklama5='" + tb_Acik_Text[++i].Text.Replace("'", "''") + "',Aciklama6='" + tb_Acik_Text[++i].Text.Replace("'", "''") + "',Aciklama7='" + tb_Acik_Text[++i].Text.Replace("'", "''")
-                        + "',Aciklama8='" + tb_Acik_Text[++i].Text.Replace("'", "''") + "',Aciklama9='" + tb_Acik_Text[++i].Text.Replace("'", "''") + "',Aciklama10='" + tb_Acik_Text[++i].Text.Replace("'", "''") + "',PluSend= 0 where Id=" + id.ToString(), "");
+                        + "',Aciklama8='" + tb_Acik_Text[++i].Text.Replace("'", "''") + "',Aciklama9='" + tb_Acik_Text[++i].Text.Replace("'", "''") + "',Aciklama10='" + tb_Acik_Text[++i].Text.Replace("'", "''") + "',PluSend= 0, PluMode=" + cb_PluModeSelect.SelectedIndex.ToString() + " where Id=" + id.ToString(), "");
                 Plu_Read();
             }
             catch (System.Exception ee) { MessageBox.Show("Hata Var : " + ee); }
@@ -362,7 +362,7 @@ namespace RenlaNex
                         // columns.
                         for (int ix = 0; ix < 10; ix++) tb_Acik_Text[ix].Text = dataGridView_Plu.Rows[rw].Cells[ix + 12].Value.ToString().PadRight(48).Substring(0, 48).Trim(' ');
 
-                        if (dataGridView_Plu.CurrentRow != null) cb_PluModeSelect.SelectedIndex = Convert.ToInt32(ZensaTo.dt_PluIn.Rows[dataGridView_Plu.CurrentRow.Index]["PluMode"]);
+                        if (dataGridView_Plu.CurrentRow != null) cb_PluModeSelect.SelectedIndex = Convert.ToInt32(dataGridView_Plu.Rows[rw].Cells["PluMode"].Value);
                     }
             }
             catch (Exception) { cb_PluModeSelect.SelectedIndex = 0; } //2015-04-14 cb_Birim Tipi hata giderildi
@@ -469,9 +469,9 @@ namespace RenlaNex
                 }
             }
             catch (Exception) { }
-            // Sorting by [01SiraNo] on read makes the grid's row index match the sequence order
-            // right after loading.
-            string sql = "Select * from " + (ZensaTo.Mdb_Sql ? ZensaTo.tbl_Plu_db : ZensaTo.DbFileName) + " order by [01SiraNo] asc";
+            // Sorting by the sequence number ([01SiraNo], SiraNo on the server) on read makes the
+            // grid's row index match the sequence order right after loading.
+            string sql = "Select * from " + (ZensaTo.Mdb_Sql ? ZensaTo.tbl_Plu_db + " order by [01SiraNo]" : ZensaTo.DbFileName + " order by SiraNo") + " asc";
             if (ZensaTo.Mdb_Sql)
                 ZensaTo.dt_PluIn = dbApplication.DataTable_Read("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + ZensaTo.Dll_Klasor + ZensaTo.DbFileName + ";Jet OLEDB:Database Password=" + ZensaTo.DbPass, sql);
             else
@@ -501,12 +501,16 @@ namespace RenlaNex
             Encoding uniEncoding = Encoding.GetEncoding("iso-8859-9");
             StreamWriter sw = new StreamWriter(fileStream, uniEncoding);
 
-            for (int i = 0; i < dataGridView_Plu.Rows.Count; i++)
+            try
             {
-                sw.WriteLine(Plu_Doldur(i, dataGridView_Plu));
+                for (int i = 0; i < dataGridView_Plu.Rows.Count; i++)
+                {
+                    sw.WriteLine(Plu_Doldur(i, dataGridView_Plu));
+                }
+                sw.Flush();
             }
-            sw.Flush();
-            sw.Close();
+            // A row that cannot be written still lets go of the file.
+            finally { sw.Close(); }
             datagridview_PluVisible(dataGridView_Plu, ZensaTo._TextStr, lb_UrunAdedi);
 
         }

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -16,7 +18,7 @@ namespace RenlaNex.Tests
     public class DbApplicationTests : IDisposable
     {
         readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
-        readonly string dlls = ZensaTo.Dll_Klasor, db = ZensaTo.DbFileName;
+        readonly string dlls = ZensaTo.Dll_Klasor, db = ZensaTo.DbFileName, catalog = dbApplication.Sql_Catalog;
 
         // On the PLU tab, with the database folder pointed at a new one; the program's own is
         // listed again after.
@@ -32,6 +34,8 @@ namespace RenlaNex.Tests
         {
             ZensaTo.Dll_Klasor = dlls;
             ZensaTo.DbFileName = db;
+            ZensaTo.Mdb_Sql = true; dbApplication.Sql_Catalog = catalog;
+            File.Delete("dlls/PluSql.db");
             Plu.Plu_Read(0);
             TheProgram.Tab(0);
             Directory.Delete(folder, true);
@@ -116,11 +120,44 @@ namespace RenlaNex.Tests
             Assert.Equal(3, ZensaTo.dt_PluIn.DefaultView.Count);
             ZensaTo.dt_PluIn.DefaultView.RowFilter = "";
 
+            // Sorted by name, the selected row's own name goes to the weight display.
+            Plu.dataGridView_Plu.Sort(Plu.dataGridView_Plu.Columns[2], System.ComponentModel.ListSortDirection.Ascending);
+            Plu.dataGridView_Plu.CurrentCell = Plu.dataGridView_Plu.Rows[0].Cells[1];
+            Assert.Equal("KIRAZ", ConnectRapor.lb_Gosterge_PluName.Text);
+
             // Delete the selected row, as the PLU tab's delete button does after its question.
             Plu.Plu_Read(0);
             new dbApplication().select_dgv_Delete_Question(Plu.dataGridView_Plu, "delete from " + ZensaTo.tbl_Plu_db + " where Plu_Id=", ZensaTo.prgbar);
             Plu.Plu_Read(0);
             Assert.Equal(new[] { "2", "3" }, Column("01SiraNo"));
+        }
+
+        [ProgramFact]
+        public void PluTabWritesAndUpdatesProductsOnTheSqlStore()
+        {
+            // The SQL Server store (dlls/<Catalog>.db here), its table named as the database, in
+            // the column order of the tab's SQL insert.
+            ZensaTo.Mdb_Sql = false; ZensaTo.DbFileName = "PLU"; dbApplication.Sql_Catalog = "PluSql";
+            dbApplication.dbCreat("dlls/PluSql.db");
+            string sql = "CREATE TABLE PLU (Id COUNTER PRIMARY KEY, SiraNo LONG";
+            foreach (string name in "Adi BArForm Group4 Code Origin Life Price LotNo EtikForm BirimAgirlik".Split(' ')) sql += ", " + name + " TEXT(255)";
+            for (int i = 1; i <= 10; i++) sql += ", Aciklama" + i + " TEXT(255)";
+            dbApplication.Sql_Command(sql + ", PluSend YESNO, PluMode INTEGER, AltLimit VARCHAR(10), UstLimit VARCHAR(10))", "");
+
+            Plu.Plu_Read(0);
+            Plu.cb_PluModeSelect.SelectedIndex = 1;
+            Assert.Equal(0, TheProgram.MessageBoxes(() => { WritePlu("2", "ARMUT", "150"); WritePlu("1", "ELMA", "120"); }));
+            Assert.Equal(new[] { "1", "2" }, Column("SiraNo"));
+            Assert.Equal(new[] { "1", "1" }, Column("PluMode"));
+
+            // An update writes the mode and the limits too.
+            Plu.Plu_Read(1);
+            Plu.datagridview_txt_slc("1");
+            Plu.cb_PluModeSelect.SelectedIndex = 2; Plu.tb_AltLimit.Text = "25";
+            Plu.buttonPluUpdate();
+            Assert.Equal(new[] { "ELMA", "ARMUT" }, Column("Adi"));
+            Assert.Equal(new[] { "1", "2" }, Column("PluMode"));
+            Assert.Equal("25", Column("AltLimit")[1]);
         }
 
         /// <summary>An import grid as DatagridAl/DatagridAlExcel leave it: a header row of field combos, then products.</summary>
@@ -180,6 +217,22 @@ namespace RenlaNex.Tests
             // A missing sheet or file gives an empty table and, with a message, shows it.
             Assert.Equal(0, dbApplication.DataTable_Read_Excel(file, "Select * From [Language$]", "").Columns.Count);
             Assert.Equal(1, TheProgram.MessageBoxes(() => dbApplication.DataTable_Read_Excel(folder + "yok.xls", "Select * From [Mesaj$]", "Mesajlar Tablosu bulunmadı.")));
+
+            // The import's workbook reader, given a workbook without URUNLER: an empty import grid.
+            bool wps = ZensaTo.excel_wps;
+            ZensaTo.excel_wps = true;
+            TheProgram.Accept(Plu.DatagridAlExcel, dialog =>
+            {
+                foreach (ComboBox name in Controls(dialog).OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown)) name.Text = Path.GetFullPath("dlls/Language.xls");
+            });
+            ZensaTo.excel_wps = wps;
+            Assert.Equal(new[] { 0, 1 }, new[] { ZensaTo.dt_PluIn.Rows.Count, Plu.dataGridView_Plu.RowCount });
+            Plu.dataGridView_Plu.Columns.Clear();
+        }
+
+        static IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent)
+        {
+            return parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
 
         static void AddSheet(WorkbookPart book, uint id, string name, params string[][] rows)

@@ -242,14 +242,13 @@ namespace RenlaNex.Class.Tab
                 // so a saved value can depend on whether the row was inserted or updated.
                 for (int i = 0; i < 10; i++) { warning += tb_Acik_Text[i].Text.Replace("'", "`") + "','"; }
 
-                // Drops the trailing quote left by the last "','" so PluMode can be appended.
-                // Access closes with ")" and stores the mode as a bare number, for example
-                // ...,'x',2). SQL closes with "')" and stores it quoted, for example ...,'x','2').
+                // Drops the trailing quote left by the last "','" so PluMode can be appended. Both
+                // stores close with ")" and store the mode as a bare number, for example ...,'x',2).
                 warning = warning.Substring(0, warning.Length - 1);
                 warning += cb_PluModeSelect.SelectedIndex.ToString();
 
                 if (ZensaTo.Mdb_Sql) dbApplication.Db_Command(ZensaTo.DbFileName, warning + ")", ZensaTo.dt_Msg.Rows[3][ZensaTo.language].ToString());
-                else dbApplication.Sql_Command(warning + "')", ZensaTo.dt_Msg.Rows[3][ZensaTo.language].ToString());
+                else dbApplication.Sql_Command(warning + ")", ZensaTo.dt_Msg.Rows[3][ZensaTo.language].ToString());
 
                 // Reloads from the database, so the new row's index equals the row count taken
                 // before the insert.
@@ -305,7 +304,7 @@ namespace RenlaNex.Class.Tab
                 }
                 else
                 { 
-                    // The SQL branch writes neither PluMode nor the limits.
+                    // The SQL branch writes PluMode and the limits too, as the Access one does.
                     dbApplication.Sql_Command("update " + ZensaTo.DbFileName + 
                         " set SiraNo='" + SqlText(tb_Urun_Text[i++].Text) +
                         "',Adi='" + SqlText(tb_Urun_Text[i++].Text) +
@@ -327,7 +326,7 @@ namespace RenlaNex.Class.Tab
                         "',Aciklama7='" + SqlText(tb_Acik_Text[++i].Text) +
                         "',Aciklama8='" + SqlText(tb_Acik_Text[++i].Text) +
                         "',Aciklama9='" + SqlText(tb_Acik_Text[++i].Text) +
-                        "',Aciklama10='" + SqlText(tb_Acik_Text[++i].Text) + "',PluSend= 0 where Id=" + id01.ToString()
+                        "',Aciklama10='" + SqlText(tb_Acik_Text[++i].Text) + "',PluSend= 0, PluMode=" + cb_PluModeSelect.SelectedIndex.ToString() + ", AltLimit='" + SqlText(tb_AltLimit.Text) + "', UstLimit='" + SqlText(tb_UstLimit.Text) + "' where Id=" + id01.ToString()
                         , "");
                 }
 
@@ -484,9 +483,9 @@ namespace RenlaNex.Class.Tab
             catch (Exception) { cb_PluModeSelect.SelectedIndex = 0; }
 
             lb_UrunAdedi.Text = dataGridView_Plu.RowCount.ToString();
-            // The product name from the source table at pluSel is shown on the report indicator.
-            // This uses the table's row order, not the grid's sort order.
-            try { ConnectRapor.lb_Gosterge_PluName.Text = ZensaTo.dt_PluIn.Rows[pluSel][2].ToString(); } catch (Exception) { }
+            // The product name of the grid row at pluSel is shown on the report indicator, in the
+            // grid's sort order.
+            try { ConnectRapor.lb_Gosterge_PluName.Text = dataGridView_Plu.Rows[pluSel].Cells[2].Value.ToString(); } catch (Exception) { }
         }
 
         private static void DataGridView_Plu_SelectionChanged(object sender, EventArgs e)
@@ -569,8 +568,9 @@ namespace RenlaNex.Class.Tab
 
 
 
-            // Rows come back ordered by sequence number for both stores.
-            string connect = "Select * from " + (ZensaTo.Mdb_Sql ? ZensaTo.tbl_Plu_db : ZensaTo.DbFileName) + " order by [01SiraNo] asc";
+            // Rows come back ordered by sequence number for both stores; the SQL table names it
+            // SiraNo.
+            string connect = "Select * from " + (ZensaTo.Mdb_Sql ? ZensaTo.tbl_Plu_db + " order by [01SiraNo]" : ZensaTo.DbFileName + " order by SiraNo") + " asc";
             if (ZensaTo.Mdb_Sql)
             {
                 string Mdb_File_Cnn = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + ZensaTo.Dll_Klasor + ZensaTo.DbFileName + ";Jet OLEDB:Database Password=" + ZensaTo.DbPass + "";
@@ -614,13 +614,17 @@ namespace RenlaNex.Class.Tab
             Encoding enc = Encoding.GetEncoding("iso-8859-9");
             StreamWriter sw = new StreamWriter(prw, enc);
 
-            for (int i = 0; i < dataGridView_Plu.Rows.Count; i++)
+            try
             {
-                // One line for each grid row, including any row the user added but did not save.
-                sw.WriteLine(Plu_Doldur(i, dataGridView_Plu));
+                for (int i = 0; i < dataGridView_Plu.Rows.Count; i++)
+                {
+                    // One line for each grid row, including any row the user added but did not save.
+                    sw.WriteLine(Plu_Doldur(i, dataGridView_Plu));
+                }
+                sw.Flush();
             }
-            sw.Flush();
-            sw.Close();
+            // A row that cannot be written still lets go of the file.
+            finally { sw.Close(); }
             datagridview_PluVisible(dataGridView_Plu, ZensaTo._TextStr, lb_UrunAdedi);
         }
 
@@ -731,6 +735,8 @@ namespace RenlaNex.Class.Tab
 
                                 var tables = result.Tables;
                                 ZensaTo.dt_PluIn = tables["URUNLER"];
+                                // No such sheet: an empty table and the message, as the other reader gives.
+                                if (ZensaTo.dt_PluIn == null) { ZensaTo.dt_PluIn = new System.Data.DataTable(); Mesajlar.Msg_Mükerrer("URUNLER Tablosu bulunamadı."); }
                             }
                         }
                         else
