@@ -229,10 +229,10 @@ namespace RenlaNex
                 pY += dY;
                 DebugLines++;
 
-                // Break to a new page when one more row plus a 50-unit bottom margin would pass
-                // the printable height. pY is reset to 60 so later pages start below the top
+                // While rows remain, break to a new page when one more row plus a 50-unit bottom
+                // margin would pass the printable height. pY is reset to 60 so later pages start below the top
                 // margin, and the header block is skipped because pageNum is no longer 1.
-                if ((pY + dY + 50) > printHight)
+                if ((pY + dY + 50) > printHight && DebugLines < Class.Tab.Plu.dataGridView_Plu.Rows.Count)
                 {
                     doc.DrawString(" - " + pageNum + " - ", Thoma8Bold, Brushes.Black, 200, printHight - 10);
                     pY = 60;
@@ -413,7 +413,7 @@ namespace RenlaNex
 
                 // Address pages keep only a 10-unit bottom margin before breaking, compared with
                 // 50 in the product list.
-                if ((pY + dY + 10) > printHight)
+                if ((pY + dY + 10) > printHight && DebugLines < Class.Tab.SetAyar.lv_Set_Adress.Items.Count)
                 {
                     doc.DrawString(" - " + pageNum + " - ", Thoma8Bold, Brushes.Black, 200, printHight - 10);
                     pY = 60;

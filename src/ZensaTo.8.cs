@@ -273,10 +273,10 @@ namespace RenlaNex
 
 				DebugLines++;
 
-				// The page ends when one more row plus a 50-unit bottom margin would pass the
-				// printable height. With Height 1100 and pY 1040, 1040 + 15 + 50 = 1105, so the
+				// While rows remain, the page ends when one more row plus a 50-unit bottom margin
+				// would pass the printable height. With Height 1100 and pY 1040, 1040 + 15 + 50 = 1105, so the
 				// page breaks.
-				if (pY + dY + 50 > Height)
+				if (pY + dY + 50 > Height && DebugLines < Class.Tab.Rapor.dataGridView_Rapor.RowCount)
 				{
 					// The page number goes at the foot of the page before breaking. The next page
 					// starts at y = 60 because it has no header.

@@ -126,7 +126,7 @@ namespace RenlaNex.Class
                 Cell cell = new Cell()
                 {
                     DataType = CellValues.String,
-                    CellValue = new CellValue(SecurityElement.Escape(column.HeaderText)),
+                    CellValue = new CellValue(column.HeaderText),
                     StyleIndex = 5
                 };
                 headerRow.Append(cell);
@@ -165,9 +165,9 @@ namespace RenlaNex.Class
                     }
                     else if (colType == typeof(DateTime))
                     {
-                        // A null date leaves the cell with no type and no value. The cell is still
-                        // appended so later columns stay aligned.
-                        if (dgvRow.Cells[column.Index].Value != null)
+                        // A null or database-null date leaves the cell with no type and no value. The
+                        // cell is still appended so later columns stay aligned.
+                        if (dgvRow.Cells[column.Index].Value != null && !(dgvRow.Cells[column.Index].Value is DBNull))
                         {
                             cellOut.DataType = CellValues.String;
                             // Dates are written as text, not serial numbers, so Excel will not
@@ -178,7 +178,7 @@ namespace RenlaNex.Class
                     else
                     {
                         cellOut.DataType = CellValues.String;
-                        cellOut.CellValue = new CellValue(SecurityElement.Escape(cellValue));
+                        cellOut.CellValue = new CellValue(cellValue);
                     }
                     row.Append(cellOut);
                 }

@@ -1,11 +1,14 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using RenlaNex.Class;
+using RenlaNex.Class.Comm;
 using RenlaNex.Class.Tab;
 using Xunit;
 
@@ -182,6 +185,24 @@ namespace RenlaNex.Tests
             Assert.Equal(1, TheProgram.MessageBoxes(() => dbApplication.DataTable_Read_Excel(folder + "yok.xls", "Select * From [Mesaj$]", "Mesajlar Tablosu bulunmadı.")));
         }
 
+        [ProgramFact]
+        public void ExcelSheetKeepsTheGridsTextAndLeavesAnEmptyDateBlank()
+        {
+            var dt = new DataTable();
+            dt.Columns.Add("Tarih", typeof(DateTime));
+            dt.Columns.Add("Ürün <&> Adı");
+            dt.Rows.Add(DBNull.Value, "K&K <1>");
+            using (var grid = new DataGridView { BindingContext = new BindingContext(), DataSource = dt })
+            {
+                var sheet = new SheetData();
+                csExcel_002.WriteDataGridViewToSheet_OpenXml(sheet, grid);
+                Row[] rows = sheet.Elements<Row>().ToArray();
+                Assert.Equal("Ürün <&> Adı", rows[0].Elements<Cell>().ElementAt(1).CellValue.Text);
+                Assert.Null(rows[1].Elements<Cell>().First().CellValue);
+                Assert.Equal("K&K <1>", rows[1].Elements<Cell>().ElementAt(1).CellValue.Text);
+            }
+        }
+
         static void AddSheet(WorkbookPart book, uint id, string name, params string[][] rows)
         {
             WorksheetPart part = book.AddNewPart<WorksheetPart>();
@@ -222,6 +243,32 @@ namespace RenlaNex.Tests
             // The totals grid: ELMA's row, then the Toplam row (count, net sum) over the whole table.
             var toplam = ConnectRapor.dataGridView_Toplam;
             Assert.Equal(new object[] { 2, "Toplam", 2m, 2m }, new[] { toplam.RowCount, toplam[0, 1].Value, toplam[1, 1].Value, toplam[2, 1].Value });
+        }
+
+        [ProgramFact]
+        public void PausedIndicatorShowsTheNewestRecordOnEachReloadAndADoubleClickRebuildsItInPlace()
+        {
+            CreateDatabase();
+            TheProgram.Tab(4);
+            bool pause = ConnectRapor.SorguPause;
+            ConnectRapor.SorguPause = true;
+            try
+            {
+                foreach (string net in new[] { "1", "5" })
+                {
+                    dbApplication.Db_Command(ZensaTo.DbFileName, "insert into Tartim (Tarih, UrunAdi, PluNo, LotNo, Oparator, Brut, Dara, Net, Musteri, SubeKodu, AltLimit, UstLimit, Opt) " +
+                        "values ('2026-12-13 10:00:00', 'ELMA', 1, '0042', 'Ali', " + net + ", 0, " + net + ", 'M', '01', 0, 0, '2,0,0,0,N')", "");
+                    ConnectRapor.ToplamTablo();
+                }
+                Assert.Equal("5.00", ConnectRapor.lb_Gosterge_Net.Text);
+
+                Panel old = ConnectRapor.pn_Net, panel1 = SeriComPort.spcon_Rp_Connect_LT_LR.Panel1;
+                typeof(ConnectRapor).GetMethod("DataGridView_Deger_DoubleClick", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, EventArgs.Empty });
+                Assert.Same(panel1, ConnectRapor.lb_Gosterge_Net.Parent.Parent);
+                Assert.False(panel1.Controls.Contains(old));
+                Assert.Equal("5.00", ConnectRapor.lb_Gosterge_Net.Text);
+            }
+            finally { ConnectRapor.SorguPause = pause; }
         }
     }
 }

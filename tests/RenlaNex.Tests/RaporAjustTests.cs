@@ -121,13 +121,27 @@ namespace RenlaNex.Tests
             Assert.True(Var(page, " - AHMET"));
             Assert.False(Var(page, " - MIGROS"));
 
-            // The sum grid: a row per product, then the totals (count, gross, tare, net); a search filters both.
+            // The sum grid: a row per product, sorted by the search column descending, then the totals
+            // (count, gross, tare, net); a search filters both.
             var sum = Rapor.dataGridView_Sum;
             Assert.Equal(new object[] { 3, "ELMA", 20.75m, ZensaTo._StrRapor[18], 3m, 31.25m, 1.25m, 30m },
-                new[] { sum.RowCount, sum[0, 1].Value, sum[2, 1].Value, sum[0, 2].Value, sum[1, 2].Value, sum[2, 2].Value, sum[3, 2].Value, sum[4, 2].Value });
+                new[] { sum.RowCount, sum[0, 0].Value, sum[2, 0].Value, sum[0, 2].Value, sum[1, 2].Value, sum[2, 2].Value, sum[3, 2].Value, sum[4, 2].Value });
             Rapor.tb_AramaKriteri.Text = "ARMUT";
             Assert.Equal(new object[] { 2, "ARMUT", 1m, 10m }, new[] { sum.RowCount, sum[0, 0].Value, sum[1, 1].Value, sum[4, 1].Value });
             Rapor.tb_AramaKriteri.Text = "";
+        }
+
+        [ProgramFact]
+        public void ReportLineWithFieldsMissingOrTextInAWeightIsSkippedAndTheRestLoads()
+        {
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            File.WriteAllLines(file, new[] {
+                "1,10:15:00,05/03/2024,ELMA,KOD4711,L01,AHMET,0000012500,0000000500,0000012000,3,0,3,0,0,MIGROS",
+                "2,10:16:00,05/03/2024,ARMUT",
+                "3,10:17:00,05/03/2024,ERIK,KOD4713,L01,AHMET,00000X8250,0000000250,0000008000,3,0,3,0,0,MIGROS",
+                "4,10:18:00,05/03/2024,KIRAZ,KOD4714,L01,AHMET,0000008250,0000000250,0000008000,3,0,3,0,0,BIM" });
+            var dt = Rapor.ConvertToDataTable(file, 14, ZensaTo._StrRapor);
+            Assert.Equal(new object[] { 2, "KIRAZ", "BIM", 8.25m }, new[] { dt.Rows.Count, dt.Rows[1][3], dt.Rows[1][6], dt.Rows[1][8] });
         }
 
         /// <summary>Draws page 1 of report tabMod through the program's own PrintPage handler.</summary>

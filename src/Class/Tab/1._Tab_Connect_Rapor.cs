@@ -385,10 +385,12 @@ namespace RenlaNex.Class.Tab
         //-- Eventlar---------
         static void DataGridView_Deger_DoubleClick(object sender, EventArgs e)
         {
-            // Rebuilding the indicator creates new labels that are not yet placed on a panel.
-            // ToplamTablo re-adds them, but only when panel 2's width has changed since the last
-            // layout.
+            // Rebuilding the indicator creates new labels that are not yet placed on a panel: the
+            // old panels go, and a zero width makes ToplamTablo lay out and add the new ones.
+            pn_Net.Dispose();
+            pn_Limit.Dispose();
             ScaleTool();
+            pn2Size = 0;
             ToplamTablo();
         }
 
@@ -457,8 +459,7 @@ namespace RenlaNex.Class.Tab
             string _sender = sender.ToString();
 
             // OnlyNumber strips non-digits and the Id is padded to three digits, so "7" gives
-            // "007". Text with no digits makes ToInt32 throw, and nothing in this method catches
-            // it.
+            // "007". Text with no digits gives 0, so "000".
             int uid = Convert.ToInt32(Fonksiyon.OnlyNumber(tb_IdNo.Text));
             string str_Id = (uid).ToString("000");
             if (_sender == "Record")
@@ -550,9 +551,13 @@ namespace RenlaNex.Class.Tab
         {
             
             // The relayout runs only when panel 2's width differs from the last one laid out, so
-            // resize-driven calls are cheap. Panel 1's width is not checked.
+            // resize-driven calls are cheap. Panel 1's width is not checked. A paused indicator
+            // still shows the selected row.
             if (pn2Size == SeriComPort.spcon_Rp_Connect_LT_LR.Panel2.Size.Width)
+            {
+                if (SorguPause) TextUpdate(0);
                 return;
+            }
 
 
 
@@ -915,9 +920,7 @@ namespace RenlaNex.Class.Tab
                             "\n" + "\n" + dataGridView_Deger.Columns[6].HeaderText + " :";
                         lb_Gosterge_Net_Birim.Text = "₺";
                         lb_Gosterge_BrutTare_Birim.Text = "₺" + "\n" + "\n" + tb_kgBirim.Text;
-                        // This assignment overwrites the money unit that the line above just set
-                        // for the brut/tare label, so both labels end up showing the weight unit.
-                        lb_Gosterge_Limit_Birim.Text = lb_Gosterge_BrutTare_Birim.Text = tb_kgBirim.Text + "\n" + "\n" + tb_kgBirim.Text;
+                        lb_Gosterge_Limit_Birim.Text = tb_kgBirim.Text + "\n" + "\n" + tb_kgBirim.Text;
                         
                         
                         break;
@@ -932,9 +935,7 @@ namespace RenlaNex.Class.Tab
                             "\n" + "\n" + dataGridView_Deger.Columns[6].HeaderText + " :";
                         lb_Gosterge_Net_Birim.Text = "";
                         lb_Gosterge_BrutTare_Birim.Text = "g" + "\n" + "\n" + tb_kgBirim.Text;
-                        // Likewise overwrites the gram unit set on the line above with the weight
-                        // unit.
-                        lb_Gosterge_Limit_Birim.Text = lb_Gosterge_BrutTare_Birim.Text = tb_kgBirim.Text + "\n" + "\n" + tb_kgBirim.Text;
+                        lb_Gosterge_Limit_Birim.Text = tb_kgBirim.Text + "\n" + "\n" + tb_kgBirim.Text;
 
                         break;
                     case 0:

@@ -464,15 +464,15 @@ namespace RenlaNex.Class.Tab
         }
         /// <summary>
         /// Fills the summary grid. Row i holds one group, and the last row, the empty row GroupBy
-        /// adds, receives the totals. On an empty table, SUM returns DBNull and the decimal
-        /// cast throws.
+        /// adds, receives the totals. On an empty table the aggregates return DBNull, which counts
+        /// as 0.
         /// </summary>
         public static void OranBul(DataTable dtable, DataGridView dgrv, string[] _StrRapor, int CalismaModu)
         {
-            ZensaTo._istatislik[0] = ((decimal)dtable.Compute("SUM(" + _StrRapor[9] + ")", "")).ToString("#.##0");
-            ZensaTo._istatislik[2] = ((decimal)dtable.Compute("AVG(" + _StrRapor[9] + ")", "")).ToString("#.##0");
-            ZensaTo._istatislik[3] = ((decimal)dtable.Compute("Min(" + _StrRapor[9] + ")", "")).ToString("#.##0");
-            ZensaTo._istatislik[4] = ((decimal)dtable.Compute("Max(" + _StrRapor[9] + ")", "")).ToString("#.##0");
+            ZensaTo._istatislik[0] = (dtable.Compute("SUM(" + _StrRapor[9] + ")", "") as decimal? ?? 0).ToString("#.##0");
+            ZensaTo._istatislik[2] = (dtable.Compute("AVG(" + _StrRapor[9] + ")", "") as decimal? ?? 0).ToString("#.##0");
+            ZensaTo._istatislik[3] = (dtable.Compute("Min(" + _StrRapor[9] + ")", "") as decimal? ?? 0).ToString("#.##0");
+            ZensaTo._istatislik[4] = (dtable.Compute("Max(" + _StrRapor[9] + ")", "") as decimal? ?? 0).ToString("#.##0");
             // Columns filled per group: 2 holds the sum of _StrRapor[7], 3 the sum of
             // _StrRapor[8], 4 the sum of _StrRapor[9], and 5 the average of _StrRapor[9].
             for (int i = 0; i < dgrv.RowCount - 1; i++)
@@ -490,10 +490,10 @@ namespace RenlaNex.Class.Tab
 
             dgrv[0, dgrv.RowCount - 1].Value = _StrRapor[18]; // Total
             dgrv[1, dgrv.RowCount - 1].Value = Convert.ToInt32(dtable.Compute("COUNT(" + _StrRapor[7] + ")", "")).ToString("#,###,##0");
-            dgrv[2, dgrv.RowCount - 1].Value = Convert.ToDecimal(dtable.Compute("SUM(" + _StrRapor[7] + ")", "")).ToString("0.#00");
+            dgrv[2, dgrv.RowCount - 1].Value = (dtable.Compute("SUM(" + _StrRapor[7] + ")", "") as decimal? ?? 0).ToString("0.#00");
             if (CalismaModu < 2 || CalismaModu > 4)
-                dgrv[3, dgrv.RowCount - 1].Value = Convert.ToDecimal(dtable.Compute("SUM(" + _StrRapor[8] + ")", "")).ToString("0.##0");
-            dgrv[4, dgrv.RowCount - 1].Value = Convert.ToDecimal(dtable.Compute("SUM(" + _StrRapor[9] + ")", "")).ToString();
+                dgrv[3, dgrv.RowCount - 1].Value = (dtable.Compute("SUM(" + _StrRapor[8] + ")", "") as decimal? ?? 0).ToString("0.##0");
+            dgrv[4, dgrv.RowCount - 1].Value = (dtable.Compute("SUM(" + _StrRapor[9] + ")", "") as decimal? ?? 0).ToString();
         }
         /// <summary>
         /// Loads a comma-separated file in the Turkish code page windows-1254 into a table. Columns
@@ -534,12 +534,17 @@ namespace RenlaNex.Class.Tab
                 {
                     var split = line.Split(',');
                     DataRow row = tbl.NewRow();
-                    for (int i = 0; i < bslk.Length; i++)
+                    // A line with fewer fields, or with text in a decimal column, is skipped.
+                    try
                     {
-                        // Apostrophes become backticks so the values can be quoted safely in later
-                        // filter expressions.
-                        row[i] = split[i].Replace("'", "`");
+                        for (int i = 0; i < bslk.Length; i++)
+                        {
+                            // Apostrophes become backticks so the values can be quoted safely in
+                            // later filter expressions.
+                            row[i] = split[i].Replace("'", "`");
+                        }
                     }
+                    catch (Exception) { continue; }
                     // The raw field is taken as 10 digits with the decimal count in field 10. For
                     // example, "0000012345" with decimals "3" gives "0000012.345". On a parse
                     // failure the value copied above is kept.
@@ -736,7 +741,6 @@ namespace RenlaNex.Class.Tab
             try
             {
                 DataRow[] dRow = KaynakVeriKumesi.Select(Filtre, desc_asc, DataViewRowState.CurrentRows);
-                dRow = KaynakVeriKumesi.Select(Filtre);
 
                 foreach (DataRow drow in dRow)
                 {
