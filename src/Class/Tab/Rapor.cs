@@ -741,6 +741,7 @@ namespace RenlaNex.Class.Tab
             try
             {
                 DataRow[] dRow = KaynakVeriKumesi.Select(Filtre, desc_asc, DataViewRowState.CurrentRows);
+                dRow = KaynakVeriKumesi.Select(Filtre, desc_asc);
 
                 foreach (DataRow drow in dRow)
                 {

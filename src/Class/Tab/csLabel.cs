@@ -1663,16 +1663,13 @@ namespace RenlaNex.Class.Tab
             ZensaTo.UstButonVisible();
         }
         /// <summary>
-        /// Both trackbars share this handler, and either one rewrites both size fields. Zoom and
+        /// Both trackbars share this handler, and each one rewrites its own size field. Zoom and
         /// rotation call it only to redraw, and leave the size fields as they are.
         /// </summary>
         private static void Trb_Ayar_Scroll(object sender, EventArgs e)
         {
-            if (sender == trb_Ayar_H || sender == trb_Ayar_V)
-            {
-                tb_Etiket_Genisligi.Text = trb_Ayar_H.Value.ToString();
-                tb_Etiket_Boyu.Text = trb_Ayar_V.Value.ToString();
-            }
+            if (sender == trb_Ayar_H) tb_Etiket_Genisligi.Text = trb_Ayar_H.Value.ToString();
+            if (sender == trb_Ayar_V) tb_Etiket_Boyu.Text = trb_Ayar_V.Value.ToString();
             labelciz();
         }
         private static void Trb_Zoom_Scroll(object sender, EventArgs e)
