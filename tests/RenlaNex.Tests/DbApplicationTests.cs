@@ -182,7 +182,7 @@ namespace RenlaNex.Tests
             Assert.Equal(1, TheProgram.MessageBoxes(() => dbApplication.DataTable_Read_Excel(folder + "yok.xls", "Select * From [Mesaj$]", "Mesajlar Tablosu bulunmadı.")));
         }
 
-        static void AddSheet(WorkbookPart book, uint id, string name, params string[][] rows)
+        internal static void AddSheet(WorkbookPart book, uint id, string name, params string[][] rows)
         {
             WorksheetPart part = book.AddNewPart<WorksheetPart>();
             SheetData data = new SheetData();

@@ -4,7 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
 using RenlaNex.Class.Tab;
+using Control = System.Windows.Forms.Control;
 using Xunit;
 
 namespace RenlaNex.Tests
@@ -28,6 +32,7 @@ namespace RenlaNex.Tests
         {
             foreach (var box in SetAyar.tb_Set_Oprtr.Concat(SetAyar.tb_Set_Text1).Concat(SetAyar.tb_Set_Text5)) box.Text = "";
             SetAyar.lv_Set_Adress.Items.Clear();
+            ZensaTo.cb_DP_Mod.SelectedIndex = 0;
             ZensaTo.Klasor_Label = klasor;
             TheProgram.Tab(0);
             Directory.Delete(dir, true);
@@ -63,7 +68,7 @@ namespace RenlaNex.Tests
             Assert.Equal("Kalite 5", SetAyar.tb_Set_Text1[4].Text);
             Assert.Equal("Son satır", SetAyar.tb_Set_Text5[3].Text);
             var address = SetAyar.lv_Set_Adress.Items.Cast<ListViewItem>().Single();
-            Assert.Equal(new[] { "000007", "Merkez", "Konya" }, address.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+            Assert.Equal(new[] { "000007", "Merkez", "Konya", "" }, address.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
 
             // Adres Güncelle on an address read back in the two-line layout saves its new line.
             address.Selected = true;
@@ -71,6 +76,45 @@ namespace RenlaNex.Tests
             ZensaTo.bt_Ust_[7].PerformClick();
             Assert.Equal("Ankara Cad 77", SetAyar.lv_Set_Adress.Items[0].SubItems[2].Text);
             Assert.Equal("MUSTER_@_000007.2: Ankara Cad 77".PadRight(67), File.ReadAllLines(dir + "/system.txt", Encoding.GetEncoding("windows-1254"))[47]);
+        }
+
+        [ProgramFact]
+        public void AddressesAddedInDp301AreAllSavedAfterSwitchingToDp401()
+        {
+            foreach (var address in new[] { new[] { "7", "Merkez", "Konya" }, new[] { "12", "Depo", "Bursa" } })
+            {
+                for (int c = 0; c < 3; c++) SetAyar.tb_Set_Adres[c].Text = address[c];
+                ZensaTo.bt_Ust_[6].PerformClick();
+            }
+            ZensaTo.cb_DP_Mod.SelectedIndex = 1;
+            SetAyar.tb_Set_Adres[3].Text = "Eski";
+            SetAyar.lv_Set_Adress.Items[1].Selected = true;
+            // An address read in the two-line layout has an empty third line.
+            Assert.Equal("", SetAyar.tb_Set_Adres[3].Text);
+
+            ZensaTo.bt_Ust_[1].PerformClick();
+            string[] lines = File.ReadAllLines(dir + "/system.txt", Encoding.GetEncoding("windows-1254"));
+            Assert.Equal(6, lines.Count(l => l.StartsWith("MUSTER_@_")));
+            Assert.Equal("MUSTER_@_000012.3: ".PadRight(67), lines.Last());
+        }
+
+        [ProgramFact]
+        public void AddressSheetWithThreeColumnsIsImported()
+        {
+            string file = dir + "/Adres.xlsx";
+            using (SpreadsheetDocument doc = SpreadsheetDocument.Create(file, SpreadsheetDocumentType.Workbook))
+            {
+                WorkbookPart book = doc.AddWorkbookPart();
+                book.Workbook = new Workbook(new Sheets());
+                DbApplicationTests.AddSheet(book, 1, "Adresler", new[] { "No", "Adres 1", "Adres 2" }, new[] { "21", "Depo", "Bursa" });
+            }
+
+            TheProgram.Accept(() => SetAyar.bt_Set_ExelAdress.PerformClick(), dialog =>
+            {
+                foreach (var name in Controls(dialog).OfType<ComboBox>().Where(c => c.Text == "Plu.xls")) name.Text = file;
+            });
+            var row = SetAyar.lv_Set_Adress.Items.Cast<ListViewItem>().Single();
+            Assert.Equal(new[] { "000021", "Depo", "Bursa", "" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
         }
 
         static IEnumerable<Control> Controls(Control parent) =>

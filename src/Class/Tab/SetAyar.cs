@@ -154,9 +154,8 @@ namespace RenlaNex.Class.Tab
         }
 
         /// <summary>
-        /// Copies the selected row into the four edit boxes. Rows loaded from a two-line file have
-        /// no fourth cell, so reading SubItems[3] throws after the first three boxes are set; the
-        /// swallowed exception leaves the fourth box unchanged.
+        /// Copies the selected row into the four edit boxes. Rows loaded from a two-line file carry
+        /// an empty fourth cell, so the fourth box is emptied for them.
         /// </summary>
         private static void Lv_Set_Adress_Click(object sender, EventArgs e)
         {
@@ -353,8 +352,12 @@ namespace RenlaNex.Class.Tab
                                // is read without its own null check. A file that ends partway
                                // through an address throws, and the throw ends the whole load.
                                lv_Set_Adress.Items[i].SubItems.Add(sout.ReadLine().Substring(19, 48).TrimEnd(' '));
+                               // A two-line address gets an empty third line, so every row has
+                               // the four cells that the tab and SetKayit read.
                                if (satir == 3)
                                    lv_Set_Adress.Items[i].SubItems.Add(sout.ReadLine().Substring(19, 48).TrimEnd(' '));
+                               else
+                                   lv_Set_Adress.Items[i].SubItems.Add("");
                                i++;
                            }
                        }
@@ -372,7 +375,8 @@ namespace RenlaNex.Class.Tab
         /// <summary>
         /// Rewrites the whole settings file from the current boxes and address list.
         /// FileMode.Create empties the file before anything is written, so an error partway through
-        /// leaves a shortened file; the exception is swallowed.
+        /// leaves a shortened file; the error is shown and passed on, so callers neither reload nor
+        /// send the file.
         /// </summary>
         public static void SetKayit(string FileName, string Mesaj) // TÜM SET ,ADRES,USER 
         {
@@ -477,7 +481,7 @@ namespace RenlaNex.Class.Tab
                         if (ZensaTo.cb_DP_Mod.SelectedIndex != 0) sw.WriteLine((("MUSTER_@_" + lv_Set_Adress.Items[s].SubItems[0].Text.PadLeft(6, '0')+ ".3").PadRight(17,' ') + ayrıng + lv_Set_Adress.Items[s].SubItems[3].Text).PadRight(lnt, ' '));  // Adres Alanı 3
                     }                
             }
-            catch   {               }
+            catch (Exception ex) { Mesajlar.Msg_Mükerrer(ex.Message); throw; }
             finally {               sw.Close();fs.Close();            }    
         }
 
@@ -628,11 +632,10 @@ namespace RenlaNex.Class.Tab
                     // The first column is zero-padded to 6 digits so imported numbers match the
                     // format used in the file and in the duplicate check.
                     lv_Set_Adress.Items.Add(dt.Rows[s][0].ToString().PadLeft(6, '0'));
-                    lv_Set_Adress.Items[s].SubItems.Add(dt.Rows[s][1].ToString());
-                    lv_Set_Adress.Items[s].SubItems.Add(dt.Rows[s][2].ToString());
-                    // Each imported row must have at least four columns. Reading a missing column
-                    // throws, and nothing here catches it.
-                    lv_Set_Adress.Items[s].SubItems.Add(dt.Rows[s][3].ToString());
+                    // A sheet with fewer than four columns leaves the missing address lines empty.
+                    lv_Set_Adress.Items[s].SubItems.Add(dt.Columns.Count > 1 ? dt.Rows[s][1].ToString() : "");
+                    lv_Set_Adress.Items[s].SubItems.Add(dt.Columns.Count > 2 ? dt.Rows[s][2].ToString() : "");
+                    lv_Set_Adress.Items[s].SubItems.Add(dt.Columns.Count > 3 ? dt.Rows[s][3].ToString() : "");
                 }
 
 
