@@ -255,7 +255,7 @@ namespace RenlaNex.Tests
             }
         }
 
-        static void AddSheet(WorkbookPart book, uint id, string name, params string[][] rows)
+        internal static void AddSheet(WorkbookPart book, uint id, string name, params string[][] rows)
         {
             WorksheetPart part = book.AddNewPart<WorksheetPart>();
             SheetData data = new SheetData();
