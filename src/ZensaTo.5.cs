@@ -98,9 +98,11 @@ namespace RenlaNex
             {
                 case 0:// Label tabb
                     saveFileDialog1.InitialDirectory = Klasor_Label;
+                    // With no label selected there is nothing to save.
+                    if (Class.Tab.csLabel.lV_Label.SelectedItems.Count == 0) break;
 
-                    // SelectedItems[0] throws if no label is selected. This line replaces the
-                    // dialog created above, so the InitialDirectory set before it is lost.
+                    // This line replaces the dialog created above, so the InitialDirectory set
+                    // before it is lost.
                     saveFileDialog1 = Mesajlar.Msg_SaveDlg(dt_Msg.Rows[11][language].ToString(), Klasor_Label, Class.Tab.csLabel.lV_Label.SelectedItems[0].Text, "Text and bin Files(*.bin, *.txt )|*.bin;*.txt|Text Files(*.txt)|*.txt|bin Files(*.bin)|*.bin|All Files(*.*)|*.*");
 
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
@@ -288,9 +290,8 @@ namespace RenlaNex
                 switch (tabMod)
                 {
                     case 0:// Label tabb
-                        // Serial sends with no selection throw on SelectedItems[0]. The catch then
-                        // sends the first label instead. A TCP send with no selection also lands
-                        // in the catch and is retried over serial.
+                        // Sends with no selection throw on SelectedItems[0]. The catch then sends
+                        // the first label instead, by the same transport.
                         try
                         {
                             if (PortControl.chb_Seri_TCP_Haberlesme.Checked)// Haberleşme Comportdan ise bu if çalışır.
@@ -309,6 +310,7 @@ namespace RenlaNex
                         }
                         catch (Exception)
                         {
+                            if (!PortControl.chb_Seri_TCP_Haberlesme.Checked) { PortControl.TCP_Send(Class.Tab.csLabel.lV_Label.Items[0].Text); break; }
                             timer_SerialSent.Enabled = false;
                             SeriComPort.chkb_ComportDataYonlendir.Checked = false;
                             buttonSendDataTrasfer("", Class.Tab.csLabel.lV_Label.Items[0].Text);// bin file yollama fonksiyoun
@@ -527,9 +529,11 @@ namespace RenlaNex
                     break;
 
                 case 21:
-                    // An empty start field means PLU 1. Non-numeric text in either field throws.
-                    int minplu = Convert.ToInt32((Plu.tb_Urun_Text[0].Text == "") ? "1" : Plu.tb_Urun_Text[0].Text);
-                    int maxplu = Convert.ToInt32(Plu.tb_PluLast.Text);
+                    // An empty start field means PLU 1. With non-numeric text in either field, or
+                    // an empty last field, nothing is imported.
+                    int minplu, maxplu;
+                    if (!int.TryParse((Plu.tb_Urun_Text[0].Text == "") ? "1" : Plu.tb_Urun_Text[0].Text, out minplu)
+                        || !int.TryParse(Plu.tb_PluLast.Text, out maxplu)) break;
 
                     // Index 2 of the search box means the PLU_01 table is emptied before the
                     // insert, so the import replaces rows instead of adding to them.
@@ -807,9 +811,9 @@ namespace RenlaNex
                 // If the baud text is empty or not a number, Convert throws. The catch then marks
                 // the port closed and shows the connection message.
                 SeriComPort.comport.BaudRate = Convert.ToInt32(SeriComPort.cb_Baudrade.Text);
-                // Each call adds DataReceivedHandler again. buttonOpenPort removes one copy when
-                // it closes, so calls must stay paired with closes. Otherwise the handler runs
-                // more than once per event.
+                // The handler is removed first, so a retry after a failed Open does not attach a
+                // second copy.
+                SeriComPort.comport.DataReceived -= new SerialDataReceivedEventHandler(DataReceivedHandler);
                 SeriComPort.comport.DataReceived += new SerialDataReceivedEventHandler(DataReceivedHandler);
                 SeriComPort.SeriPortOpenClose = true;
             }
@@ -892,10 +896,9 @@ namespace RenlaNex
                     this.Invoke(new System.Action(() =>
                     {
                         System.Threading.Thread.Sleep(80);
-                        // This matches "f_close" only when the whole marker arrives in one chunk.
-                        // If it is split across two events, this line does not call
-                        // DP301_FileRead.
-                        if (Encoding.ASCII.GetString(Com_ByteArray).IndexOf("f_close") != -1)
+                        // The marker is looked for in all that has come, so it may arrive split
+                        // across two events.
+                        if (Encoding.ASCII.GetString(mmrStr.ToArray()).IndexOf("f_close") != -1)
                             DP301_FileRead("f_close");
                     }));
                 }
@@ -955,7 +958,7 @@ namespace RenlaNex
                         // Chunks build up in dataBuffer until 50 ms pass with no new data. For
                         // example, if chunks come at 0, 20 and 40 ms, one combined string is sent
                         // to the display at 90 ms.
-                        dataBuffer.Append(Gelen);
+                        lock (dataBuffer) dataBuffer.Append(Gelen);
                         // The timer is created once and reused. AutoReset is false so each quiet
                         // gap fires it only once.
                         if (this.timer2 == null)
@@ -987,10 +990,10 @@ namespace RenlaNex
         /// </summary>
         private void TimerElapsed(object sender, ElapsedEventArgs e)
         {
-            string completeData = dataBuffer.ToString();
+            string completeData;
             // Setting Length to 0 empties the StringBuilder but keeps its capacity for the next
-            // frame.
-            dataBuffer.Length = 0;
+            // frame. The lock keeps a chunk from the serial thread out of the copy-and-clear.
+            lock (dataBuffer) { completeData = dataBuffer.ToString(); dataBuffer.Length = 0; }
 
             this.Invoke(new System.Action(() =>
             {

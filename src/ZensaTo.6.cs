@@ -112,11 +112,10 @@ namespace RenlaNex
                     else SeriComPort.Com_SendByte(bf_Print, i, BufByte, SeriComPort.chkb_TerminalGoster.Checked); SeriComPort.Com_SendStr(SonChr);
                     this.Invoke((Action)(() => { prgbar.Value += (i + BufByte > bf_Print.Length) ? (bf_Print.Length - i) : BufByte; }));
                     i += BufByte;
-                    // f_close is sent here only when the last step overshot the length. When the
-                    // file length is an exact multiple of BufByte, i equals the length and no
-                    // close is sent from this loop; buttonSendDataTrasfer sends its own f_close
+                    // f_close is sent here once the last chunk is out, also when the file length is
+                    // an exact multiple of BufByte; buttonSendDataTrasfer sends its own f_close
                     // afterwards in either case.
-                    if (i > bf_Print.Length) { System.Threading.Thread.Sleep(100);SeriComPort.Com_SendStr("f_close  " + SonChr); }
+                    if (i >= bf_Print.Length) { System.Threading.Thread.Sleep(100);SeriComPort.Com_SendStr("f_close  " + SonChr); }
                 }
                 else
                 {
@@ -289,9 +288,8 @@ namespace RenlaNex
                 System.Threading.Thread.Sleep(500); Class.Comm.PortControl.PortSendTcp("f_close  " + SonChr+"\r\n");
                 System.Threading.Thread.Sleep(200);
                 string st = Class.Comm.PortControl.lstV_Clients.Items[Class.Comm.PortControl.selPort].SubItems[2].Text;
-                // string.Compare returns -1 when "f_close ok" sorts before the client's last
-                // reply. For example, "f_close ok\r\n" passes.
-                if (string.Compare("f_close ok", st) == -1)
+                // Products are marked as sent only when the device's last reply holds "f_close ok".
+                if (st.IndexOf("f_close ok") != -1)
                 {
                     Mesajlar.AutoClosingMessageBox.Show(dt_Msg.Rows[16][language].ToString(), MesajBaslik, beklemeSuresi);
                     foreach (DataGridViewRow dataGridViewRow in Plu.dataGridView_Plu.SelectedRows)
@@ -358,7 +356,7 @@ namespace RenlaNex
                             if (i + BufByte > pluStr.Length) SeriComPort.Com_SendStr(pluStr.Substring(i, pluStr.Length - i) + "\r\n" + SonChr);
                             else
                             {
-                                SeriComPort.comport.Encoding = Encoding.GetEncoding("Windows-1252");
+                                SeriComPort.comport.Encoding = Encoding.GetEncoding("Windows-1254");
                                 SeriComPort.Com_SendStr(pluStr.Substring(i, BufByte) + SonChr);
                             }
                             prgbar.Value = i; i += BufByte;

@@ -122,6 +122,31 @@ namespace RenlaNex.Tests
         }
 
         [ProgramFact]
+        public void ProductIsNotMarkedSentWhenTheDeviceAnswersTheCloseWithAnError()
+        {
+            dbApplication.Db_Command(ZensaTo.DbFileName, "insert into PLU_01 ([01SiraNo], [02Adi], [08Price]) values (8, 'ARMUT', '990')", "");
+            try
+            {
+                TheProgram.Tab(1);
+                Plu.Plu_Read(0);
+                Plu.PluSearch();
+                Plu.dataGridView_Plu.ClearSelection();
+                Plu.dataGridView_Plu.Rows[0].Selected = true;
+                peer.CloseReply = "hata\r\n";
+
+                ZensaTo.bt_Ust_[6].PerformClick();
+
+                Plu.Plu_Read(0);
+                Assert.NotEqual("True", ZensaTo.dt_PluIn.Rows[0]["PluSend"].ToString());
+            }
+            finally
+            {
+                dbApplication.Db_Command(ZensaTo.DbFileName, "delete from PLU_01 where [01SiraNo]=8", "");
+                Plu.Plu_Read(0);
+            }
+        }
+
+        [ProgramFact]
         public void ClosedPortsSendNothingAndDoNotThrow()
         {
             // ConnectRapor sends weighing commands without looking at the port first.
@@ -146,6 +171,7 @@ namespace RenlaNex.Tests
             TcpClient conn;
             public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
             public int Chunks;
+            public string CloseReply = "f_close ok\r\n";
             public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
 
             public Peer()
@@ -193,7 +219,7 @@ namespace RenlaNex.Tests
                             {
                                 if (writing != null) Files[writing] = data.ToArray();
                                 writing = null;
-                                reply = "f_close ok\r\n";
+                                reply = CloseReply;
                             }
                             else if (writing != null) { data.AddRange(seg); Chunks++; reply = "ok\n"; }
                             else if (cmd.StartsWith("f_openW"))

@@ -5,6 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Text;
+using System.Threading;
+using RenlaNex.Class;
 using RenlaNex.Class.Comm;
 using RenlaNex.Class.Tab;
 using Xunit;
@@ -43,7 +46,7 @@ namespace RenlaNex.Tests
         public void Dispose()
         {
             if (SeriComPort.comport.IsOpen) TheProgram.Form.buttonOpenPort();
-            device.Kill();
+            if (!device.HasExited) device.Kill();
             socat.Kill();
             Directory.Delete(dir, true);
             ZensaTo.Klasor_Label = klasor;
@@ -103,6 +106,100 @@ namespace RenlaNex.Tests
             lock (received) Assert.Equal(expected, received);
             // The port it opened is closed again.
             Assert.False(SeriComPort.comport.IsOpen);
+        }
+
+        [ProgramFact]
+        public void LabelWhoseLengthIsAWholeNumberOfChunksIsReportedSent()
+        {
+            Directory.CreateDirectory(ZensaTo.Klasor_Label = dir + "/label");
+            byte[] label = File.ReadAllBytes("Label/RP80VI_001.bin").Concat(Enumerable.Repeat((byte)'\n', 2 * ZensaTo.BufByte)).Take(2 * ZensaTo.BufByte).ToArray();
+            File.WriteAllBytes(dir + "/label/RP80VI_001.bin", label);
+            TheProgram.Tab(0);
+            csLabel.ListViewSelect(0);
+
+            var texts = Messages(() => ZensaTo.bt_Ust_[5].PerformClick());
+            Assert.Equal(new[] { ZensaTo.dt_Msg.Rows[16][ZensaTo.language].ToString() }, texts);
+            Assert.Equal(label, File.ReadAllBytes(dir + "/device/RP80VI_001.bin"));
+        }
+
+        [ProgramFact]
+        public void LabelNewToTheDeviceIsSentAfterAnOverwriteWasDeclined()
+        {
+            File.WriteAllText(dir + "/device/system.txt", "old");
+            Directory.CreateDirectory(ZensaTo.Klasor_Label = dir + "/label");
+            File.Copy("Label/RP80VI_001.bin", dir + "/label/RP80VI_001.bin");
+            TheProgram.Tab(2);
+            // The question "overwrite?" is closed, which is not Yes.
+            Assert.Equal(1, TheProgram.MessageBoxes(ZensaTo.bt_Ust_[5].PerformClick, "Elsato endüstriyel tartı sistemleri."));
+            Assert.Equal("old", File.ReadAllText(dir + "/device/system.txt"));
+
+            TheProgram.Tab(0);
+            csLabel.ListViewSelect(0);
+            ZensaTo.bt_Ust_[5].PerformClick();
+            Assert.Equal(File.ReadAllBytes("Label/RP80VI_001.bin"), File.ReadAllBytes(dir + "/device/RP80VI_001.bin"));
+        }
+
+        [ProgramFact]
+        public void ProductWithTurkishLettersReachesTheDeviceIntact()
+        {
+            File.WriteAllText(dir + "/device/Plu.txt", "");
+            dbApplication.Db_Command(ZensaTo.DbFileName, "insert into PLU_01 ([01SiraNo], [02Adi], [08Price]) values (9, 'ŞEKER ĞÜİ', '3500')", "");
+            try
+            {
+                TheProgram.Tab(1);
+                Plu.Plu_Read(0);
+                Plu.PluSearch();
+                Plu.dataGridView_Plu.ClearSelection();
+                Plu.dataGridView_Plu.Rows[0].Selected = true;
+
+                ZensaTo.bt_Ust_[6].PerformClick();
+                Assert.StartsWith("00009~ŞEKER ĞÜİ", File.ReadAllText(dir + "/device/Plu.txt", Encoding.GetEncoding(1254)));
+            }
+            finally
+            {
+                dbApplication.Db_Command(ZensaTo.DbFileName, "delete from PLU_01 where [01SiraNo]=9", "");
+                Plu.Plu_Read(0);
+            }
+        }
+
+        [ProgramFact]
+        public void FileReadWhoseEndMarkerComesInTwoPiecesFinishes()
+        {
+            // The test answers in the device's place.
+            device.Kill();
+            device.WaitForExit();
+            TheProgram.Tab(2);
+            SetAyar.SetKayit(dir + "/system.txt", "");
+            byte[] body = File.ReadAllBytes(dir + "/system.txt");
+            ZensaTo.bt_Ust_[4].PerformClick();
+            File.Delete("Buffer.txt");
+            using (var pty = new FileStream(dir + "/device.pty", FileMode.Open, FileAccess.Write))
+            {
+                byte[] first = Encoding.ASCII.GetBytes("f_openR ok".PadRight(16) + "\r\n").Concat(body).Concat(Encoding.ASCII.GetBytes("\r\nf_cl")).ToArray();
+                pty.Write(first, 0, first.Length); pty.Flush();
+                Thread.Sleep(300);
+                pty.Write(Encoding.ASCII.GetBytes("ose\r\n"), 0, 5); pty.Flush();
+            }
+            // The port it opened is closed again once the file is read.
+            TheProgram.Pump(() => ZensaTo.PortMod == 0 && !SeriComPort.comport.IsOpen);
+            Assert.Equal(body, File.ReadAllBytes("Buffer.txt"));
+        }
+
+        // The texts of the program's message boxes that act shows; each closes itself.
+        static List<string> Messages(Action act)
+        {
+            var texts = new List<string>();
+            var seen = new HashSet<Form>();
+            var text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (text.DeclaringType.IsInstanceOfType(f) && seen.Add(f)) texts.Add((string)text.GetValue(f));
+            };
+            timer.Start();
+            try { act(); } finally { timer.Dispose(); }
+            return texts;
         }
     }
 }

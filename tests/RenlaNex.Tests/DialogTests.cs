@@ -63,6 +63,15 @@ namespace RenlaNex.Tests
             }
         }
 
+        [ProgramFact]
+        public void ImportWithTheLastPluFieldEmptyStaysOnTheImportScreen()
+        {
+            PluTab();
+            Plu.tb_PluLast.Text = "";
+            ZensaTo.bt_Ust_[7].PerformClick();
+            Assert.Equal(21, ZensaTo.tabMod);
+        }
+
         static object[] Row(DataGridView g, int r)
         {
             var v = new object[7];

@@ -45,5 +45,15 @@ namespace RenlaNex.Tests
                 csLabel.ListViewSelect(0);
             }
         }
+
+        [ProgramFact]
+        public void SaveAsWithNoLabelChosenDoesNothing()
+        {
+            TheProgram.Tab(0);
+            csLabel.ListViewSelect(0);
+            csLabel.lV_Label.SelectedItems.Clear();
+            try { Assert.Equal(0, TheProgram.MessageBoxes(ZensaTo.bt_Ust_[3].PerformClick, ZensaTo.dt_Msg.Rows[11][ZensaTo.language].ToString())); }
+            finally { csLabel.ListViewSelect(0); }
+        }
     }
 }
