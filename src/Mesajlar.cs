@@ -83,10 +83,11 @@ namespace RenlaNex
             {
                 _caption = caption;
                 // The timer is started before the blocking Show call, so it fires on a thread-pool
-                // thread while the box is open. Timeout.Infinite as the period makes it fire once;
-                // timeout is in milliseconds.
+                // thread while the box is open, and is stopped when the box closes. Timeout.Infinite
+                // as the period makes it fire once; timeout is in milliseconds.
                 _timeoutTimer = new System.Threading.Timer(OnTimerElapsed, null, timeout, Timeout.Infinite);
                 MessageBox.Show(text, caption);
+                _timeoutTimer.Dispose();
             }
 
             public static void Show(string text, string caption, int timeout)

@@ -267,7 +267,10 @@ namespace RenlaNex
             #region Calısma Modları Language
 
             // Only the first three modes are offered here, numbered 0 to 2. Modes 3 and 4 take
-            // their texts from rows 165 and 166.
+            // their texts from rows 165 and 166. The list is refilled on every reload, and the
+            // chosen mode kept.
+            int pluMode = Plu.cb_PluModeSelect.SelectedIndex;
+            Plu.cb_PluModeSelect.Items.Clear();
             for (int i = 0; i < 3; i++)
             {
                 Plu.cb_PluModeSelect.Items.Add(i.ToString() + "=" + _CalismaModu[i]);
@@ -275,6 +278,7 @@ namespace RenlaNex
 
             Plu.cb_PluModeSelect.Items.Add("3=" + dt_lng.Rows[165][language].ToString().PadRight(18, ' ').Substring(0, 15).Trim());
             Plu.cb_PluModeSelect.Items.Add("4=" + dt_lng.Rows[166][language].ToString().PadRight(18, ' ').Substring(0, 15).Trim());
+            Plu.cb_PluModeSelect.SelectedIndex = pluMode;
 
             csLabel.cb_CalismaModu.Items.Clear();
             Rapor.cb_YaziciModu.Items.Clear();

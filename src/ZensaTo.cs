@@ -221,7 +221,7 @@ namespace RenlaNex
             csLabel.spcon_Label3.SizeChanged += Spcon_Connect_SizeChanged;
 
             // Runs after the handlers are attached. Setting SplitterDistance fires SizeChanged,
-            // which rewrites strsplCon while the later fields are still being read from it.
+            // which rewrites strsplCon, so Splitdistance reads the fields from its own copy.
             Splitdistance();
             WorkmodeSelect();
 
@@ -304,16 +304,20 @@ namespace RenlaNex
             SeriComPort.spcon_Rp_Connect_LB_LR.FixedPanel = FixedPanel.Panel1;
 
             // Reads fields 0–5 of the saved list. Unlike the Load handler, this has no try, so a
-            // list with fewer than six numeric fields throws here.
-            SeriComPort.spcon_Rp_Connect_LR.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[0]);
-            SeriComPort.spcon_Rp_Connect_LT_LR.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[1]);
-            SeriComPort.spcon_Rp_Connect_LB_LR.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[2]);
+            // list with fewer than six numeric fields throws here. The list is split once first and
+            // put back last: each distance set fires Spcon_Connect_SizeChanged, which rewrites
+            // strsplCon from the splitters not yet restored.
+            var split = strsplCon.Split(',');
+            SeriComPort.spcon_Rp_Connect_LR.SplitterDistance = Convert.ToInt32(split[0]);
+            SeriComPort.spcon_Rp_Connect_LT_LR.SplitterDistance = Convert.ToInt32(split[1]);
+            SeriComPort.spcon_Rp_Connect_LB_LR.SplitterDistance = Convert.ToInt32(split[2]);
             csLabel.spcon_Label1.FixedPanel = FixedPanel.Panel1;
             csLabel.spcon_Label2.FixedPanel = FixedPanel.Panel1;
             csLabel.spcon_Label3.FixedPanel = FixedPanel.Panel1;
-            csLabel.spcon_Label1.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[3]);
-            csLabel.spcon_Label2.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[4]);
-            csLabel.spcon_Label3.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[5]);
+            csLabel.spcon_Label1.SplitterDistance = Convert.ToInt32(split[3]);
+            csLabel.spcon_Label2.SplitterDistance = Convert.ToInt32(split[4]);
+            csLabel.spcon_Label3.SplitterDistance = Convert.ToInt32(split[5]);
+            strsplCon = string.Join(",", split);
             Plu.dataGridView_Plu.Dock = DockStyle.Fill;
         }
 

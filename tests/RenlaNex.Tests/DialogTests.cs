@@ -93,6 +93,22 @@ namespace RenlaNex.Tests
         }
 
         [ProgramFact]
+        public void AutoClosingBoxClosedEarlyLeavesAnotherWindowOfItsTitleAlone()
+        {
+            // The user closes the box before its half second is up; then another window has its title.
+            TheProgram.MessageBoxes(() => Mesajlar.AutoClosingMessageBox.Show("Kaydedildi", "Oto Mesaj", 500), "Oto Mesaj");
+            var other = new Form { Text = "Oto Mesaj" };
+            try
+            {
+                other.Show();
+                var end = DateTime.Now.AddSeconds(1.5);
+                TheProgram.Pump(() => other.IsDisposed || DateTime.Now > end);
+                Assert.False(other.IsDisposed);
+            }
+            finally { other.Close(); }
+        }
+
+        [ProgramFact]
         public void OperatorSavesThePasswordEncodedAndReadsItBack()
         {
             var ini = Fonksiyon.IniRead;

@@ -53,6 +53,8 @@ namespace RenlaNex.Tests
         public void LanguageChosenOnTheConnectionTabRelabelsItAndSwitchesBack()
         {
             TheProgram.Tab(4);
+            int pluMode = Plu.cb_PluModeSelect.SelectedIndex;
+            Plu.cb_PluModeSelect.SelectedIndex = 2;
             try
             {
                 // Each choice is confirmed by a message without a title.
@@ -60,10 +62,14 @@ namespace RenlaNex.Tests
                 Assert.Equal(2, ZensaTo.language);
                 Assert.Equal("Language", SeriComPort.lb_Language.Text);
                 Assert.Equal("Connection", TheProgram.Form.tabControl1.TabPages[4].Text);
+                // The product mode list is filled again, not doubled, and keeps its choice.
+                Assert.Equal(5, Plu.cb_PluModeSelect.Items.Count);
+                Assert.Equal(2, Plu.cb_PluModeSelect.SelectedIndex);
             }
             finally
             {
                 TheProgram.MessageBoxes(() => SeriComPort.cb_Language.SelectedIndex = 1, "");
+                Plu.cb_PluModeSelect.SelectedIndex = pluMode;
                 TheProgram.Tab(0);
             }
             Assert.Equal("Dil", SeriComPort.lb_Language.Text);

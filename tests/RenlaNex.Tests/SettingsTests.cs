@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using RenlaNex.Class;
+using RenlaNex.Class.Comm;
 using RenlaNex.Class.Tab;
 using Xunit;
 
@@ -59,6 +60,30 @@ namespace RenlaNex.Tests
                 csLabel.trb_Zoom.Value = zoom;
                 csLabel._zoom = zoom;
                 TheProgram.Tab(0);
+            }
+        }
+
+        [ProgramFact]
+        public void SavedSplitterLayoutIsRestoredWholeAndSavedAgain()
+        {
+            SplitContainer[] splitters = { SeriComPort.spcon_Rp_Connect_LR, SeriComPort.spcon_Rp_Connect_LT_LR, SeriComPort.spcon_Rp_Connect_LB_LR,
+                csLabel.spcon_Label1, csLabel.spcon_Label2, csLabel.spcon_Label3 };
+            var before = splitters.Select(s => s.SplitterDistance).ToArray();
+            var layout = before.Select((d, i) => (d + (i < 5 ? -30 : 30)).ToString()).ToArray();
+            var restore = typeof(ZensaTo).GetMethod("Splitdistance", BindingFlags.NonPublic | BindingFlags.Instance);
+            try
+            {
+                // As the Load handler restores the saved list, with the size handlers attached.
+                ZensaTo.strsplCon = string.Join(",", layout) + "," + TheProgram.Form.Width + "," + TheProgram.Form.Height + ",0";
+                restore.Invoke(TheProgram.Form, null);
+                Assert.Equal(layout, splitters.Select(s => s.SplitterDistance.ToString()));
+                Closing();
+                Assert.Equal(layout, Fonksiyon.IniRead.IniOku("ElsatoEndustriyel", "Split_Connect").Split(',').Take(6));
+            }
+            finally
+            {
+                ZensaTo.strsplCon = string.Join(",", before) + "," + TheProgram.Form.Width + "," + TheProgram.Form.Height + ",0";
+                restore.Invoke(TheProgram.Form, null);
             }
         }
 
