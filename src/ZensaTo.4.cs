@@ -388,12 +388,12 @@ namespace RenlaNex
         private void Pn_ButtonUst2_Paint(object sender, PaintEventArgs e)
         {
             // Create pen.
-            Rectangle rec = new Rectangle(0, 0, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
-            // The pen is not disposed after drawing.
+            Rectangle rec = new Rectangle(0, 0, pn_ButtonUst2.ClientRectangle.Width - 1, pn_ButtonUst2.ClientRectangle.Height - 1);
             Pen p = new Pen(Color.LightGray, 2);
 
             // Draw rectangle to screen.
             e.Graphics.DrawRectangle(p, rec);
+            p.Dispose();
         }
 
 
@@ -460,11 +460,11 @@ namespace RenlaNex
                     break;
 
                 case (int)en_TabMod.Report2_Ekran: //Rapor2 Yükle
-                    // This OpenFileDialog, with its initial directory, is replaced by the dialog
-                    // Msg_FileDlg returns, so InitialDirectory only holds if Msg_FileDlg sets it.
+                    // This OpenFileDialog is replaced by the dialog Msg_FileDlg returns, so the
+                    // label folder is set as the initial directory on that one.
                     FileDialog saveDialog = new OpenFileDialog();
-                    saveDialog.InitialDirectory = Klasor_Label;
                     saveDialog = Mesajlar.Msg_FileDlg(dt_Msg.Rows[24][language].ToString(), "g_rapor.txt", "Text and CSV Files(*.txt, *.csv)|*.txt;*.csv|Text Files(*.txt)|*.txt|CSV Files(*.csv)|*.csv|All Files(*.*)|*.*");
+                    saveDialog.InitialDirectory = Klasor_Label;
 
                     if (saveDialog.ShowDialog() == DialogResult.OK)
                     {

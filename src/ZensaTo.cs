@@ -88,6 +88,8 @@ namespace RenlaNex
 
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         #endregion
 
@@ -367,7 +369,10 @@ namespace RenlaNex
             gb_LabelEx.Controls.Add(pn_ButtonUst2);
             // Clips the panel to a rounded rectangle of its current size. A later resize keeps the
             // old region.
-            pn_ButtonUst2.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pn_ButtonUst2.Width, pn_ButtonUst2.Height, 5, 5));
+            // FromHrgn copies the region, so the native one is deleted after.
+            var hRgn = CreateRoundRectRgn(0, 0, pn_ButtonUst2.Width, pn_ButtonUst2.Height, 5, 5);
+            pn_ButtonUst2.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
             pn_ButtonUst2.Paint += Pn_ButtonUst2_Paint;
          
 
@@ -418,6 +423,7 @@ namespace RenlaNex
             tlS_Point.Text = "00mm , 00mm";
             tlS_Point.Padding = new Padding(50, 0, 0, 0);
             statusStrip1.Items.Add(tlS_Point);
+            gr.Dispose();
         }
 
         private static void WorkmodeSelect()

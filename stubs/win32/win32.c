@@ -3,6 +3,7 @@
  * do not exist under Mono. RenlaNex.exe.config maps those DLL names to this library; Windows
  * ignores the map and uses the real DLLs. Only the functions the code declares are here:
  * - Gdi32 CreateRoundRectRgn: a rounded region that Mono's Region.FromHrgn takes (a GDI+ region);
+ *   DeleteObject frees it (FromHrgn keeps a copy);
  * - user32 FindWindow/SendMessage: finds an X11 window by title and asks it to close (WM_CLOSE),
  *   so an auto-closing message box closes; other messages (the progress bar colour) do nothing;
  * - setupapi SetupDi*: lists one USB printing device, the label printer, which is not here;
@@ -31,6 +32,7 @@ extern int GdipAddPathArcI(GpPath *path, int x, int y, int w, int h, float start
 extern int GdipClosePathFigure(GpPath *path);
 extern int GdipCreateRegionPath(GpPath *path, GpRegion **region);
 extern int GdipDeletePath(GpPath *path);
+extern int GdipDeleteRegion(GpRegion *region);
 
 void *CreateRoundRectRgn(int left, int top, int right, int bottom, int wEllipse, int hEllipse)
 {
@@ -50,6 +52,11 @@ void *CreateRoundRectRgn(int left, int top, int right, int bottom, int wEllipse,
     GdipCreateRegionPath(path, &region);
     GdipDeletePath(path);
     return region;
+}
+
+int DeleteObject(void *region)
+{
+    return region && GdipDeleteRegion(region) == 0;
 }
 
 /* ---- user32 --------------------------------------------------------------------------- */
