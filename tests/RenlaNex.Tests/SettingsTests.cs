@@ -69,6 +69,7 @@ namespace RenlaNex.Tests
             SplitContainer[] splitters = { SeriComPort.spcon_Rp_Connect_LR, SeriComPort.spcon_Rp_Connect_LT_LR, SeriComPort.spcon_Rp_Connect_LB_LR,
                 csLabel.spcon_Label1, csLabel.spcon_Label2, csLabel.spcon_Label3 };
             var before = splitters.Select(s => s.SplitterDistance).ToArray();
+            // Each splitter 30 px off where it is; the last one down, as it already stands at its least.
             var layout = before.Select((d, i) => (d + (i < 5 ? -30 : 30)).ToString()).ToArray();
             var restore = typeof(ZensaTo).GetMethod("Splitdistance", BindingFlags.NonPublic | BindingFlags.Instance);
             try
