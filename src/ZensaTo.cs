@@ -88,6 +88,8 @@ namespace RenlaNex
 
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect, int nWidthEllipse, int nHeightEllipse);
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         #endregion
 
@@ -221,7 +223,7 @@ namespace RenlaNex
             csLabel.spcon_Label3.SizeChanged += Spcon_Connect_SizeChanged;
 
             // Runs after the handlers are attached. Setting SplitterDistance fires SizeChanged,
-            // which rewrites strsplCon while the later fields are still being read from it.
+            // which rewrites strsplCon, so Splitdistance reads the fields from its own copy.
             Splitdistance();
             WorkmodeSelect();
 
@@ -304,16 +306,20 @@ namespace RenlaNex
             SeriComPort.spcon_Rp_Connect_LB_LR.FixedPanel = FixedPanel.Panel1;
 
             // Reads fields 0–5 of the saved list. Unlike the Load handler, this has no try, so a
-            // list with fewer than six numeric fields throws here.
-            SeriComPort.spcon_Rp_Connect_LR.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[0]);
-            SeriComPort.spcon_Rp_Connect_LT_LR.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[1]);
-            SeriComPort.spcon_Rp_Connect_LB_LR.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[2]);
+            // list with fewer than six numeric fields throws here. The list is split once first and
+            // put back last: each distance set fires Spcon_Connect_SizeChanged, which rewrites
+            // strsplCon from the splitters not yet restored.
+            var split = strsplCon.Split(',');
+            SeriComPort.spcon_Rp_Connect_LR.SplitterDistance = Convert.ToInt32(split[0]);
+            SeriComPort.spcon_Rp_Connect_LT_LR.SplitterDistance = Convert.ToInt32(split[1]);
+            SeriComPort.spcon_Rp_Connect_LB_LR.SplitterDistance = Convert.ToInt32(split[2]);
             csLabel.spcon_Label1.FixedPanel = FixedPanel.Panel1;
             csLabel.spcon_Label2.FixedPanel = FixedPanel.Panel1;
             csLabel.spcon_Label3.FixedPanel = FixedPanel.Panel1;
-            csLabel.spcon_Label1.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[3]);
-            csLabel.spcon_Label2.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[4]);
-            csLabel.spcon_Label3.SplitterDistance = Convert.ToInt32(strsplCon.Split(',')[5]);
+            csLabel.spcon_Label1.SplitterDistance = Convert.ToInt32(split[3]);
+            csLabel.spcon_Label2.SplitterDistance = Convert.ToInt32(split[4]);
+            csLabel.spcon_Label3.SplitterDistance = Convert.ToInt32(split[5]);
+            strsplCon = string.Join(",", split);
             Plu.dataGridView_Plu.Dock = DockStyle.Fill;
         }
 
@@ -363,7 +369,10 @@ namespace RenlaNex
             gb_LabelEx.Controls.Add(pn_ButtonUst2);
             // Clips the panel to a rounded rectangle of its current size. A later resize keeps the
             // old region.
-            pn_ButtonUst2.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pn_ButtonUst2.Width, pn_ButtonUst2.Height, 5, 5));
+            // FromHrgn copies the region, so the native one is deleted after.
+            var hRgn = CreateRoundRectRgn(0, 0, pn_ButtonUst2.Width, pn_ButtonUst2.Height, 5, 5);
+            pn_ButtonUst2.Region = Region.FromHrgn(hRgn);
+            DeleteObject(hRgn);
             pn_ButtonUst2.Paint += Pn_ButtonUst2_Paint;
          
 
@@ -414,6 +423,7 @@ namespace RenlaNex
             tlS_Point.Text = "00mm , 00mm";
             tlS_Point.Padding = new Padding(50, 0, 0, 0);
             statusStrip1.Items.Add(tlS_Point);
+            gr.Dispose();
         }
 
         private static void WorkmodeSelect()
