@@ -205,7 +205,7 @@ namespace RenlaNex.Class
         }
 
         /// <summary>
-        /// Caption of column box i, as the report's drawing uses it (ZensaTo.7/8.cs); "" for a box the
+        /// Caption of column box i, as the report's drawing uses it (ZensaTo.PrintLists.cs, ZensaTo.PrintReport.cs); "" for a box the
         /// report does not use. The weighing report's weight captions follow the printer mode, like
         /// its page headings; box 10 shows grid column 11 (Rapor.raporla) and box 11 the customer.
         /// </summary>

@@ -1,7 +1,7 @@
 // Stand-in, compiled only off Windows, for the framework's PrintDocument under its own full name, so
-// the program's printDocument_Rapor (ZensaTo.9.cs) is one of these. Mono never fills
+// the program's printDocument_Rapor (ZensaTo.Designer.cs) is one of these. Mono never fills
 // PageSettings.PrintableArea (it stays empty, and Clone drops it), while the report pages
-// (ZensaTo.7/8.cs) end a page at PrintableArea.Height: every page would hold one row and the job
+// (ZensaTo.PrintLists.cs, ZensaTo.PrintReport.cs) end a page at PrintableArea.Height: every page would hold one row and the job
 // would stop after the first. Before each page this sets the printable area to the paper, turned
 // for landscape; Mono knows no hard margins of a printer. On a printer's page (not the preview),
 // libgdiplus places and sizes text in points while the page unit is 1/100 inch, so text came out
