@@ -565,7 +565,7 @@ namespace RenlaNex
 
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {
-                        csExcel_002.excelWrite(Plu.dataGridView_Plu, null, saveFileDialog1.FileName, "URUNLER", null,
+                        csExcel.excelWrite(Plu.dataGridView_Plu, null, saveFileDialog1.FileName, "URUNLER", null,
                             Rapor.dateTimePicker_Ilk.Value.ToString("dd.MM.yyyy HH:mm:ss"), Rapor.dateTimePicker_Son.Value.ToString("dd.MM.yyyy HH:mm:ss"));
                     }
                     break;
@@ -596,7 +596,7 @@ namespace RenlaNex
                 case 10:
                     // The report is always written to ElsatoRapor.xlsx in the label folder, with
                     // no dialog. It overwrites any existing file.
-                    csExcel_002.excelWrite(ConnectRapor.dataGridView_Deger, ConnectRapor.dataGridView_Toplam, Klasor_Label + "\\ElsatoRapor.xlsx", "Bağlantı Dosyası", "Avaraj",
+                    csExcel.excelWrite(ConnectRapor.dataGridView_Deger, ConnectRapor.dataGridView_Toplam, Klasor_Label + "\\ElsatoRapor.xlsx", "Bağlantı Dosyası", "Avaraj",
                         ConnectRapor.dt_DateFirst.Value.ToString("dd.MM.yyyy HH:mm:ss"), ConnectRapor.dt_DateLast.Value.ToString("dd.MM.yyyy HH:mm:ss"));
 
                     break;

@@ -493,7 +493,7 @@ namespace RenlaNex
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {
 
-                        Class.csExcel_002.excelWrite(Class.Tab.Rapor.dataGridView_Rapor, Class.Tab.Rapor.dataGridView_Sum, saveFileDialog1.FileName, "Rapor Dosyası", 
+                        Class.csExcel.excelWrite(Class.Tab.Rapor.dataGridView_Rapor, Class.Tab.Rapor.dataGridView_Sum, saveFileDialog1.FileName, "Rapor Dosyası", 
                             "Rapor Avaraj Dosyası", Class.Tab.Rapor.dateTimePicker_Ilk.Value.ToString("dd.MM.yyyy HH:mm:ss"), Class.Tab.Rapor.dateTimePicker_Son.Value.ToString("dd.MM.yyyy HH:mm:ss"));
                     }
                 }

@@ -247,7 +247,7 @@ namespace RenlaNex.Tests
             using (var grid = new DataGridView { BindingContext = new BindingContext(), DataSource = dt })
             {
                 var sheet = new SheetData();
-                csExcel_002.WriteDataGridViewToSheet_OpenXml(sheet, grid);
+                csExcel.WriteDataGridViewToSheet_OpenXml(sheet, grid);
                 Row[] rows = sheet.Elements<Row>().ToArray();
                 Assert.Equal("Ürün <&> Adı", rows[0].Elements<Cell>().ElementAt(1).CellValue.Text);
                 Assert.Null(rows[1].Elements<Cell>().First().CellValue);

@@ -576,7 +576,7 @@ namespace RenlaNex.Class.Tab
 
         /// <summary>
         /// Exports the address list to a spreadsheet by filling a table and handing it to
-        /// csExcel_002.excelWrite through a temporary grid. The grid is added to the panel only for
+        /// csExcel.excelWrite through a temporary grid. The grid is added to the panel only for
         /// the call and removed afterwards. Errors are swallowed.
         /// </summary>
         public static void SetKayit_Excell(string FileName, string Mesaj) // System Text Dosyası olarak Excel e Aktar 
@@ -600,7 +600,7 @@ namespace RenlaNex.Class.Tab
                     dt.Rows.Add(lv_Set_Adress.Items[i].SubItems[0].Text, lv_Set_Adress.Items[i].SubItems[1].Text, lv_Set_Adress.Items[i].SubItems[2].Text, (ZensaTo.cb_DP_Mod.SelectedIndex == 0 ? null : lv_Set_Adress.Items[i].SubItems[3].Text));
                 }
                 dataGridView1.DataSource = dt;
-                csExcel_002.excelWrite(dataGridView1, null, FileName, "Adres Dosyası", null, Rapor.dateTimePicker_Ilk.Value.ToString("dd.MM.yyyy HH:mm:ss"), Rapor.dateTimePicker_Son.Value.ToString("dd.MM.yyyy HH:mm:ss"));
+                csExcel.excelWrite(dataGridView1, null, FileName, "Adres Dosyası", null, Rapor.dateTimePicker_Ilk.Value.ToString("dd.MM.yyyy HH:mm:ss"), Rapor.dateTimePicker_Son.Value.ToString("dd.MM.yyyy HH:mm:ss"));
                 splitContainer_System.Panel1.Controls.Remove(dataGridView1);
             }
 

@@ -11,7 +11,7 @@ using System.Windows.Forms;
 using DocumentFormat.OpenXml.Office2010.ExcelAc;
 namespace RenlaNex.Class
 {
-    class csExcel_002
+    class csExcel
     {
         public static void excelWrite(System.Windows.Forms.DataGridView rapor, System.Windows.Forms.DataGridView istatislik, string FileName, string SheetName1, string SheetName2, string date1, string date2)
         {
