@@ -162,10 +162,10 @@ namespace RenlaNex
                         case "@502":
                             string putcmd = "";
                             putcmd = "PUTBMP " + dt.Rows[i]["pX"] + "," + (Convert.ToInt32(dt.Rows[i]["pY"]) - konumUst) + ",\"" + dt.Rows[i]["Text"] + "\"\r\n";
-                            Byte[] uiuiData = Encoding.ASCII.GetBytes(putcmd);
+                            Byte[] putcmdBytes = Encoding.ASCII.GetBytes(putcmd);
                             // The count passed is putcmd.Length in chars. This equals the byte
                             // count only while every char is ASCII.
-                            csLabel.PutBmp.Write(uiuiData, 0, putcmd.Length);
+                            csLabel.PutBmp.Write(putcmdBytes, 0, putcmd.Length);
                             break;
 
                         case "@201":
