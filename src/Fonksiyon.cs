@@ -224,7 +224,7 @@ namespace RenlaNex
             // non-digit characters.
             int n = Convert.ToInt32(ZensaTo.dt_PluIn.Rows[Plu.pluSel][7].ToString().PadLeft(60, '0'));
 
-            string xxx = tur.Substring(0,4);
+            string turKodu = tur.Substring(0,4);
 
             if (Usb_txt)
                 str = "\"" + str.PadRight(70).Substring(0, csLabel.dt_Picture.Rows[row]["Text"].ToString().Length) + "\"";
