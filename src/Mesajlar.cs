@@ -101,7 +101,7 @@ namespace RenlaNex
                 // same caption could be closed instead, and a null or empty caption matches
                 // nothing reliable.
                 var mbWnd = FindWindow(null, _caption);
-                if (mbWnd != (IntPtr)IntPtr.Zero)
+                if (mbWnd != IntPtr.Zero)
                     SendMessage(mbWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
                 // Disposed here after firing, whether or not a window was found.
                 _timeoutTimer.Dispose();
