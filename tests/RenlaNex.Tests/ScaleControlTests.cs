@@ -81,7 +81,7 @@ namespace RenlaNex.Tests
             Assert.Equal("123.5", Alan(p, ZensaTo.en_recData.brut));
             Assert.Equal("12.0", Alan(p, ZensaTo.en_recData.tara));
             Assert.Equal("111.5", Alan(p, ZensaTo.en_recData.net1));
-            Assert.True(ScaleControl.bool_unStable);
+            Assert.True(ScaleControl.bool_Stable);
             Assert.Equal("0.0", ScaleControl.pointer);
             Assert.Equal("111.5", ConnectRapor.lb_Gosterge_Net.Text);
             Assert.Equal("12.0\n123.5", ConnectRapor.lb_Gosterge_BrutTare_Decimal.Text);
@@ -95,13 +95,13 @@ namespace RenlaNex.Tests
             p = Oku(ScaleControl.en_IndicatorName.DP401, "US,NT,-      5.25,T=    1.00,kg\r\n");
             Assert.Equal("-5.25", Alan(p, ZensaTo.en_recData.net1));
             Assert.Equal("-4.25", Alan(p, ZensaTo.en_recData.brut));
-            Assert.False(ScaleControl.bool_unStable);
+            Assert.False(ScaleControl.bool_Stable);
 
             // The test weight of the picture click.
             p = Oku(ScaleControl.en_IndicatorName.SH_AH, "SH AH  1234.55kg\r\n");
             Assert.Equal("1234.55", Alan(p, ZensaTo.en_recData.net1));
             Assert.Equal("0.00", Alan(p, ZensaTo.en_recData.tara));
-            Assert.True(ScaleControl.bool_unStable);
+            Assert.True(ScaleControl.bool_Stable);
             Assert.Equal("0.00", ScaleControl.pointer);
 
             // The twin scale's frames are net of the preset tare.
@@ -117,7 +117,7 @@ namespace RenlaNex.Tests
             Assert.Equal("0000000.345", Alan(p, ZensaTo.en_recData.tara));
             Assert.Equal("0000012.000", Alan(p, ZensaTo.en_recData.net1));
             Assert.Equal("ARMUT", Alan(p, ZensaTo.en_recData.plu1));
-            Assert.True(ScaleControl.bool_unStable);
+            Assert.True(ScaleControl.bool_Stable);
             Assert.Equal("0.000", ScaleControl.pointer);
             Assert.Equal(Color.Red, ConnectRapor.lb_Gosterge_Net.BackColor);
 

@@ -41,7 +41,7 @@ namespace RenlaNex.Class.Scale
         /// True when the last reading may be recorded: a record line, or a weight frame whose
         /// status is not "US" (unstable).
         /// </summary>
-        public static bool bool_unStable;
+        public static bool bool_Stable;
         public static string pointer = "0.00";
         public static double daraAgirlik;
 
@@ -84,7 +84,7 @@ namespace RenlaNex.Class.Scale
                 if (okunan == null) return;
 
                 parcala = okunan;
-                bool_unStable = kayit || !durum.StartsWith("US");
+                bool_Stable = kayit || !durum.StartsWith("US");
                 ConnectRapor.Deger = Sayi(parcala[(int)ZensaTo.en_recData.net1]);
 
                 if (!ConnectRapor.SorguPause) Goster(durum);

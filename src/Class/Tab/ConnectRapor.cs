@@ -464,9 +464,9 @@ namespace RenlaNex.Class.Tab
             string str_Id = (uid).ToString("000");
             if (_sender == "Record")
             {
-                // A record request goes ahead only when bool_unStable is true; otherwise the
+                // A record request goes ahead only when bool_Stable is true; otherwise the
                 // method returns and nothing is sent.
-                if (!ScaleControl.bool_unStable) return;
+                if (!ScaleControl.bool_Stable) return;
                 SorguPause = true;
                 // On model index 6 the value is saved locally after a confirmation and no command
                 // is sent to the scale. If the user declines, the method falls through and sends
