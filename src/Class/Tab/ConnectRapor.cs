@@ -608,12 +608,12 @@ namespace RenlaNex.Class.Tab
             sW=75;
             sH=90;
 
-            double _22 = 1.9;
+            double widthFactor = 1.9;
  
             int digit = 15;
 
             //-----------Yize gore dizayn deger hesaplanıyor
-            int xx = (int)((sW * WidthRatio * _22));
+            int xx = (int)((sW * WidthRatio * widthFactor));
             int yy = (int)(sH * WidthRatio );
             //------------Pan1-Gösterge Net Ağırlık-----------
             lb_Gosterge_PluName.Location = new System.Drawing.Point(xp, yp );
@@ -641,7 +641,7 @@ namespace RenlaNex.Class.Tab
             lb_Gosterge_PluCode.Font = new Font("Consolas", (int)(digit * WidthRatio), FontStyle.Regular);
 
             lb_Gosterge_Net_St.Location = new Point(xp + (int)(sW * WidthRatio), yp = lb_Gosterge_BrutTare_Decimal.Location.Y);
-            lb_Gosterge_Net_St.Size = new Size((int)((sW * WidthRatio * _22)), (int)(sH * WidthRatio) / 2);
+            lb_Gosterge_Net_St.Size = new Size((int)((sW * WidthRatio * widthFactor)), (int)(sH * WidthRatio) / 2);
             lb_Gosterge_Net_St.Font = new Font("Consolas", (int)(31 * WidthRatio), FontStyle.Bold);
             lb_Gosterge_Net_St.TextAlign = ContentAlignment.TopCenter;
 
@@ -650,7 +650,7 @@ namespace RenlaNex.Class.Tab
             lb_Gosterge_Net.Location = new Point(xp = xp + lb_Gosterge_BrutTare_Birim.Size.Width
                 , yp = yp + lb_Gosterge_Net_St.Size.Height);
             lb_Gosterge_Net.Font = Picture.GetCustomFont(Resources._7segment, (int)(54 * WidthRatio), FontStyle.Regular);
-            lb_Gosterge_Net.Size = new Size((int)((sW * 1.9 * WidthRatio * _22)), (int)(sH * WidthRatio * 0.8));
+            lb_Gosterge_Net.Size = new Size((int)((sW * 1.9 * WidthRatio * widthFactor)), (int)(sH * WidthRatio * 0.8));
 
             lb_Gosterge_Net.TextAlign = ContentAlignment.TopRight;
 
@@ -674,12 +674,12 @@ namespace RenlaNex.Class.Tab
             sW = 75;
             sH = 90;
 
-            double _22 = 2;
+            double widthFactor = 2;
 
             int digit = 15;
 
             //-----------Yize gore dizayn deger hesaplanıyor
-            int xx = (int)((sW * WidthRatio * _22));
+            int xx = (int)((sW * WidthRatio * widthFactor));
             int yy = (int)(sH * WidthRatio);
             //------------Pan1-Gösterge Net Ağırlık-----------
             lb_Gosterge_Limit_PluName.Location = new System.Drawing.Point(xp, yp);
