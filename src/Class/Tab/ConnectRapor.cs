@@ -1113,36 +1113,36 @@ namespace RenlaNex.Class.Tab
             DataView dv = new DataView(i_dSourceTable);
             // Starts as the source table itself, so when the distinct step throws, the caller gets
             // the unfiltered source back instead of a grouped table.
-            DataTable dtEmployee = i_dSourceTable; //if need a fresh copy of the source table's structure
+            DataTable dtGroup = i_dSourceTable; //if need a fresh copy of the source table's structure
 
             try
             {
                 // The distinct values of the group column become the rows of the new table;
                 // columns for the repeat count, the ratio and the overall quantity are then added
                 // to it.
-                dtEmployee = dv.ToTable(true, new string[] { GroupName });
+                dtGroup = dv.ToTable(true, new string[] { GroupName });
 
                 // Header names are padded to 18 and cut to 15 characters so that short and long
                 // translations both give a column name of at most 15 characters; the same trimmed
                 // name is used as the column key when writing the count.
                 string tekrar = ZensaTo.dt_lng.Rows[140][ZensaTo.language].ToString().PadRight(18, ' ').Substring(0, 15).Trim();//Tekrar
-                dtEmployee.Columns.Add(tekrar, typeof(decimal));
-                dtEmployee.Columns.Add(ZensaTo.dt_lng.Rows[164][ZensaTo.language].ToString().PadRight(18, ' ').Substring(0, 15).Trim(), typeof(decimal));//Oran
-                dtEmployee.Columns.Add(ZensaTo.dt_lng.Rows[131][ZensaTo.language].ToString().PadRight(18, ' ').Substring(0, 15).Trim(), typeof(decimal));//Genel Miktar
+                dtGroup.Columns.Add(tekrar, typeof(decimal));
+                dtGroup.Columns.Add(ZensaTo.dt_lng.Rows[164][ZensaTo.language].ToString().PadRight(18, ' ').Substring(0, 15).Trim(), typeof(decimal));//Oran
+                dtGroup.Columns.Add(ZensaTo.dt_lng.Rows[131][ZensaTo.language].ToString().PadRight(18, ' ').Substring(0, 15).Trim(), typeof(decimal));//Genel Miktar
 
-                foreach (DataRow drEmployee in dtEmployee.Rows)
+                foreach (DataRow drGroup in dtGroup.Rows)
                 {
                     if (topla_say == "say")
-                        drEmployee[tekrar] = i_dSourceTable.Compute("Count([" + GroupName + "])", "[" + GroupName + "] = '" + drEmployee[GroupName] + "'");
+                        drGroup[tekrar] = i_dSourceTable.Compute("Count([" + GroupName + "])", "[" + GroupName + "] = '" + drGroup[GroupName] + "'");
                     else
-                        drEmployee[tekrar] = i_dSourceTable.Compute("Sum([Adet])", "[" + GroupName + "] = '" + drEmployee[GroupName] + "'");
+                        drGroup[tekrar] = i_dSourceTable.Compute("Sum([Adet])", "[" + GroupName + "] = '" + drGroup[GroupName] + "'");
 
                 }
                 // An empty last row, which OranBul fills with the totals.
-                dtEmployee.Rows.Add();
+                dtGroup.Rows.Add();
             }
             catch (Exception) { }
-            return dtEmployee;
+            return dtGroup;
         }
 
         public static void OranBul(DataTable dtable, DataGridView dgrv, string arama, string ToplanacakDeger)
