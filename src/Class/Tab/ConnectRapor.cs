@@ -97,7 +97,7 @@ namespace RenlaNex.Class.Tab
             cb_ScaleModel.Items.Add(Enum.GetName(typeof(ScaleControl.en_IndicatorName), i).Replace("_", " "));
             // Setting the index here, before the handler is attached, means the tare-button
             // visibility is not applied at startup.
-            cb_ScaleModel.SelectedIndex = 1;
+            cb_ScaleModel.SelectedIndex = (int)ScaleControl.en_IndicatorName.DP401;
             cb_ScaleModel.Click += (s, e) => Cb_ScaleModel_MouseClick(s, null);
             cb_ScaleModel.SelectedIndexChanged += Cb_ScaleModel_SelectedIndexChanged;
 
@@ -404,7 +404,7 @@ namespace RenlaNex.Class.Tab
 
             // Only model index 6 shows the preset-tare box and the two top buttons. Every other
             // model hides them, because the line above hides them first.
-            if (cb_ScaleModel.SelectedIndex == 6)
+            if (cb_ScaleModel.SelectedIndex == (int)ScaleControl.en_IndicatorName.MobileScaleTwin)
             {
                 Button bt_TareE2 = ZensaTo.bt_Ust_[2];
                 Button bt_Tamam2 = ZensaTo.bt_Ust_[3];
@@ -412,7 +412,7 @@ namespace RenlaNex.Class.Tab
             }
 
 
-            else if (cb_ScaleModel.SelectedIndex == 7)
+            else if (cb_ScaleModel.SelectedIndex == (int)ScaleControl.en_IndicatorName.MobileScale)
             {
             }
 
@@ -471,7 +471,7 @@ namespace RenlaNex.Class.Tab
                 // On model index 6 the value is saved locally after a confirmation and no command
                 // is sent to the scale. If the user declines, the method falls through and sends
                 // the record command.
-                if (cb_ScaleModel.SelectedIndex == 6)
+                if (cb_ScaleModel.SelectedIndex == (int)ScaleControl.en_IndicatorName.MobileScaleTwin)
                 {
                      SorguPause = false;
                     DialogResult dr = Mesajlar.Msg_Sorgu(DialogResult.Yes, lb_Gosterge_Net.Text + tb_kgBirim.Text + "\n Değeri kaydedileçek! \n");
