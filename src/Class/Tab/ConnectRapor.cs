@@ -854,7 +854,7 @@ namespace RenlaNex.Class.Tab
                 case 4:
                     lb_Gosterge_Net.Text = dataGridView_Deger.Rows[curIndex].Cells[8].Value.ToString();
                     lb_Gosterge_BrutTare_Decimal.Text =
-                        ScaleControl.textConvert(dataGridView_Deger.Rows[curIndex].Cells[7].Value.ToString(), "4").ToString()
+                        ScaleControl.textConvert(dataGridView_Deger.Rows[curIndex].Cells[7].Value.ToString(), "4")
                         + "\n" + Convert.ToDecimal(dataGridView_Deger.Rows[curIndex].Cells[6].Value).ToString(ScaleControl.pointer);
                     break;
                 case 0:
@@ -898,7 +898,7 @@ namespace RenlaNex.Class.Tab
                     // While polling is paused, the indicator shows the selected grid row. The mode
                     // digit is the third character of column 13 and replaces the mod argument, so
                     // a short status string throws and the catch drops the whole update.
-                    curIndex = Convert.ToInt32(dataGridView_Deger.CurrentRow.Index);
+                    curIndex = dataGridView_Deger.CurrentRow.Index;
                     mod = Convert.ToInt16(dataGridView_Deger.Rows[curIndex].Cells[13].Value.ToString().Substring(2, 1));
                     query_without_serial_port(mod, curIndex);
                 }
