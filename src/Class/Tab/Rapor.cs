@@ -335,7 +335,7 @@ namespace RenlaNex.Class.Tab
                         ZensaTo._StrRaporCikti);
             // Only a non-null array matters here: datagrid_rapor_visble returns at once when the
             // array is null, and RaporSorgulama passes null.
-            int[] _datavisfable = new int[17] { 50, 70, 80, 150, 105, 40, 140, 80, 80, 80, 85, 20, 20, 20, 20, 20, 100 };
+            int[] _dgRpVis = new int[17] { 50, 70, 80, 150, 105, 40, 140, 80, 80, 80, 85, 20, 20, 20, 20, 20, 100 };
             string _chkb_Rapor = Fonksiyon.IniRead.IniOku("WriteInfo_Rapor", "chkb_Rapor");
             string _chkb_Avaraj_Rapor = Fonksiyon.IniRead.IniOku("WriteInfo_Rapor", "chkb_Avaraj_Rapor");
             // When the ini entry is blank, every column is shown. The list must hold at least 12
@@ -349,7 +349,7 @@ namespace RenlaNex.Class.Tab
                 if (i < 10)
                     RaporAjust.chkb_RaporAvaraj[i].Checked = (_chkb_Avaraj_Rapor.Split(',')[i] == "1" ? true : false);
             }
-            Rapor.datagrid_rapor_visble(dataGridView_Rapor, _datavisfable, ZensaTo.yazicimoduIndex, ZensaTo._StrRapor);
+            Rapor.datagrid_rapor_visble(dataGridView_Rapor, _dgRpVis, ZensaTo.yazicimoduIndex, ZensaTo._StrRapor);
             // This try absorbs the index error thrown when the grid has fewer than 12 columns, for
             // example before a file has been loaded.
             try
