@@ -228,27 +228,27 @@ namespace RenlaNex.Class.Tab
             try
             {
                 ZensaTo.bool_PluUpdate = true;
-                string warning = "";
+                string sql = "";
                 // Column lists differ between Access and SQL. The values below are appended in
                 // text box order, so each list must name its columns in that same order.
-                if (ZensaTo.Mdb_Sql) { warning = "insert into " + ZensaTo.tbl_Plu_db + "(01SiraNo,02Adi,04Group,05Code,06Origin,07Life,08Price,12BirimAgirlik,03BArForm,11EtikForm,10LotNo,13Aciklama1,14Aciklama2,15Aciklama3,16Aciklama4,17Aciklama5,18Aciklama6,19Aciklama7,20Aciklama8,21Aciklama9,22Aciklama10,PluMode) VALUES ('"; }
-                else { warning = "insert into " + ZensaTo.DbFileName + "(SiraNo,Adi,BArForm,Group4,Code,Origin,Life,Price,LotNo,EtikForm,BirimAgirlik,Aciklama1,Aciklama2,Aciklama3,Aciklama4,Aciklama5,Aciklama6,Aciklama7,Aciklama8,Aciklama9,Aciklama10,PluMode) VALUES ('"; }
+                if (ZensaTo.Mdb_Sql) { sql = "insert into " + ZensaTo.tbl_Plu_db + "(01SiraNo,02Adi,04Group,05Code,06Origin,07Life,08Price,12BirimAgirlik,03BArForm,11EtikForm,10LotNo,13Aciklama1,14Aciklama2,15Aciklama3,16Aciklama4,17Aciklama5,18Aciklama6,19Aciklama7,20Aciklama8,21Aciklama9,22Aciklama10,PluMode) VALUES ('"; }
+                else { sql = "insert into " + ZensaTo.DbFileName + "(SiraNo,Adi,BArForm,Group4,Code,Origin,Life,Price,LotNo,EtikForm,BirimAgirlik,Aciklama1,Aciklama2,Aciklama3,Aciklama4,Aciklama5,Aciklama6,Aciklama7,Aciklama8,Aciklama9,Aciklama10,PluMode) VALUES ('"; }
 
                 for (int i = 0; i < 11; i++) {
                     // The time field is saved without its colons, so "12:30" is stored as "1230".
-                    warning += (tb_Urun_Text[i] == tb_Urun_Text[10]) ? SqlText(tb_Urun_Text[i].Text.Replace(":", "")) + "','" : SqlText(tb_Urun_Text[i].Text) + "','";
+                    sql += (tb_Urun_Text[i] == tb_Urun_Text[10]) ? SqlText(tb_Urun_Text[i].Text.Replace(":", "")) + "','" : SqlText(tb_Urun_Text[i].Text) + "','";
                 }
                 // Descriptions swap apostrophes for backticks here. Updates double them instead,
                 // so a saved value can depend on whether the row was inserted or updated.
-                for (int i = 0; i < 10; i++) { warning += tb_Acik_Text[i].Text.Replace("'", "`") + "','"; }
+                for (int i = 0; i < 10; i++) { sql += tb_Acik_Text[i].Text.Replace("'", "`") + "','"; }
 
                 // Drops the trailing quote left by the last "','" so PluMode can be appended. Both
                 // stores close with ")" and store the mode as a bare number, for example ...,'x',2).
-                warning = warning.Substring(0, warning.Length - 1);
-                warning += cb_PluModeSelect.SelectedIndex.ToString();
+                sql = sql.Substring(0, sql.Length - 1);
+                sql += cb_PluModeSelect.SelectedIndex.ToString();
 
-                if (ZensaTo.Mdb_Sql) dbApplication.Db_Command(ZensaTo.DbFileName, warning + ")", ZensaTo.dt_Msg.Rows[3][ZensaTo.language].ToString());
-                else dbApplication.Sql_Command(warning + ")", ZensaTo.dt_Msg.Rows[3][ZensaTo.language].ToString());
+                if (ZensaTo.Mdb_Sql) dbApplication.Db_Command(ZensaTo.DbFileName, sql + ")", ZensaTo.dt_Msg.Rows[3][ZensaTo.language].ToString());
+                else dbApplication.Sql_Command(sql + ")", ZensaTo.dt_Msg.Rows[3][ZensaTo.language].ToString());
 
                 // Reloads from the database, so the new row's index equals the row count taken
                 // before the insert.
@@ -570,15 +570,15 @@ namespace RenlaNex.Class.Tab
 
             // Rows come back ordered by sequence number for both stores; the SQL table names it
             // SiraNo.
-            string connect = "Select * from " + (ZensaTo.Mdb_Sql ? ZensaTo.tbl_Plu_db + " order by [01SiraNo]" : ZensaTo.DbFileName + " order by SiraNo") + " asc";
+            string sql = "Select * from " + (ZensaTo.Mdb_Sql ? ZensaTo.tbl_Plu_db + " order by [01SiraNo]" : ZensaTo.DbFileName + " order by SiraNo") + " asc";
             if (ZensaTo.Mdb_Sql)
             {
                 string Mdb_File_Cnn = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + ZensaTo.Dll_Klasor + ZensaTo.DbFileName + ";Jet OLEDB:Database Password=" + ZensaTo.DbPass + "";
-                ZensaTo.dt_PluIn = dbApplication.DataTable_Read(Mdb_File_Cnn, connect);
+                ZensaTo.dt_PluIn = dbApplication.DataTable_Read(Mdb_File_Cnn, sql);
             }
             else
             {
-                ZensaTo.dt_PluIn = dbApplication.DataTable_Read_Sql(null, connect);
+                ZensaTo.dt_PluIn = dbApplication.DataTable_Read_Sql(null, sql);
             }
             try { dataGridView_Plu.DataSource = ZensaTo.dt_PluIn; } catch (Exception) { }
 
