@@ -332,8 +332,7 @@ namespace RenlaNex.Class.Tab
 
                 // Reselects by sequence number and treats it as 1-based. A row whose SiraNo is 5
                 // is selected at index 4 after the reload.
-                DataGridViewRow try_int = dataGridView_Plu.SelectedRows[0];
-                tx01 = Convert.ToInt16(try_int.Cells[1].Value);
+                tx01 = Convert.ToInt16(dataGridView_Plu.SelectedRows[0].Cells[1].Value);
                 Plu_Read(tx01 - 1);
             }
             catch (Exception ex)
@@ -475,7 +474,7 @@ namespace RenlaNex.Class.Tab
                     }
 
                     // A missing or empty mode throws, and the catch resets the mode box to 0.
-                    cb_PluModeSelect.SelectedIndex = (int)Convert.ToInt16(dataGridView_Plu.Rows[selIndex].Cells["PluMode"].Value);
+                    cb_PluModeSelect.SelectedIndex = Convert.ToInt16(dataGridView_Plu.Rows[selIndex].Cells["PluMode"].Value);
                     tb_AltLimit.Text = Convert.ToString((dataGridView_Plu.Rows[selIndex].Cells["AltLimit"].Value)) ?? "0";
                     tb_UstLimit.Text = Convert.ToString((dataGridView_Plu.Rows[selIndex].Cells["UstLimit"].Value)) ?? "0";
                 }
@@ -714,8 +713,7 @@ namespace RenlaNex.Class.Tab
 
         public static void DatagridAlExcel()
         {
-            OpenFileDialog opf = new OpenFileDialog { Filter = "Exel 97-2003 Workbook|*.xls|Excel workbook|*.xlsx" };
-            using (OpenFileDialog openFileDialog1 = opf)
+            using (OpenFileDialog openFileDialog1 = new OpenFileDialog { Filter = "Exel 97-2003 Workbook|*.xls|Excel workbook|*.xlsx" })
             {
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
@@ -733,8 +731,7 @@ namespace RenlaNex.Class.Tab
                                     { UseHeaderRow = true }
                                 });
 
-                                var tables = result.Tables;
-                                ZensaTo.dt_PluIn = tables["URUNLER"];
+                                ZensaTo.dt_PluIn = result.Tables["URUNLER"];
                                 // No such sheet: an empty table and the message, as the other reader gives.
                                 if (ZensaTo.dt_PluIn == null) { ZensaTo.dt_PluIn = new System.Data.DataTable(); Mesajlar.Msg_Mükerrer("URUNLER Tablosu bulunamadı."); }
                             }
