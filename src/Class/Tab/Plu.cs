@@ -842,17 +842,17 @@ namespace RenlaNex.Class.Tab
 
         }
 
-        public static void AddHeaders(DataGridView dataGridView, int rwcnt)
+        public static void AddHeaders(DataGridView dataGridView, int colCount)
         {
             int ix = 0;
-            for (int rwIndex = 0; rwIndex < rwcnt; rwIndex++)
+            for (int colIndex = 0; colIndex < colCount; colIndex++)
             {
-                DataGridViewComboBoxCell ComboboxIndex = new DataGridViewComboBoxCell();
+                DataGridViewComboBoxCell comboCell = new DataGridViewComboBoxCell();
 
                 // Each combo lists every column caption. Entries 21 to 23 are set by index, so
                 // this needs at least 24 columns.
-                string[] val = new string[rwcnt];
-                for (int ih = 0; ih < rwcnt - 1; ih++)
+                string[] val = new string[colCount];
+                for (int ih = 0; ih < colCount - 1; ih++)
                 {
                     val[ih] = ZensaTo._TextStr[ih];
                 }
@@ -861,13 +861,13 @@ namespace RenlaNex.Class.Tab
                 val[23] = ZensaTo._TextStr[31];
 
 
-                ComboboxIndex.Items.AddRange(val);
+                comboCell.Items.AddRange(val);
                 // Replaces the cell in row 0 of each column with a combo.
-                dataGridView[rwIndex, 0] = ComboboxIndex;
+                dataGridView[colIndex, 0] = comboCell;
 
                 // Each column's combo starts on its own caption, so column 5 shows caption 5. The
                 // index is capped at the last entry.
-                ComboboxIndex.Value = val[ix < rwcnt - 1 ? ix++ : ix = rwcnt - 1];
+                comboCell.Value = val[ix < colCount - 1 ? ix++ : ix = colCount - 1];
             }
         }
         #endregion
