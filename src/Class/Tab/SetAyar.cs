@@ -381,8 +381,7 @@ namespace RenlaNex.Class.Tab
         public static void SetKayit(string FileName, string Mesaj) // TÜM SET ,ADRES,USER 
         {
             FileStream      fs = new FileStream(FileName, FileMode.Create, FileAccess.Write);           
-            Encoding        t  = System.Text.Encoding.GetEncoding("windows-1254");
-            StreamWriter    sw = new StreamWriter(fs, t);
+            StreamWriter    sw = new StreamWriter(fs, System.Text.Encoding.GetEncoding("windows-1254"));
             // 67 is the line width. SetOku reads values from column 19 for 48 characters, so text
             // past 48 characters is cut off on the next load.
             int             lnt = 67;
