@@ -253,8 +253,6 @@ namespace RenlaNex.Class
         }
         static Stylesheet GenerateStylesheet()
         {
-            Stylesheet stylesheet = null;
-
             #region Fonts
 
             Font font0 = new Font(
@@ -370,15 +368,13 @@ namespace RenlaNex.Class
 
             // Child order follows the SpreadsheetML schema: numFmts, fonts, fills, borders,
             // cellXfs. Appending them in another order can make Excel reject the styles part.
-            stylesheet = new Stylesheet(
+            return new Stylesheet(
                 numberingFormats,  // 1. Number Formats
                 fonts,             // 2. Fonts
                 fills,             // 3. Fills
                 borders,           // 4. Borders
                 cellFormats        // 5. CellFormats
             );
-
-            return stylesheet;
         }
 
 
