@@ -489,11 +489,11 @@ namespace RenlaNex.Class.Tab
 
         private static void DataGridView_Plu_SelectionChanged(object sender, EventArgs e)
         {
-            string cc = "0";
-            try { cc = dataGridView_Plu.SelectedRows[0].Index.ToString(); } catch (Exception) { }
+            string rowIndex = "0";
+            try { rowIndex = dataGridView_Plu.SelectedRows[0].Index.ToString(); } catch (Exception) { }
             // The boxes are refilled only when no write is in progress, so an update does not
             // reload the old values mid-save.
-            try { if (!ZensaTo.bool_PluUpdate) datagridview_txt_slc(cc); }
+            try { if (!ZensaTo.bool_PluUpdate) datagridview_txt_slc(rowIndex); }
             catch (Exception) { }
         }
 
