@@ -60,12 +60,11 @@ namespace RenlaNex
 
             Class.Comm.SeriComPort.cb_Comport.Text = Fonksiyon.IniRead.IniOku("Comport", "Port");
             Class.Comm.SeriComPort.cb_Baudrade.Text = Fonksiyon.IniRead.IniOku("Comport", "BaoudRate");
-            // The comparison already yields a bool, so Convert.ToBoolean returns it unchanged.
-            Class.Comm.SeriComPort.chkb_ComportDataYonlendir.Checked = Convert.ToBoolean(Fonksiyon.IniRead.IniOku("Comport", "ComYonlendir") == "True" ? true : false);
-            Class.Comm.SeriComPort.chkb_TerminalGoster.Checked = Convert.ToBoolean((Fonksiyon.IniRead.IniOku("ComPort", "TerminalGoster")) == "True" ? true : false);
-            Class.Comm.SeriComPort.SeriPortOpenClose = Convert.ToBoolean((Fonksiyon.IniRead.IniOku("ComPort", "SeriPortOpenClose")) == "True" ? true : false);
-            Class.Comm.PortControl.chb_Seri_TCP_Haberlesme.Checked = Convert.ToBoolean((Fonksiyon.IniRead.IniOku("ComPort", "Seri_TCP")) == "True" ? true : false);
-            Class.Comm.PortControl.chb_ServerClient.Checked = Convert.ToBoolean((Fonksiyon.IniRead.IniOku("ComPort", "TCP_ServerClient")) == "True" ? true : false);
+            Class.Comm.SeriComPort.chkb_ComportDataYonlendir.Checked = Fonksiyon.IniRead.IniOku("Comport", "ComYonlendir") == "True";
+            Class.Comm.SeriComPort.chkb_TerminalGoster.Checked = Fonksiyon.IniRead.IniOku("ComPort", "TerminalGoster") == "True";
+            Class.Comm.SeriComPort.SeriPortOpenClose = Fonksiyon.IniRead.IniOku("ComPort", "SeriPortOpenClose") == "True";
+            Class.Comm.PortControl.chb_Seri_TCP_Haberlesme.Checked = Fonksiyon.IniRead.IniOku("ComPort", "Seri_TCP") == "True";
+            Class.Comm.PortControl.chb_ServerClient.Checked = Fonksiyon.IniRead.IniOku("ComPort", "TCP_ServerClient") == "True";
             Class.Comm.PortControl.tb_IpName.Text = Fonksiyon.IniRead.IniOku("ComPort", "TCP_IP");
             Class.Comm.PortControl.tb_PortName.Text = Fonksiyon.IniRead.IniOku("ComPort", "TCP_Port");
             Class.Comm.PortControl.tb_wiffiSpeed.Text = Fonksiyon.IniRead.IniOku("ComPort", "TCP_Speed");
@@ -74,8 +73,8 @@ namespace RenlaNex
             Class.Tab.ConnectRapor.tb_kgBirim.Text = Fonksiyon.IniRead.IniOku("Scale", "kg_g") == "" == true ? "kg" : Fonksiyon.IniRead.IniOku("Scale", "kg_g");
             // The saved index must exist in the scale model list, or assigning it throws.
             Class.Tab.ConnectRapor.cb_ScaleModel.SelectedIndex = Convert.ToInt16(Fonksiyon.IniRead.IniOku("Scale", "cb_ScaleModel") == "" ? "0" : Fonksiyon.IniRead.IniOku("Scale", "cb_ScaleModel"));
-            Class.Tab.ConnectRapor.chkb_Limit.Checked = Convert.ToBoolean((Fonksiyon.IniRead.IniOku("Scale", "Limit")) == "True" ? true : false);
-            Class.Tab.ConnectRapor.chkb_TableRecord.Checked = Convert.ToBoolean(Fonksiyon.IniRead.IniOku("Scale", "TableRecord") == "True" ? true : false);
+            Class.Tab.ConnectRapor.chkb_Limit.Checked = Fonksiyon.IniRead.IniOku("Scale", "Limit") == "True";
+            Class.Tab.ConnectRapor.chkb_TableRecord.Checked = Fonksiyon.IniRead.IniOku("Scale", "TableRecord") == "True";
             // Green marks the limit as active and black as inactive.
             Class.Tab.ConnectRapor.chkb_Limit.ForeColor = Class.Tab.ConnectRapor.chkb_Limit.Checked == true ? Color.Green : Color.Black;
             Class.Comm.SeriComPort.cb_PrinterSelect.Text = Fonksiyon.IniRead.IniOku("Scale", "Printer");
