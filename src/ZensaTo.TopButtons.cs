@@ -96,13 +96,12 @@ namespace RenlaNex
             }
             tlS_Point.Visible = false;
 
-            // Cases 0 and 1 are written as literals but stand for Label_Icerik and Plu_Icerik, the
-            // values tabcontrol assigns for the first two tabs. System, Connect and Rapor tab
-            // values fall through with only the reset applied unless they equal one of the named
-            // cases.
+            // Label_Icerik and Plu_Icerik are the values tabcontrol assigns for the first two tabs.
+            // The System, Connect and Rapor tab values fall through with only the reset applied
+            // unless they equal one of the named cases.
             switch (tabMod)
             {
-                case 0: //LABEL
+                case (int)en_TabMod.Label_Icerik: //LABEL
                     bt_Ust_[6].Visible = bt_Ust_[7].Visible = false;
                     tlS_Point.Visible = Tab.csLabel.spcon_Label2.Panel1.Visible = true;
 
@@ -143,7 +142,7 @@ namespace RenlaNex
 
                     break;
 
-                case 1: //PLU
+                case (int)en_TabMod.Plu_Icerik: //PLU
                     Tab.Plu.spcon_PLU.Panel1Collapsed = false; Tab.Plu.spcon_PLU.Panel2Collapsed = true;
                     bt_Ust_[3].Visible = Tab.Plu.tb_PluLast.Visible = bt_Ust_[8].Visible = false;
                     bt_Ust_[6].Image = bt_Ust_[5].Image = ImageList_Icons.Images[4];
