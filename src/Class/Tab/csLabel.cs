@@ -1059,7 +1059,7 @@ namespace RenlaNex.Class.Tab
                     }
 
 
-                    RowsInsertUpdate(bmp, pcadet, (int)_rectangleDizi[pcNo].X + 10, (int)_rectangleDizi[pcNo].Y + 30, (int)_rectangleDizi[pcNo].Width, (int)_rectangleDizi[pcNo].Height);
+                    RowsInsertUpdate(bmp, pcadet, _rectangleDizi[pcNo].X + 10, _rectangleDizi[pcNo].Y + 30, _rectangleDizi[pcNo].Width, _rectangleDizi[pcNo].Height);
                     // Screen offsets are converted to dots: (x + 10) * 2.128 / zoom. For X = 90 at
                     // zoom 1, pX = 212.
                     dt_Picture.Rows.Add(pcadet, dt_Picture.Rows[pcNo]["Text"].ToString(), "@201",
@@ -1508,8 +1508,8 @@ namespace RenlaNex.Class.Tab
                     FormControl.cb_FontsKsY.Text = Convert.ToInt32(dt_Picture.Rows[pcNoDc]["FsH"]).ToString();
                     FormControl.cb_Rotat.Text = Convert.ToInt32(dt_Picture.Rows[pcNoDc]["Rotate"]).ToString();
                     //BarkData
-                    FormControl.cb_Human.Text = Convert.ToInt32(dt_Picture.Rows[pcNoDc]["Human"].ToString() == "" ? "0" : dt_Picture.Rows[pcNoDc]["Human"]).ToString().ToString();
-                    FormControl.cb_Narro.Text = Convert.ToInt32(dt_Picture.Rows[pcNoDc]["Narrow"].ToString() == "" ? "0" : dt_Picture.Rows[pcNoDc]["Narrow"]).ToString().ToString();
+                    FormControl.cb_Human.Text = Convert.ToInt32(dt_Picture.Rows[pcNoDc]["Human"].ToString() == "" ? "0" : dt_Picture.Rows[pcNoDc]["Human"]).ToString();
+                    FormControl.cb_Narro.Text = Convert.ToInt32(dt_Picture.Rows[pcNoDc]["Narrow"].ToString() == "" ? "0" : dt_Picture.Rows[pcNoDc]["Narrow"]).ToString();
 
 
                 }
@@ -1676,7 +1676,7 @@ namespace RenlaNex.Class.Tab
         {
             lb_Zoom.Text = "X-" + trb_Zoom.Value.ToString();
             // The zoom bar has integer steps, so _zoom is always a whole number from 1 to 5.
-            _zoom = Convert.ToInt32(trb_Zoom.Value);
+            _zoom = trb_Zoom.Value;
             Trb_Ayar_Scroll(sender, e);
             Guncelle_Zoom();
             labelciz();
@@ -1707,22 +1707,22 @@ namespace RenlaNex.Class.Tab
             //peelon tearon chbox
             if (chkb_SetPeelOn.Checked)
             {
-                chkb_SetPeelOn.Text = ZensaTo.dt_lng.Rows[20][(int)Convert.ToInt16(ZensaTo.language)].ToString();
+                chkb_SetPeelOn.Text = ZensaTo.dt_lng.Rows[20][Convert.ToInt16(ZensaTo.language)].ToString();
 
             }
             else
             {
-                chkb_SetPeelOn.Text = ZensaTo.dt_lng.Rows[19][(int)Convert.ToInt16(ZensaTo.language)].ToString();
+                chkb_SetPeelOn.Text = ZensaTo.dt_lng.Rows[19][Convert.ToInt16(ZensaTo.language)].ToString();
 
             }
             if (chkb_SetTearOn.Checked)
             {
-                chkb_SetTearOn.Text = ZensaTo.dt_lng.Rows[21][(int)Convert.ToInt16(ZensaTo.language)].ToString();
+                chkb_SetTearOn.Text = ZensaTo.dt_lng.Rows[21][Convert.ToInt16(ZensaTo.language)].ToString();
 
             }
             else
             {
-                chkb_SetTearOn.Text = ZensaTo.dt_lng.Rows[22][(int)Convert.ToInt16(ZensaTo.language)].ToString();
+                chkb_SetTearOn.Text = ZensaTo.dt_lng.Rows[22][Convert.ToInt16(ZensaTo.language)].ToString();
 
             }
 
@@ -1730,7 +1730,7 @@ namespace RenlaNex.Class.Tab
 
             if (chkb_Label_FisModu.Checked)
             {
-                chkb_Label_FisModu.Text = ZensaTo.dt_lng.Rows[114][(int)Convert.ToInt16(ZensaTo.language)].ToString();
+                chkb_Label_FisModu.Text = ZensaTo.dt_lng.Rows[114][Convert.ToInt16(ZensaTo.language)].ToString();
                 // Setting Checked here raises this handler again from within, so the code below
                 // may run twice.
                 chkb_CursorVisible.Checked = true;
@@ -1741,7 +1741,7 @@ namespace RenlaNex.Class.Tab
             }
             else
             {
-                chkb_Label_FisModu.Text = ZensaTo.dt_lng.Rows[115][(int)Convert.ToInt16(ZensaTo.language)].ToString();
+                chkb_Label_FisModu.Text = ZensaTo.dt_lng.Rows[115][Convert.ToInt16(ZensaTo.language)].ToString();
                 chkb_Direction.Enabled = tb_Offset.Enabled = lb_Offset.Enabled = chkb_SetPeelOn.Enabled = chkb_SetTearOn.Enabled = true;
                 panel_Fis.Visible = false;
                 chkb_CursorVisible.Checked = false;
@@ -1749,18 +1749,18 @@ namespace RenlaNex.Class.Tab
 
             if (chkb_CursorVisible.Checked)
             {
-                chkb_CursorVisible.Text = ZensaTo.dt_lng.Rows[112][(int)Convert.ToInt16(ZensaTo.language)].ToString();
+                chkb_CursorVisible.Text = ZensaTo.dt_lng.Rows[112][Convert.ToInt16(ZensaTo.language)].ToString();
                 pn_Top_Cursor.Visible = true;
                 pn_Bottom_Cursor.Visible = true;
             }
             else
             {
-                chkb_CursorVisible.Text = ZensaTo.dt_lng.Rows[113][(int)Convert.ToInt16(ZensaTo.language)].ToString();
+                chkb_CursorVisible.Text = ZensaTo.dt_lng.Rows[113][Convert.ToInt16(ZensaTo.language)].ToString();
                 pn_Top_Cursor.Visible = false;
                 pn_Bottom_Cursor.Visible = false;
             }
-            if ((bool)chkb_Direction.Checked) chkb_Direction.Text = ZensaTo.dt_lng.Rows[13][(int)Convert.ToInt16(ZensaTo.language)].ToString();
-            else chkb_Direction.Text = ZensaTo.dt_lng.Rows[14][(int)Convert.ToInt16(ZensaTo.language)].ToString();
+            if (chkb_Direction.Checked) chkb_Direction.Text = ZensaTo.dt_lng.Rows[13][Convert.ToInt16(ZensaTo.language)].ToString();
+            else chkb_Direction.Text = ZensaTo.dt_lng.Rows[14][Convert.ToInt16(ZensaTo.language)].ToString();
         }
         private static void Integer_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -1875,7 +1875,7 @@ namespace RenlaNex.Class.Tab
                                 string a = "";
                                 for (int sd = 6; sd < ClexSplit.Length; sd++)
                                 {
-                                    a += ClexSplit[sd].ToString() + ",";
+                                    a += ClexSplit[sd] + ",";
                                 }
                                 ZensaTo.stPicNAME = a.Remove(a.Length - 1);
                                 ZensaTo.stPicNAME = ZensaTo.stPicNAME.Substring(1, ZensaTo.stPicNAME.Length - 2);
@@ -2582,7 +2582,7 @@ namespace RenlaNex.Class.Tab
                             break;
                         //Box
                         case "@503":
-                            bmp = p.ConvertToImage_Box((int)Convert.ToInt32(dt_Picture.Rows[i]["FsW"]),
+                            bmp = p.ConvertToImage_Box(Convert.ToInt32(dt_Picture.Rows[i]["FsW"]),
                              px_W, px_H);
                             dt_Picture.Rows[i]["Rotate"] = "0";
                             // Box bitmaps are placed at their generated size / 2.1.
