@@ -423,7 +423,7 @@ namespace RenlaNex
             {
                 for (int i = 0; i < csLabel.sayilar.Count; i++)
                 {
-                    csLabel.dt_Picture.Rows[csLabel.sayilar[i]]["pX"] = (int)(Convert.ToDouble(tb_PozX.Text.ToString()) / csLabel._dot);
+                    csLabel.dt_Picture.Rows[csLabel.sayilar[i]]["pX"] = (int)(Convert.ToDouble(tb_PozX.Text) / csLabel._dot);
                 }
             }
             // The layout is redrawn even when nothing is selected.
@@ -435,7 +435,7 @@ namespace RenlaNex
             {
                 for (int i = 0; i < csLabel.sayilar.Count; i++)
                 {
-                    csLabel.dt_Picture.Rows[csLabel.sayilar[i]]["pY"] = (int)(Convert.ToDouble(tb_PozY.Text.ToString()) / csLabel._dot);
+                    csLabel.dt_Picture.Rows[csLabel.sayilar[i]]["pY"] = (int)(Convert.ToDouble(tb_PozY.Text) / csLabel._dot);
                 }
             }
             csLabel.Guncelle_Zoom();
@@ -450,7 +450,7 @@ namespace RenlaNex
             {
                 csLabel.dt_Picture.Rows[csLabel.pcNoDc]["Tur"] = formControl._Varkod;
                 csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pX"] = (int)(Convert.ToDouble(tb_PozX.Text) / csLabel._dot);
-                csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pY"] = (int)(Convert.ToDouble(tb_PozY.Text.ToString()) / csLabel._dot);
+                csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pY"] = (int)(Convert.ToDouble(tb_PozY.Text) / csLabel._dot);
                 if (formControl._Varkod == "@503")// QRCode Style 2 
                 {
                     csLabel.dt_Picture.Rows[csLabel.pcNoDc]["pW"] = csLabel.xy_multip(0, Convert.ToInt32(cb_FontsKsX.Text), 0, tb_pictureName.Text.Length, null);
@@ -816,7 +816,7 @@ namespace RenlaNex
                     for (int j = 0; j < s.Length; j++)
                     {
                         cb_Ean128Variable[j].SelectedIndex = 0;
-                        if (s[j] != "") cb_Ean128Variable[j].SelectedIndex = cb_Ean128Variable[j].FindStringExact(csLabel._diziAra(s[j].ToString(), 1, 0));
+                        if (s[j] != "") cb_Ean128Variable[j].SelectedIndex = cb_Ean128Variable[j].FindStringExact(csLabel._diziAra(s[j], 1, 0));
                     }
                 }
             }
