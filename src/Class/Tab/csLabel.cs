@@ -963,16 +963,14 @@ namespace RenlaNex.Class.Tab
                 {
                     // Rebuilds PutBmp from the current state before it is written to disk.
                     DP301_Send_grfik(4, null, null, null);
-                    int itemscount = lV_Label.Items.Count;
-                    if (itemscount > 0) Fonksiyon.FileCreate(ZensaTo.Klasor_Label + "\\" + ZensaTo.ln_RP80VI + (++labelnumber).ToString().PadLeft(3, '0') + ".bin", PutBmp);
+                    if (lV_Label.Items.Count > 0) Fonksiyon.FileCreate(ZensaTo.Klasor_Label + "\\" + ZensaTo.ln_RP80VI + (++labelnumber).ToString().PadLeft(3, '0') + ".bin", PutBmp);
                     ListViewSelect(lV_Label.Items.Count);
                 }
             }
             else
             {
                 DP301_Send_grfik(4, null, null, null);
-                int itemscount = lV_Label.Items.Count;
-                if (itemscount > 0) Fonksiyon.FileCreate(ZensaTo.Klasor_Label + "\\" + ZensaTo.ln_RP80VI + tb_Sirano.Text.PadLeft(3, '0') + ".bin", PutBmp);
+                if (lV_Label.Items.Count > 0) Fonksiyon.FileCreate(ZensaTo.Klasor_Label + "\\" + ZensaTo.ln_RP80VI + tb_Sirano.Text.PadLeft(3, '0') + ".bin", PutBmp);
                 ListViewSelect(lV_Label.Items.IndexOf(ListIndex) + 1);
             }
         }
@@ -1593,8 +1591,7 @@ namespace RenlaNex.Class.Tab
                     stchange = lV_Label.SelectedItems[0].Text;
                     // File names carry the three-digit number at positions 7-9, the same layout
                     // FileDirector reads.
-                    int txtt = Convert.ToInt32(stchange.Substring(7, 3));
-                    tb_Sirano.Text = txtt.ToString();
+                    tb_Sirano.Text = Convert.ToInt32(stchange.Substring(7, 3)).ToString();
                     // Variable values are reset from column 4 before loading, so values from the
                     // previous file do not carry over.
                     for (int i = 0; i < ZensaTo._VariableTxt.GetLength(0); i++)
@@ -1814,7 +1811,7 @@ namespace RenlaNex.Class.Tab
                     int OffsetValue;
                     // The line has the form "OFFSET 5mm": Substring(7, len - 9) keeps only "5". A
                     // failed parse leaves 0.
-                    if (satir.StartsWith("OFFSET")) { bool blng = int.TryParse(satir.Substring(7, satir.Length - 9), out OffsetValue);blng.ToString(); tb_Offset.Text = OffsetValue.ToString(); }        // aranan değer OFFSET
+                    if (satir.StartsWith("OFFSET")) { int.TryParse(satir.Substring(7, satir.Length - 9), out OffsetValue); tb_Offset.Text = OffsetValue.ToString(); }        // aranan değer OFFSET
                     if (satir.StartsWith("SET TEAR")) { chkb_SetTearOn.Checked = (satir.Substring(9) == "ON" ? true : false); }
                     // With the DP-401 V1.20 option on, Fis_Etiket itself writes a "SET PEEL ON"
                     // line, so the file's setting is ignored.
@@ -2076,8 +2073,7 @@ namespace RenlaNex.Class.Tab
             }
             picms.Write(array, k, lng);
             picms.Position = 0;
-            Bitmap bm = new Bitmap(picms);
-            return bm;
+            return new Bitmap(picms);
         }
         public static void binFileread_Download(string fileName, string logoName)
         {
