@@ -2406,7 +2406,7 @@ namespace RenlaNex.Class.Tab
             picBackground.Refresh();
             labelciz();
         }
-        public static void RowsInsertUpdate(Bitmap bmp, int pcno, int ver, int hor, int siz_W, int siz_H)
+        public static void RowsInsertUpdate(Bitmap bmp, int pcno, int x, int y, int siz_W, int siz_H)
         {
             // Above the array size nothing is stored, so the element is not drawn.
             if (pcadet > labelText_pc)
@@ -2420,7 +2420,7 @@ namespace RenlaNex.Class.Tab
                     // Orange is the key colour; those pixels become transparent and do not react
                     // to clicks.
                     _bitmapDizi[pcno].MakeTransparent(Color.Orange);
-                    _rectangleDizi[pcno] = new Rectangle(ver, hor, siz_W, siz_H);
+                    _rectangleDizi[pcno] = new Rectangle(x, y, siz_W, siz_H);
                 }
                 catch (Exception)
                 {
