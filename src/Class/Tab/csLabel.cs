@@ -2648,11 +2648,11 @@ namespace RenlaNex.Class.Tab
                 SolidBrush drawBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
                 Brush brush = new SolidBrush(Color.SteelBlue);
                 // Create pen.
-                Pen blackPen = new Pen(Color.Blue, 2);
+                Pen bluePen = new Pen(Color.Blue, 2);
                 Pen blackPen2 = new Pen(Color.Black, 2);
                 g.FillRectangle(brush, 0, 0, spcon_Label1.Panel1.Size.Width, spcon_Label1.Panel1.Size.Height);
-                g.DrawLine(blackPen, Mx_X - 15, Mx_Y - 10, px_X + 20, Mx_Y - 10);
-                g.DrawLine(blackPen, Mx_X - 15, Mx_Y - 10, Mx_Y - 15, px_Y + 20);
+                g.DrawLine(bluePen, Mx_X - 15, Mx_Y - 10, px_X + 20, Mx_Y - 10);
+                g.DrawLine(bluePen, Mx_X - 15, Mx_Y - 10, Mx_Y - 15, px_Y + 20);
                 int picBoyu = Convert.ToInt16(dmUd_Label_Rotate.SelectedIndex == 0 || dmUd_Label_Rotate.SelectedIndex == 2 ? tb_Etiket_Genisligi.Text : tb_Etiket_Boyu.Text) / 10 + 2;
                 int picEni = Convert.ToInt16(dmUd_Label_Rotate.SelectedIndex == 0 || dmUd_Label_Rotate.SelectedIndex == 2 ? tb_Etiket_Boyu.Text : tb_Etiket_Genisligi.Text) / 10 + 2;
                 for (int i = 0; i < picBoyu; i++)
@@ -2667,7 +2667,7 @@ namespace RenlaNex.Class.Tab
                     g.DrawLine(blackPen2, Mx_X - 10, (int)(Mx_Y + (ekranPx_) * i), 20, (int)(Mx_Y + (ekranPx_) * i));
                     g.DrawString(i.ToString(), f, drawBrush, 8, (int)(Mx_Y + (ekranPx_) * i));
                 }
-                g.Dispose(); f.Dispose(); drawBrush.Dispose(); brush.Dispose(); blackPen.Dispose(); blackPen2.Dispose();
+                g.Dispose(); f.Dispose(); drawBrush.Dispose(); brush.Dispose(); bluePen.Dispose(); blackPen2.Dispose();
 
                 panel_Fis_Control();
                 spcon_Label1.Panel1.BackColor = Color.SteelBlue;
