@@ -70,13 +70,13 @@ namespace RenlaNex
                     break;
 
                 case 10:// Select Data Base
-                    OpenFileDialog saveFileDialog3 = Mesajlar.Msg_FileDlg("File", tSSlb_DbFileName.Text, "Mdb Files(*.mdb, *.MDB )|*.mdb;*.MDB;|All Files(*.*)|*.*");
+                    OpenFileDialog openFileDialog = Mesajlar.Msg_FileDlg("File", tSSlb_DbFileName.Text, "Mdb Files(*.mdb, *.MDB )|*.mdb;*.MDB;|All Files(*.*)|*.*");
 
-                    if (saveFileDialog3.ShowDialog() == DialogResult.OK)
+                    if (openFileDialog.ShowDialog() == DialogResult.OK)
                     {
                         // Only the file name is stored, not its folder. The database is looked up
                         // by name.
-                        ZensaTo.DbFileName = tSSlb_DbFileName.Text = saveFileDialog3.SafeFileName;
+                        ZensaTo.DbFileName = tSSlb_DbFileName.Text = openFileDialog.SafeFileName;
                         Fonksiyon.IniRead.IniYaz("Database", "Db_Name", tSSlb_DbFileName.Text);
                         Plu.Plu_Read(0);
                         // The form's Load handler is run again so all views reload against the
