@@ -949,11 +949,11 @@ namespace RenlaNex
                 {
                     try
                     {
-                        int x = SeriComPort.comport.BytesToRead;
-                        byte[] y = new byte[x];
+                        int bytes = SeriComPort.comport.BytesToRead;
+                        byte[] buffer = new byte[bytes];
 
-                        SeriComPort.comport.Read(y, 0, x);
-                        Gelen = Encoding.ASCII.GetString(y);
+                        SeriComPort.comport.Read(buffer, 0, bytes);
+                        Gelen = Encoding.ASCII.GetString(buffer);
 
                         // Chunks build up in dataBuffer until 50 ms pass with no new data. For
                         // example, if chunks come at 0, 20 and 40 ms, one combined string is sent
