@@ -126,7 +126,7 @@ namespace RenlaNex
 		private void Rapor_Doldurma(Graphics doc, PrintPageEventArgs e)
 		{
 			// The printable height decides when a page is full.
-			float Height = e.PageSettings.PrintableArea.Height;
+			float printHeight = e.PageSettings.PrintableArea.Height;
 			// The header prints only on page one. Later pages start at the pY set when the
 			// previous page broke.
 			if (pageNum == 1)
@@ -274,13 +274,13 @@ namespace RenlaNex
 				DebugLines++;
 
 				// While rows remain, the page ends when one more row plus a 50-unit bottom margin
-				// would pass the printable height. With Height 1100 and pY 1040, 1040 + 15 + 50 = 1105, so the
+				// would pass the printable height. With printHeight 1100 and pY 1040, 1040 + 15 + 50 = 1105, so the
 				// page breaks.
-				if (pY + dY + 50 > Height && DebugLines < Class.Tab.Rapor.dataGridView_Rapor.RowCount)
+				if (pY + dY + 50 > printHeight && DebugLines < Class.Tab.Rapor.dataGridView_Rapor.RowCount)
 				{
 					// The page number goes at the foot of the page before breaking. The next page
 					// starts at y = 60 because it has no header.
-					doc.DrawString(" - " + pageNum.ToString() + " - ", Thoma8Bold, Brushes.Black, 200, Height - 20);
+					doc.DrawString(" - " + pageNum.ToString() + " - ", Thoma8Bold, Brushes.Black, 200, printHeight - 20);
 					pY = 60;
 					pageNum++;
 					break;
@@ -290,7 +290,7 @@ namespace RenlaNex
 			// All rows are done, so this writes the last page number and ends the job.
 			if (DebugLines >= Class.Tab.Rapor.dataGridView_Rapor.RowCount)
 			{
-				doc.DrawString(" - " + pageNum.ToString() + " - ", Thoma8Bold, Brushes.Black, 200, Height - 20);
+				doc.DrawString(" - " + pageNum.ToString() + " - ", Thoma8Bold, Brushes.Black, 200, printHeight - 20);
 				e.HasMorePages = false;
 			}
 		}
