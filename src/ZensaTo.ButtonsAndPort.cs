@@ -961,17 +961,17 @@ namespace RenlaNex
                         lock (dataBuffer) dataBuffer.Append(Gelen);
                         // The timer is created once and reused. AutoReset is false so each quiet
                         // gap fires it only once.
-                        if (this.timer2 == null)
+                        if (this.timer_DataBuffer == null)
                         {
-                            this.timer2 = new System.Timers.Timer(50);
-                            this.timer2.Elapsed += new System.Timers.ElapsedEventHandler(this.TimerElapsed);
-                            this.timer2.AutoReset = false;//---------timer2
+                            this.timer_DataBuffer = new System.Timers.Timer(50);
+                            this.timer_DataBuffer.Elapsed += new System.Timers.ElapsedEventHandler(this.TimerElapsed);
+                            this.timer_DataBuffer.AutoReset = false;//---------timer_DataBuffer
 
                         }
                         // Stopping and then starting the timer restarts the 50 ms countdown on
                         // every chunk. This is what sets the quiet-gap rule.
-                        this.timer2.Stop();
-                        this.timer2.Start();
+                        this.timer_DataBuffer.Stop();
+                        this.timer_DataBuffer.Start();
                     }
                     catch (Exception)
                     {

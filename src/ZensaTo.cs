@@ -60,7 +60,7 @@ namespace RenlaNex
 
         #region Form Kontrolleri
 
-        private System.Timers.Timer timer2;
+        private System.Timers.Timer timer_DataBuffer;
         private LinkLabel lnkAbout;
         private ToolTip toolTip;
         private ToolStripDropDownButton toolStripDropDownButton1;
