@@ -9,7 +9,7 @@ namespace RenlaNex
     /// <summary>
     /// Text import field picker. The user picks a text file and, for each of the 21 PLU fields,
     /// the start and length of its characters in a line; Plu.DatagridAl then cuts every line of
-    /// the file the same way. One instance lives in ZensaTo.frm3 and is created during ZensaTo's
+    /// the file the same way. One instance lives in ZensaTo.frmTextAyikla and is created during ZensaTo's
     /// static initialisation, so the constructor touches no ZensaTo or Fonksiyon statics: the
     /// captions are read each time the dialog is shown.
     /// </summary>

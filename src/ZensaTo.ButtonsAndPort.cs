@@ -689,7 +689,7 @@ namespace RenlaNex
                     break;
 
                 case 21:
-                    frm3.ShowDialog();
+                    frmTextAyikla.ShowDialog();
                     Plu.DatagridAl(TextAyikla.DosyaAdi, true);
 
                     break;

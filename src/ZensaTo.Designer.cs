@@ -109,7 +109,7 @@ namespace RenlaNex
         /// Created once, when the class's static fields initialize, and shared by every instance of
         /// the form.
         /// </summary>
-        public static TextAyikla frm3 = new TextAyikla();
+        public static TextAyikla frmTextAyikla = new TextAyikla();
         public enum en_WorkMode : int
         {
             Dp301 = 0,
