@@ -791,7 +791,7 @@ namespace RenlaNex
         /// Settings are saved every time the form closes, including when the user exits with the
         /// top button.
         /// </summary>
-        private void frmTerminal_FormClosing(object sender, FormClosingEventArgs e)
+        private void ZensaTo_FormClosing(object sender, FormClosingEventArgs e)
         {
             SaveSettings();
         }

@@ -663,7 +663,7 @@ public enum en_Mode : int
             this.MinimumSize = new System.Drawing.Size(750, 718);
             this.Name = "ZensaTo";
             this.Text = "BrateTro & DP301";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmTerminal_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ZensaTo_FormClosing);
             this.Load += new System.EventHandler(this.ZensaTo_Load);
             this.SizeChanged += new System.EventHandler(this.ZensaTo_SizeChanged);
             this.tabControl1.ResumeLayout(false);
