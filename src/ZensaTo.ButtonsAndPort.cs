@@ -163,7 +163,7 @@ namespace RenlaNex
 
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                     {
-                        string Db = saveFileDialog1.FileName.ToString();
+                        string Db = saveFileDialog1.FileName;
                         // Order matters: the file is created, the name is saved to the ini, tables
                         // are made under that name, and only then is PLU data read.
                         dbApplication.dbCreat(Db);
