@@ -27,23 +27,23 @@ namespace RenlaNex
         {
             switch (tabMod)
             {
-                case 0:// Label tabb
+                case (int)en_TabMod.Label:// Label tabb
                     Class.Tab.csLabel.buttonLabelDelete();
                     break;
 
-                case 1:
+                case (int)en_TabMod.Plu:
                     // plu
                     Plu.buttonPluDelete();
                     break;
 
-                case 2:
+                case (int)en_TabMod.System:
                     // system
                     FileDialog f = Mesajlar.Msg_FileDlg("", "system.txt", "Text and CSV Files(*.txt, *.csv)|*.txt;*.csv|Text Files(*.txt)|*.txt|CSV Files(*.csv)|*.csv|All Files(*.*)|*.*");
                     if (f.ShowDialog() == DialogResult.OK)
                         SetAyar.SetOku(f.FileName, null);
                     break;
 
-                case 3:// rapor tabb
+                case (int)en_TabMod.Rapor:// rapor tabb
 
                     DialogResult result_0;
                     result_0 = Mesajlar.Msg_Sorgu(DialogResult.Yes, dt_Msg.Rows[22][language].ToString());
@@ -65,11 +65,11 @@ namespace RenlaNex
 
                     break;
 
-                case 4:// connect
+                case (int)en_TabMod.Connect:// connect
                     ConnectRapor.Lb_GostergeTara_DoubleClick("Tare", e);
                     break;
 
-                case 10:// Select Data Base
+                case (int)en_TabMod.ConnectDocument:// Select Data Base
                     OpenFileDialog openFileDialog = Mesajlar.Msg_FileDlg("File", tSSlb_DbFileName.Text, "Mdb Files(*.mdb, *.MDB )|*.mdb;*.MDB;|All Files(*.*)|*.*");
 
                     if (openFileDialog.ShowDialog() == DialogResult.OK)
@@ -96,7 +96,7 @@ namespace RenlaNex
 
             switch (tabMod)
             {
-                case 0:// Label tabb
+                case (int)en_TabMod.Label:// Label tabb
                     saveFileDialog1.InitialDirectory = Klasor_Label;
                     // With no label selected there is nothing to save.
                     if (Class.Tab.csLabel.lV_Label.SelectedItems.Count == 0) break;
@@ -116,49 +116,49 @@ namespace RenlaNex
 
 
                 //----------------------------------------------
-                case 22:
+                case (int)en_TabMod.PluPrint:
                     // Modes 22/13, 31/12 and 41/11 toggle in pairs. The odd-numbered state saves
                     // the layout for its suffix before returning to its partner.
                     RenlaNex.Class.RaporAjust.toolSave("_Plu");
-                    tabMod = 13;
+                    tabMod = (int)en_TabMod.PluDocument;
                     UstButonVisible();
                     break;
 
-                case 4: // connect
+                case (int)en_TabMod.Connect: // connect
                     ConnectRapor.Lb_GostergeTara_DoubleClick("Zero", e);
                     break;
 
-                case 13:
-                    tabMod = 22;
+                case (int)en_TabMod.PluDocument:
+                    tabMod = (int)en_TabMod.PluPrint;
                     UstButonVisible();
                     break;//---------------------------------
 
-                case 12:
-                    tabMod = 31;
+                case (int)en_TabMod.SystemDocument:
+                    tabMod = (int)en_TabMod.SystemPrint;
                     UstButonVisible();
                     break;//---------------------------------
 
-                case 31:
+                case (int)en_TabMod.SystemPrint:
                     RenlaNex.Class.RaporAjust.toolSave("_System");
-                    tabMod = 12;
+                    tabMod = (int)en_TabMod.SystemDocument;
                     UstButonVisible();
                     break;
 
-                case 11:
-                    tabMod = 41;
+                case (int)en_TabMod.RaporDocument:
+                    tabMod = (int)en_TabMod.RaporPrint;
                     Rapor.raporla();
                     UstButonVisible();
                     break;
 
-                case 41:
+                case (int)en_TabMod.RaporPrint:
                     RenlaNex.Class.RaporAjust.toolSave("_Rapor");
-                    tabMod = 11;
+                    tabMod = (int)en_TabMod.RaporDocument;
                     Rapor.raporla();
                     UstButonVisible();
                     break;
                 //----------------------------------------------
 
-                case 10:// Create Database
+                case (int)en_TabMod.ConnectDocument:// Create Database
                     saveFileDialog1 = Mesajlar.Msg_SaveDlg(dt_Msg.Rows[11][language].ToString(), "dlls", tSSlb_DbFileName.Text, "Mdb Files(*.Mdb, *.MDB )|*.Mdb;*.MDB;|All Files(*.*)|*.*");
 
                     if (saveFileDialog1.ShowDialog() == DialogResult.OK)
@@ -189,7 +189,7 @@ namespace RenlaNex
 
             switch (tabMod)
             {
-                case 0:// Label tabb
+                case (int)en_TabMod.Label:// Label tabb
                     if (PortControl.chb_Seri_TCP_Haberlesme.Checked)// Haberleşme Comportdan ise bu if çalışır.
                     {
                         // Before a serial file read, the send timer and the weight-display routing
@@ -216,10 +216,10 @@ namespace RenlaNex
                     }
                     break;//--------------------------------------------------------------
 
-                case 1://Plu
-                case 4: // connect
+                case (int)en_TabMod.Plu://Plu
+                case (int)en_TabMod.Connect: // connect
                     // tabMod is set to 21 before the read starts, whichever transport is used.
-                    tabMod = 21;
+                    tabMod = (int)en_TabMod.PluRecort;
 
                     if (PortControl.chb_Seri_TCP_Haberlesme.Checked)// Haberleşme Comportdan ise bu if çalışır.
                     {
@@ -236,9 +236,9 @@ namespace RenlaNex
                     }
                     break;//----------------------------------------
 
-                case 21:
+                case (int)en_TabMod.PluRecort:
                     break;
-                case 2:// System
+                case (int)en_TabMod.System:// System
                     if (PortControl.chb_Seri_TCP_Haberlesme.Checked)// Haberleşme Comportdan ise bu if çalışır.
                     {
                         timer_SerialSent.Enabled = false;
@@ -255,7 +255,7 @@ namespace RenlaNex
                     }
                     break;
 
-                case 3:// rapor
+                case (int)en_TabMod.Rapor:// rapor
                     if (PortControl.chb_Seri_TCP_Haberlesme.Checked)// Haberleşme Comportdan ise bu if çalışır.
                     {
                         timer_SerialSent.Enabled = false;
@@ -289,7 +289,7 @@ namespace RenlaNex
 
                 switch (tabMod)
                 {
-                    case 0:// Label tabb
+                    case (int)en_TabMod.Label:// Label tabb
                         // Sends with no selection throw on SelectedItems[0]. The catch then sends
                         // the first label instead, by the same transport.
                         try
@@ -318,9 +318,9 @@ namespace RenlaNex
                         }
                         break;//---------------------------------------------------------------------------
 
-                    case 1://Plu
-                    case 4: // connect
-                    case 7: //Appointmaen
+                    case (int)en_TabMod.Plu://Plu
+                    case (int)en_TabMod.Connect: // connect
+                    case (int)en_TabMod.Scale: //Appointmaen
                         // Plu.txt is rewritten from the current data before sending, so the device
                         // gets what the grid holds now.
                         Plu.PluRecordFile(Klasor_Label + "\\Plu.txt");
@@ -339,11 +339,11 @@ namespace RenlaNex
                             PortControl.TCP_Send("Plu.txt");
                         }
                         break;//---------------------------------------------------------------------------
-                    case 13:
+                    case (int)en_TabMod.PluDocument:
                         buttonRaporPrintPreview();
                         break;
 
-                    case 2:// system
+                    case (int)en_TabMod.System:// system
 
 
                         if (PortControl.chb_Seri_TCP_Haberlesme.Checked)// Haberleşme Comportdan ise bu if çalışır.
@@ -364,11 +364,11 @@ namespace RenlaNex
 
                         break;//---------------------------------------------------------------------------
 
-                    case 12:
+                    case (int)en_TabMod.SystemDocument:
                         buttonRaporPrintPreview();
                         break;
 
-                    case 3:// Rapor
+                    case (int)en_TabMod.Rapor:// Rapor
                         if (PortControl.chb_Seri_TCP_Haberlesme.Checked)// Haberleşme Comportdan ise bu if çalışır.
                         {
                             // Unlike the other serial sends, this one leaves the send timer and
@@ -384,11 +384,11 @@ namespace RenlaNex
                         }
                         break;
 
-                    case 11:
+                    case (int)en_TabMod.RaporDocument:
                         buttonRaporPrintPreview();
                         break;
 
-                    case 10:// connect
+                    case (int)en_TabMod.ConnectDocument:// connect
                         FileDialog fileDialog = Mesajlar.Msg_FileDlg(dt_Msg.Rows[24][language].ToString(), "g_rapor.txt",
                             "Text and CSV Files(*.txt, *.csv)|*.txt;*.csv|Text Files(*.txt)|*.txt|CSV Files(*.csv)|*.csv|All Files(*.*)|*.*");
 
@@ -414,8 +414,8 @@ namespace RenlaNex
 
             switch (tabMod)
             {
-                case 0:// Label tabb
-                    tabMod = 7;// Ekran Ölçekelemesi İçin Kullanıyor.
+                case (int)en_TabMod.Label:// Label tabb
+                    tabMod = (int)en_TabMod.Scale;// Ekran Ölçekelemesi İçin Kullanıyor.
 
                     // Flips the scaling mode. Case 7 flips it back, so the two cases must stay
                     // paired.
@@ -427,9 +427,9 @@ namespace RenlaNex
 
                     break;// scale
 
-                case 7:
+                case (int)en_TabMod.Scale:
 
-                    tabMod = 0;
+                    tabMod = (int)en_TabMod.Label;
                     bool_ScaleMode = (bool_ScaleMode) ? false : true;
 
                     Class.Tab.csLabel.binFileread(Klasor_Label + "\\" + Class.Tab.csLabel.stchange);
@@ -438,8 +438,8 @@ namespace RenlaNex
 
                     break;// scale
 
-                case 1://Plu
-                case 4: // connect
+                case (int)en_TabMod.Plu://Plu
+                case (int)en_TabMod.Connect: // connect
                     if (PortControl.chb_Seri_TCP_Haberlesme.Checked)  // Haberleşme Comportdan ise bu if çalışır.
                         OnePluSend();
                     else// Haberleşme TCP IP ise
@@ -450,7 +450,7 @@ namespace RenlaNex
                             MessageBox.Show(dt_Msg.Rows[14][language].ToString(), MesajBaslik);
                     }
                     break;//---------------------------------------------------------------------------
-                case 13:
+                case (int)en_TabMod.PluDocument:
                     saveFileDialog1 = Mesajlar.Msg_SaveDlg(dt_Msg.Rows[11][language].ToString(), Klasor_Label, "plu.txt",
                         "Text, CSV, Exel Files (*.txt,*.xls,*.csv )|*.txt;*.csv;*.xls|Text Files(*.txt)|*.txt|CSV Files(*.csv)|*.csv|XLS Files(*.xls)|*.xls|All Files(*.*)|*.*");
 
@@ -464,7 +464,7 @@ namespace RenlaNex
 
                     break;//---------------------------------------------------------------------------
 
-                case 2:// system
+                case (int)en_TabMod.System:// system
 
 
                     SetAyar.buton_AdresEkle();
@@ -472,7 +472,7 @@ namespace RenlaNex
                     break;//---------------------------------------------------------------------------
 
 
-                case 12:
+                case (int)en_TabMod.SystemDocument:
 
 
                     saveFileDialog1 = Mesajlar.Msg_SaveDlg(dt_Msg.Rows[11][language].ToString(), Klasor_Label, "system.txt",
@@ -488,11 +488,11 @@ namespace RenlaNex
 
 
 
-                case 11:
+                case (int)en_TabMod.RaporDocument:
                     buttonRaporYaz(0);
                     break;
 
-                case 10:// connect
+                case (int)en_TabMod.ConnectDocument:// connect
                     // The default file name is the company name plus yyMMdd. For example, on 5
                     // March 2024 it becomes CompanyName_240305.Txt.
                     saveFileDialog1 = Mesajlar.Msg_SaveDlg(dt_Msg.Rows[11][language].ToString(), Klasor_Label,
@@ -516,19 +516,19 @@ namespace RenlaNex
             SaveFileDialog saveFileDialog1;////------------
             switch (tabMod)
             {
-                case 0:// Label tabb
+                case (int)en_TabMod.Label:// Label tabb
                     Class.Tab.csLabel.buttonLabelBackGround();
                     break;
 
-                case 1:
-                    tabMod = 21;
+                case (int)en_TabMod.Plu:
+                    tabMod = (int)en_TabMod.PluRecort;
                     UstButonVisible();
                     break;
 
-                case 7:
+                case (int)en_TabMod.Scale:
                     break;
 
-                case 21:
+                case (int)en_TabMod.PluRecort:
                     // An empty start field means PLU 1. With non-numeric text in either field, or
                     // an empty last field, nothing is imported.
                     int minplu, maxplu;
@@ -558,7 +558,7 @@ namespace RenlaNex
                     break;
 
                 //------------------------------------------------------
-                case 13:
+                case (int)en_TabMod.PluDocument:
                     saveFileDialog1 = Mesajlar.Msg_SaveDlg(dt_Msg.Rows[11][language].ToString(), Klasor_Label, "plu.xlsx",
                         "Text, CSV, Exel Files (*.txt,*.xls,*.csv )|*.txt;*.csv;*.xls|Text Files(*.txt)|*.txt|CSV Files(*.csv)|*.csv|XLS Files(*.xls)|*.xls|All Files(*.*)|*.*");
 
@@ -570,14 +570,14 @@ namespace RenlaNex
                     }
                     break;
                 //--------------------------------------------------------
-                case 2:// system
+                case (int)en_TabMod.System:// system
 
 
                     SetAyar.buton_AdresGuncelle();
 
                     break;//---------------------------------------------------------------------------
 
-                case 12:
+                case (int)en_TabMod.SystemDocument:
 
 
                     saveFileDialog1 = Mesajlar.Msg_SaveDlg(dt_Msg.Rows[11][language].ToString(), Klasor_Label, "system.xlsx",
@@ -589,11 +589,11 @@ namespace RenlaNex
                     }
                     break;
 
-                case 11:
+                case (int)en_TabMod.RaporDocument:
                     buttonRaporYaz(1);
                     break;
 
-                case 10:
+                case (int)en_TabMod.ConnectDocument:
                     // The report is always written to ElsatoRapor.xlsx in the label folder, with
                     // no dialog. It overwrites any existing file.
                     csExcel.excelWrite(ConnectRapor.dataGridView_Deger, ConnectRapor.dataGridView_Toplam, Klasor_Label + "\\ElsatoRapor.xlsx", "Bağlantı Dosyası", "Avaraj",
@@ -603,9 +603,9 @@ namespace RenlaNex
 
                 case 5:
                     break;
-                case 3:
+                case (int)en_TabMod.Rapor:
                     break;
-                case 4:
+                case (int)en_TabMod.Connect:
                     break;
                 case 6:
                     break;
@@ -621,19 +621,19 @@ namespace RenlaNex
         {
             switch (tabMod)
             {
-                case 0:// Label tabb
+                case (int)en_TabMod.Label:// Label tabb
                     Class.Tab.csLabel.buttonLabelDelImage();
                     break;
-                case 1://Plus
+                case (int)en_TabMod.Plu://Plus
 
-                    tabMod = 22; // plu excell
+                    tabMod = (int)en_TabMod.PluPrint; // plu excell
                     UstButonVisible();
                     break;
-                case 22:
-                    tabMod = 1;
+                case (int)en_TabMod.PluPrint:
+                    tabMod = (int)en_TabMod.Plu;
                     UstButonVisible();
                     break;
-                case 21:
+                case (int)en_TabMod.PluRecort:
                     try
                     {
                         // Any failure here, not only a missing DLL, shows the missing-DLL message.
@@ -646,7 +646,7 @@ namespace RenlaNex
 
                     break;
 
-                case 2:// system
+                case (int)en_TabMod.System:// system
 
                     DialogResult result2 = Mesajlar.Msg_Sorgu(DialogResult.Yes, dt_Msg.Rows[10][language].ToString());
 
@@ -658,10 +658,10 @@ namespace RenlaNex
 
                     break;
 
-                case 3: // rapor
+                case (int)en_TabMod.Rapor: // rapor
                     break;
 
-                case 4://connect
+                case (int)en_TabMod.Connect://connect
                     // The PLU list is read again after the operator dialog closes, since that
                     // dialog may have changed it.
                     Operator frmOper = new Operator("Oparator");
@@ -678,36 +678,36 @@ namespace RenlaNex
         {
             switch (tabMod)
             {
-                case 0:// Label tabb
+                case (int)en_TabMod.Label:// Label tabb
                     Class.Tab.csLabel.buttonLabelNewImage();
                     break;
 
-                case 1:
-                    tabMod = 13;
+                case (int)en_TabMod.Plu:
+                    tabMod = (int)en_TabMod.PluDocument;
                     RenlaNex.Class.RaporAjust.toolInitilation("_Plu");
                     UstButonVisible();
                     break;
 
-                case 21:
+                case (int)en_TabMod.PluRecort:
                     frmTextAyikla.ShowDialog();
                     Plu.DatagridAl(TextAyikla.DosyaAdi, true);
 
                     break;
 
-                case 2:// system
-                    tabMod = 12;
+                case (int)en_TabMod.System:// system
+                    tabMod = (int)en_TabMod.SystemDocument;
                     RenlaNex.Class.RaporAjust.toolInitilation("_System");
                     UstButonVisible();
                     break;
 
-                case 3: // rapor
+                case (int)en_TabMod.Rapor: // rapor
                     RenlaNex.Class.RaporAjust.toolInitilation("_Rapor");
-                    tabMod = 11;
+                    tabMod = (int)en_TabMod.RaporDocument;
                     UstButonVisible();
                     break;
 
-                case 4://connect
-                    tabMod = 10;
+                case (int)en_TabMod.Connect://connect
+                    tabMod = (int)en_TabMod.ConnectDocument;
                     UstButonVisible();
                     break;
 
@@ -720,13 +720,13 @@ namespace RenlaNex
         {
             switch (tabMod)
             {
-                case 13:
-                    tabMod = 1; //plu excell exit
+                case (int)en_TabMod.PluDocument:
+                    tabMod = (int)en_TabMod.Plu; //plu excell exit
                     UstButonVisible();
                     break;
 
-                case 21:
-                    tabMod = 1;
+                case (int)en_TabMod.PluRecort:
+                    tabMod = (int)en_TabMod.Plu;
                     Plu.tb_PluLast.Visible = false;
                     Plu.dataGridView_Plu.Columns.Clear();
                     Plu.Plu_Read(0);
@@ -734,18 +734,18 @@ namespace RenlaNex
 
                     break;
 
-                case 12:
-                    tabMod = 2; //system excell exit
+                case (int)en_TabMod.SystemDocument:
+                    tabMod = (int)en_TabMod.System; //system excell exit
                     UstButonVisible();
                     break;
 
-                case 11:
-                    tabMod = 3; //rapor excell exit
+                case (int)en_TabMod.RaporDocument:
+                    tabMod = (int)en_TabMod.Rapor; //rapor excell exit
                     UstButonVisible();
                     break;
 
-                case 10:
-                    tabMod = 4; //connect excell exit
+                case (int)en_TabMod.ConnectDocument:
+                    tabMod = (int)en_TabMod.Connect; //connect excell exit
                     UstButonVisible();
                     break;
 
