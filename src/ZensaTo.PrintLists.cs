@@ -22,23 +22,23 @@ namespace RenlaNex
             dY = 15;
 
             //? Rapor Başlık Yazdırma
-            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[0].Text, Thoma11Bold, Brushes.Black,
+            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[0].Text, Tahoma11Bold, Brushes.Black,
                 Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[0].Value), (Class.RaporAjust.tb_Rapor_Text[0].Text != "") ? pY += dY : 0);
-            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[1].Text, Thoma11Bold, Brushes.Black,
+            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[1].Text, Tahoma11Bold, Brushes.Black,
                 Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[1].Value), (Class.RaporAjust.tb_Rapor_Text[1].Text != "") ? pY += dY : 0);
-            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[2].Text, Thoma11Bold, Brushes.Black,
+            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[2].Text, Tahoma11Bold, Brushes.Black,
                 Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[2].Value), (Class.RaporAjust.tb_Rapor_Text[2].Text != "") ? pY += dY : 0);
-            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[3].Text, Thoma11Bold, Brushes.Black,
+            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[3].Text, Tahoma11Bold, Brushes.Black,
                 Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[3].Value), (Class.RaporAjust.tb_Rapor_Text[3].Text != "") ? pY += dY : 0);
             // Extra dY leaves a blank line between the four title lines and the date/fifth line.
             // Example: all four filled gives pY 50→110, then 125.
             pY += dY;
 
             if (Class.RaporAjust.chkb_RaporDate.Checked)
-                doc.DrawString(Class.RaporAjust.chkb_RaporDate.Text, Thoma11Bold, Brushes.Black,
+                doc.DrawString(Class.RaporAjust.chkb_RaporDate.Text, Tahoma11Bold, Brushes.Black,
                     Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[4].Value), pY += dY);
 
-            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[4].Text, Thoma11Bold, Brushes.Black,
+            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[4].Text, Tahoma11Bold, Brushes.Black,
                 Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[5].Value), (Class.RaporAjust.tb_Rapor_Text[4].Text != "") ? pY += dY : 0);
             // Space of dY + 5, then another dY, before the list banner, so the banner starts about
             // 35 units under the last header line.
@@ -60,80 +60,80 @@ namespace RenlaNex
 
             //? Rapor Bilgi Başlık Yazdırma 
             pX = Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[6].Value);
-            doc.DrawString("--------------- Ürün Listesi ---------------", Thoma11Bold, Brushes.Black, pX, pY);
+            doc.DrawString("--------------- Ürün Listesi ---------------", Tahoma11Bold, Brushes.Black, pX, pY);
             pY += dY + 5;
 
             if (Class.RaporAjust.chkb_Rapor[0].Checked)
             {
                 // Header captions are cut to 4, 5 or 10 characters so they fit the fixed column
                 // widths. Substring throws if the caption is shorter than the cut length.
-                doc.DrawString(_TextStr[0].Substring(0, 4) + ".", Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString(_TextStr[0].Substring(0, 4) + ".", Tahoma8Bold, Brushes.Black, pX, pY);
                 pX += 40;
             }
 
             if (Class.RaporAjust.chkb_Rapor[1].Checked)
             {
-                doc.DrawString("-" + _TextStr[1], Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString("-" + _TextStr[1], Tahoma8Bold, Brushes.Black, pX, pY);
                 pX += 110;
             }
 
             if (Class.RaporAjust.chkb_Rapor[2].Checked)
             {
-                doc.DrawString(_TextStr[2].Substring(0, 4) + ".", Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString(_TextStr[2].Substring(0, 4) + ".", Tahoma8Bold, Brushes.Black, pX, pY);
                 pX += 30;
             }
 
             if (Class.RaporAjust.chkb_Rapor[3].Checked)
             {
-                doc.DrawString("-" + _TextStr[3].Substring(0, 4) + ".", Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString("-" + _TextStr[3].Substring(0, 4) + ".", Tahoma8Bold, Brushes.Black, pX, pY);
                 pX += 55;
             }
 
             if (Class.RaporAjust.chkb_Rapor[4].Checked)
             {
-                doc.DrawString("-" + _TextStr[4], Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString("-" + _TextStr[4], Tahoma8Bold, Brushes.Black, pX, pY);
                 pX += 65;
             }
 
             if (Class.RaporAjust.chkb_Rapor[5].Checked)
             {
-                doc.DrawString("-" + _TextStr[5].Substring(0, 5) + ".", Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString("-" + _TextStr[5].Substring(0, 5) + ".", Tahoma8Bold, Brushes.Black, pX, pY);
                 pX += 45;
             }
 
             if (Class.RaporAjust.chkb_Rapor[6].Checked)
             {
-                doc.DrawString(_TextStr[6].Substring(0, 5) + ".", Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString(_TextStr[6].Substring(0, 5) + ".", Tahoma8Bold, Brushes.Black, pX, pY);
                 pX += 65;
             }
 
             if (Class.RaporAjust.chkb_Rapor[7].Checked)
             {
-                doc.DrawString(_TextStr[7].Substring(0, 5) + ".", Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString(_TextStr[7].Substring(0, 5) + ".", Tahoma8Bold, Brushes.Black, pX, pY);
                 pX += 65;
             }
 
             if (Class.RaporAjust.chkb_Rapor[8].Checked)
             {
-                doc.DrawString(_TextStr[8].Substring(0, 5) + ".", Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString(_TextStr[8].Substring(0, 5) + ".", Tahoma8Bold, Brushes.Black, pX, pY);
                 pX += 40;
             }
 
             if (Class.RaporAjust.chkb_Rapor[9].Checked)
             {
-                doc.DrawString(_TextStr[9].Substring(0, 5) + ".", Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString(_TextStr[9].Substring(0, 5) + ".", Tahoma8Bold, Brushes.Black, pX, pY);
                 pX += 40;
             }
 
             if (Class.RaporAjust.chkb_Rapor[10].Checked)
             {
-                doc.DrawString(_TextStr[10].Substring(0, 5) + ".", Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString(_TextStr[10].Substring(0, 5) + ".", Tahoma8Bold, Brushes.Black, pX, pY);
                 pX += 40;
             }
 
             if (Class.RaporAjust.chkb_Rapor[11].Checked)
             {
-                doc.DrawString((_TextStr[11].Substring(0, 10)) ?? "", Thoma8Bold, Brushes.Black, pX, pY);
+                doc.DrawString((_TextStr[11].Substring(0, 10)) ?? "", Tahoma8Bold, Brushes.Black, pX, pY);
             }
 
             pY += dY;
@@ -154,67 +154,67 @@ namespace RenlaNex
                     // titles.
                     if (Class.RaporAjust.chkb_Rapor[0].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[1].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[1].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 40;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[1].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[2].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[2].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 110;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[2].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[3].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[3].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 30;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[3].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[4].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[4].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 55;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[4].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[5].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[5].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 65;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[5].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[6].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[6].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 45;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[6].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[7].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[7].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 65;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[7].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[8].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[8].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 65;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[8].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[9].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[9].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 40;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[9].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[10].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[10].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 40;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[10].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[11].Value.ToString(), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[11].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 40;
                     }
 
@@ -222,7 +222,7 @@ namespace RenlaNex
                     {
                         // The text is padded and then cut to exactly AciklamaAdet[0] characters.
                         // Padding first keeps Substring from throwing on a short cell.
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[12].Value.ToString().PadRight(AciklamaAdet[0], ' ').Substring(0, AciklamaAdet[0]), Thoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[12].Value.ToString().PadRight(AciklamaAdet[0], ' ').Substring(0, AciklamaAdet[0]), Tahoma8, Brushes.Black, pX, pY);
                     }
                 }
 
@@ -234,7 +234,7 @@ namespace RenlaNex
                 // margin, and the header block is skipped because pageNum is no longer 1.
                 if ((pY + dY + 50) > printHight && DebugLines < Class.Tab.Plu.dataGridView_Plu.Rows.Count)
                 {
-                    doc.DrawString(" - " + pageNum + " - ", Thoma8Bold, Brushes.Black, 200, printHight - 10);
+                    doc.DrawString(" - " + pageNum + " - ", Tahoma8Bold, Brushes.Black, 200, printHight - 10);
                     pY = 60;
                     pageNum++;
                     break;
@@ -248,7 +248,7 @@ namespace RenlaNex
             // is cleared to end the job.
             if (DebugLines >= Class.Tab.Plu.dataGridView_Plu.Rows.Count)
             {
-                doc.DrawString(" - " + pageNum + " - ", Thoma8Bold, Brushes.Black, 200, printHight - 10);
+                doc.DrawString(" - " + pageNum + " - ", Tahoma8Bold, Brushes.Black, 200, printHight - 10);
                 e.HasMorePages = false;
             }
         }
@@ -267,22 +267,22 @@ namespace RenlaNex
             var pX2 = 400;
 
             //? Rapor Başlık Yazdırma
-            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[0].Text, Thoma11Bold, Brushes.Black,
+            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[0].Text, Tahoma11Bold, Brushes.Black,
                 Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[0].Value.ToString()),
                 (Class.RaporAjust.tb_Rapor_Text[0].Text != "") ? pY += dY : 0);
-            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[1].Text, Thoma11Bold, Brushes.Black,
+            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[1].Text, Tahoma11Bold, Brushes.Black,
                 Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[1].Value.ToString()),
                 (Class.RaporAjust.tb_Rapor_Text[1].Text != "") ? pY += dY : 0);
-            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[2].Text, Thoma11Bold, Brushes.Black,
+            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[2].Text, Tahoma11Bold, Brushes.Black,
                 Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[2].Value.ToString()),
                 (Class.RaporAjust.tb_Rapor_Text[2].Text != "") ? pY += dY : 0);
-            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[3].Text, Thoma11Bold, Brushes.Black,
+            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[3].Text, Tahoma11Bold, Brushes.Black,
                 Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[3].Value.ToString()),
                 (Class.RaporAjust.tb_Rapor_Text[3].Text != "") ? pY += dY : 0);
             pY += dY;
 
 
-            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[4].Text, Thoma11Bold, Brushes.Black,
+            doc.DrawString(Class.RaporAjust.tb_Rapor_Text[4].Text, Tahoma11Bold, Brushes.Black,
                 Convert.ToInt32(Class.RaporAjust.tb_Rapor_Text[4].Text == "" ? "0" : Class.RaporAjust.nmUd_RaporAjus[4].Value.ToString()),
                 (Class.RaporAjust.tb_Rapor_Text[4].Text != "") ? pY += dY : 0);
             pY += dY + 5;
@@ -293,7 +293,7 @@ namespace RenlaNex
 
             if (Class.RaporAjust.chkb_Rapor[0].Checked)
             {
-                doc.DrawString("--------------- " + _SetAyar[0] + " ---------------", Thoma11Bold, Brushes.Black, pX, pY);
+                doc.DrawString("--------------- " + _SetAyar[0] + " ---------------", Tahoma11Bold, Brushes.Black, pX, pY);
                 pY += dY;
                 // There are twenty operator slots. Empty ones are drawn as "" and do not advance
                 // pY, so the printed list has no gaps.
@@ -301,64 +301,64 @@ namespace RenlaNex
                 {
                     doc.DrawString(
                         (Class.Tab.SetAyar.tb_Set_Oprtr[c].Text != "") ? ((c + 1).ToString("00") + ":    " + Class.Tab.SetAyar.tb_Set_Oprtr[c].Text) : "",
-                        Thoma8Bold, Brushes.Black, pX, pY);
+                        Tahoma8Bold, Brushes.Black, pX, pY);
                     pY += Class.Tab.SetAyar.tb_Set_Oprtr[c].Text != "" ? dY : 0;
                 }
             }
 
             if (Class.RaporAjust.chkb_Rapor[1].Checked)
             {
-                doc.DrawString("--------------- " + _SetAyar[2] + " 1 ---------------", Thoma11Bold, Brushes.Black, pX, pY);
+                doc.DrawString("--------------- " + _SetAyar[2] + " 1 ---------------", Tahoma11Bold, Brushes.Black, pX, pY);
                 pY += dY;
                 for (var c = 0; c < 10; c++)
                 {
                     doc.DrawString(
                         (Class.Tab.SetAyar.tb_Set_Text1[c].Text != "") ? ((c + 1).ToString("00") + ":    " + Class.Tab.SetAyar.tb_Set_Text1[c].Text) : "",
-                        Thoma8Bold, Brushes.Black, pX, pY);
+                        Tahoma8Bold, Brushes.Black, pX, pY);
                     pY += Class.Tab.SetAyar.tb_Set_Text1[c].Text != "" ? dY : 0;
                 }
             }
 
             if (Class.RaporAjust.chkb_Rapor[2].Checked)
             {
-                doc.DrawString("--------------- " + _SetAyar[2] + " 2 ---------------", Thoma11Bold, Brushes.Black, pX2, pY2);
+                doc.DrawString("--------------- " + _SetAyar[2] + " 2 ---------------", Tahoma11Bold, Brushes.Black, pX2, pY2);
                 pY2 += dY;
                 for (var c = 0; c < 10; c++)
                 {
-                    doc.DrawString(Class.Tab.SetAyar.tb_Set_Text2[c].Text, Thoma8Bold, Brushes.Black, pX2, pY2);
+                    doc.DrawString(Class.Tab.SetAyar.tb_Set_Text2[c].Text, Tahoma8Bold, Brushes.Black, pX2, pY2);
                     pY2 += Class.Tab.SetAyar.tb_Set_Text2[c].Text != "" ? dY : 0;
                 }
             }
 
             if (Class.RaporAjust.chkb_Rapor[3].Checked)
             {
-                doc.DrawString("--------------- " + _SetAyar[2] + " 3 ---------------", Thoma11Bold, Brushes.Black, pX2, pY2);
+                doc.DrawString("--------------- " + _SetAyar[2] + " 3 ---------------", Tahoma11Bold, Brushes.Black, pX2, pY2);
                 pY2 += dY;
                 for (var c = 0; c < 10; c++)
                 {
-                    doc.DrawString(Class.Tab.SetAyar.tb_Set_Text3[c].Text, Thoma8Bold, Brushes.Black, pX2, pY2);
+                    doc.DrawString(Class.Tab.SetAyar.tb_Set_Text3[c].Text, Tahoma8Bold, Brushes.Black, pX2, pY2);
                     pY2 += Class.Tab.SetAyar.tb_Set_Text3[c].Text != "" ? dY : 0;
                 }
             }
 
             if (Class.RaporAjust.chkb_Rapor[4].Checked)
             {
-                doc.DrawString("--------------- " + _SetAyar[2] + " 4 ---------------", Thoma11Bold, Brushes.Black, pX2, pY2);
+                doc.DrawString("--------------- " + _SetAyar[2] + " 4 ---------------", Tahoma11Bold, Brushes.Black, pX2, pY2);
                 pY2 += dY;
                 for (var c = 0; c < 10; c++)
                 {
-                    doc.DrawString(Class.Tab.SetAyar.tb_Set_Text4[c].Text, Thoma8Bold, Brushes.Black, pX2, pY2);
+                    doc.DrawString(Class.Tab.SetAyar.tb_Set_Text4[c].Text, Tahoma8Bold, Brushes.Black, pX2, pY2);
                     pY2 += Class.Tab.SetAyar.tb_Set_Text4[c].Text != "" ? dY : 0;
                 }
             }
 
             if (Class.RaporAjust.chkb_Rapor[5].Checked)
             {
-                doc.DrawString("--------------- " + _SetAyar[2] + " 5 ---------------", Thoma11Bold, Brushes.Black, pX2, pY2);
+                doc.DrawString("--------------- " + _SetAyar[2] + " 5 ---------------", Tahoma11Bold, Brushes.Black, pX2, pY2);
                 pY2 += dY;
                 for (var c = 0; c < 10; c++)
                 {
-                    doc.DrawString(Class.Tab.SetAyar.tb_Set_Text5[c].Text, Thoma8Bold, Brushes.Black, pX2, pY2);
+                    doc.DrawString(Class.Tab.SetAyar.tb_Set_Text5[c].Text, Tahoma8Bold, Brushes.Black, pX2, pY2);
                     pY2 += Class.Tab.SetAyar.tb_Set_Text5[c].Text != "" ? dY : 0;
                 }
             }
@@ -380,7 +380,7 @@ namespace RenlaNex
 
             //? Rapor Bilgi Başlık Yazdırma 
             pX = Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[6].Value.ToString());
-            if (Class.RaporAjust.chkb_Rapor[6].Checked) doc.DrawString("--------------- " + _SetAyar[7] + " ---------------", Thoma11Bold, Brushes.Black, pX, pY);
+            if (Class.RaporAjust.chkb_Rapor[6].Checked) doc.DrawString("--------------- " + _SetAyar[7] + " ---------------", Tahoma11Bold, Brushes.Black, pX, pY);
             pY += dY;
 
             while (DebugLines < Class.Tab.SetAyar.lv_Set_Adress.Items.Count)
@@ -390,20 +390,20 @@ namespace RenlaNex
                 if (Class.RaporAjust.chkb_Rapor[6].Checked)
                 {
                     pX = Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[6].Value.ToString());
-                    doc.DrawString((DebugLines + 1).ToString("000"), Thoma8, Brushes.Black, pX, pY);
+                    doc.DrawString((DebugLines + 1).ToString("000"), Tahoma8, Brushes.Black, pX, pY);
                     // The `pX += 20` and `pX += 55` inside the call shift the next field right.
                     // The third field keeps that x and moves down one line with `pY += dY`, so
                     // each address takes two or three lines.
-                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[DebugLines].SubItems[0].Text, Thoma8, Brushes.Black, pX += 20, pY);
-                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[DebugLines].SubItems[1].Text, Thoma8, Brushes.Black, pX += 55, pY);
-                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[DebugLines].SubItems[2].Text, Thoma8, Brushes.Black, pX, pY += dY);
+                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[DebugLines].SubItems[0].Text, Tahoma8, Brushes.Black, pX += 20, pY);
+                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[DebugLines].SubItems[1].Text, Tahoma8, Brushes.Black, pX += 55, pY);
+                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[DebugLines].SubItems[2].Text, Tahoma8, Brushes.Black, pX, pY += dY);
                     // SubItems[3] is printed only when cb_DP_Mod is not at index 0. A missing
                     // subitem throws here and is caught, so that line is skipped.
                     try
                     {
                         if (cb_DP_Mod.SelectedIndex != 0)
                             doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[DebugLines].SubItems[3].Text,
-                                Thoma8, Brushes.Black, pX, pY += dY);
+                                Tahoma8, Brushes.Black, pX, pY += dY);
                     }
                     catch (Exception) { }
                 }
@@ -415,7 +415,7 @@ namespace RenlaNex
                 // 50 in the product list.
                 if ((pY + dY + 10) > printHight && DebugLines < Class.Tab.SetAyar.lv_Set_Adress.Items.Count)
                 {
-                    doc.DrawString(" - " + pageNum + " - ", Thoma8Bold, Brushes.Black, 200, printHight - 10);
+                    doc.DrawString(" - " + pageNum + " - ", Tahoma8Bold, Brushes.Black, 200, printHight - 10);
                     pY = 60;
                     pageNum++;
                     break;
@@ -426,7 +426,7 @@ namespace RenlaNex
             // no placeholder row.
             if (DebugLines >= Class.Tab.SetAyar.lv_Set_Adress.Items.Count)
             {
-                doc.DrawString(" - " + pageNum + " - ", Thoma8Bold, Brushes.Black, 200, printHight - 10);
+                doc.DrawString(" - " + pageNum + " - ", Tahoma8Bold, Brushes.Black, 200, printHight - 10);
                 e.HasMorePages = false;
             }
         }

@@ -116,10 +116,10 @@ namespace RenlaNex
         private readonly StringBuilder dataBuffer = new StringBuilder();
 
 
-        Font Thoma11Bold = new Font("Tahoma", 11, FontStyle.Bold);
-        Font Thoma8 = new Font("Tahoma", 8, FontStyle.Regular);
-        Font Thoma8Bold = new Font("Tahoma", 8, FontStyle.Bold);
-        Font Thoma11 = new Font("Tahoma", 11, FontStyle.Regular);
+        Font Tahoma11Bold = new Font("Tahoma", 11, FontStyle.Bold);
+        Font Tahoma8 = new Font("Tahoma", 8, FontStyle.Regular);
+        Font Tahoma8Bold = new Font("Tahoma", 8, FontStyle.Bold);
+        Font Tahoma11 = new Font("Tahoma", 11, FontStyle.Regular);
         StringFormat formatR = new StringFormat(StringFormatFlags.DirectionRightToLeft);
         int pageNum = 1;
         int DebugLines = 0;
