@@ -357,7 +357,7 @@ namespace RenlaNex.Class.Tab
         /// In tab mode 21 the search is off, so typing does not refilter the grid.
         /// </summary>
         private static void Tb_SearchPlu_TextChanged(object sender, EventArgs e)
-        { if (ZensaTo.tabMod != (int)ZensaTo.en_TabMod.Plu_Write_Ekran) PluSearch(); }
+        { if (ZensaTo.tabMod != (int)ZensaTo.en_TabMod.PluRecort) PluSearch(); }
 
         private static void Plu_TextChanged(object sender, EventArgs e)
         { Fonksiyon.Time24_59Kontrol(tb_Urun_Text[10]); }
@@ -455,7 +455,7 @@ namespace RenlaNex.Class.Tab
                     {
                         // In tab mode 21 the grid has no id column first, so product fields start
                         // at cell 0 instead of cell 1.
-                        int index = ZensaTo.tabMod==(int)ZensaTo.en_TabMod.Plu_Write_Ekran ? i: i + 1;
+                        int index = ZensaTo.tabMod==(int)ZensaTo.en_TabMod.PluRecort ? i: i + 1;
                         int sa = selIndex;
                         if (sa == 0 && dataGridView_Plu.RowCount > 1) sa = 0;
                         object value = dataGridView_Plu.Rows[sa].Cells[index].Value;
@@ -523,7 +523,7 @@ namespace RenlaNex.Class.Tab
         {
             // Tab mode 21 never writes to the database. An update returns early, so the insert
             // flag is cleared only after an insert or an error.
-            try { if ((int)ZensaTo.en_TabMod.Plu_Write_Ekran != ZensaTo.tabMod) { datagridview_txt_slc(null); if (bool_Insert) PluInsert(); else { buttonPluUpdate(); return; } } }
+            try { if ((int)ZensaTo.en_TabMod.PluRecort != ZensaTo.tabMod) { datagridview_txt_slc(null); if (bool_Insert) PluInsert(); else { buttonPluUpdate(); return; } } }
             catch (Exception) { }
             bool_Insert = false;
         }
