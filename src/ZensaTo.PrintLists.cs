@@ -139,10 +139,10 @@ namespace RenlaNex
             pY += dY;
 
 
-            // DebugLines and pageNum live outside this method, so each PrintPage call picks up at
+            // rowNum and pageNum live outside this method, so each PrintPage call picks up at
             // the row where the previous page stopped. Both must be reset before a new print job
             // starts.
-            while (DebugLines < Class.Tab.Plu.dataGridView_Plu.Rows.Count)
+            while (rowNum < Class.Tab.Plu.dataGridView_Plu.Rows.Count)
             {
                 dY = 14;
 
@@ -154,67 +154,67 @@ namespace RenlaNex
                     // titles.
                     if (Class.RaporAjust.chkb_Rapor[0].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[1].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[1].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 40;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[1].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[2].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[2].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 110;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[2].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[3].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[3].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 30;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[3].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[4].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[4].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 55;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[4].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[5].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[5].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 65;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[5].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[6].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[6].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 45;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[6].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[7].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[7].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 65;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[7].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[8].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[8].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 65;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[8].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[9].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[9].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 40;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[9].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[10].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[10].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 40;
                     }
 
                     if (Class.RaporAjust.chkb_Rapor[10].Checked)
                     {
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[11].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[11].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
                         pX += 40;
                     }
 
@@ -222,17 +222,17 @@ namespace RenlaNex
                     {
                         // The text is padded and then cut to exactly AciklamaAdet[0] characters.
                         // Padding first keeps Substring from throwing on a short cell.
-                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[DebugLines].Cells[12].Value.ToString().PadRight(AciklamaAdet[0], ' ').Substring(0, AciklamaAdet[0]), Tahoma8, Brushes.Black, pX, pY);
+                        doc.DrawString(Class.Tab.Plu.dataGridView_Plu.Rows[rowNum].Cells[12].Value.ToString().PadRight(AciklamaAdet[0], ' ').Substring(0, AciklamaAdet[0]), Tahoma8, Brushes.Black, pX, pY);
                     }
                 }
 
                 pY += dY;
-                DebugLines++;
+                rowNum++;
 
                 // While rows remain, break to a new page when one more row plus a 50-unit bottom
                 // margin would pass the printable height. pY is reset to 60 so later pages start below the top
                 // margin, and the header block is skipped because pageNum is no longer 1.
-                if ((pY + dY + 50) > printHight && DebugLines < Class.Tab.Plu.dataGridView_Plu.Rows.Count)
+                if ((pY + dY + 50) > printHight && rowNum < Class.Tab.Plu.dataGridView_Plu.Rows.Count)
                 {
                     doc.DrawString(" - " + pageNum + " - ", Tahoma8Bold, Brushes.Black, 200, printHight - 10);
                     pY = 60;
@@ -246,7 +246,7 @@ namespace RenlaNex
 
             // Last-page test: once every row is drawn, the page number is drawn and HasMorePages
             // is cleared to end the job.
-            if (DebugLines >= Class.Tab.Plu.dataGridView_Plu.Rows.Count)
+            if (rowNum >= Class.Tab.Plu.dataGridView_Plu.Rows.Count)
             {
                 doc.DrawString(" - " + pageNum + " - ", Tahoma8Bold, Brushes.Black, 200, printHight - 10);
                 e.HasMorePages = false;
@@ -383,37 +383,37 @@ namespace RenlaNex
             if (Class.RaporAjust.chkb_Rapor[6].Checked) doc.DrawString("--------------- " + _SetAyar[7] + " ---------------", Tahoma11Bold, Brushes.Black, pX, pY);
             pY += dY;
 
-            while (DebugLines < Class.Tab.SetAyar.lv_Set_Adress.Items.Count)
+            while (rowNum < Class.Tab.SetAyar.lv_Set_Adress.Items.Count)
             {
                 dY = 14;
 
                 if (Class.RaporAjust.chkb_Rapor[6].Checked)
                 {
                     pX = Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[6].Value.ToString());
-                    doc.DrawString((DebugLines + 1).ToString("000"), Tahoma8, Brushes.Black, pX, pY);
+                    doc.DrawString((rowNum + 1).ToString("000"), Tahoma8, Brushes.Black, pX, pY);
                     // The `pX += 20` and `pX += 55` inside the call shift the next field right.
                     // The third field keeps that x and moves down one line with `pY += dY`, so
                     // each address takes two or three lines.
-                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[DebugLines].SubItems[0].Text, Tahoma8, Brushes.Black, pX += 20, pY);
-                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[DebugLines].SubItems[1].Text, Tahoma8, Brushes.Black, pX += 55, pY);
-                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[DebugLines].SubItems[2].Text, Tahoma8, Brushes.Black, pX, pY += dY);
+                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[rowNum].SubItems[0].Text, Tahoma8, Brushes.Black, pX += 20, pY);
+                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[rowNum].SubItems[1].Text, Tahoma8, Brushes.Black, pX += 55, pY);
+                    doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[rowNum].SubItems[2].Text, Tahoma8, Brushes.Black, pX, pY += dY);
                     // SubItems[3] is printed only when cb_DP_Mod is not at index 0. A missing
                     // subitem throws here and is caught, so that line is skipped.
                     try
                     {
                         if (cb_DP_Mod.SelectedIndex != 0)
-                            doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[DebugLines].SubItems[3].Text,
+                            doc.DrawString(" - " + Class.Tab.SetAyar.lv_Set_Adress.Items[rowNum].SubItems[3].Text,
                                 Tahoma8, Brushes.Black, pX, pY += dY);
                     }
                     catch (Exception) { }
                 }
 
                 pY += dY;
-                DebugLines++;
+                rowNum++;
 
                 // Address pages keep only a 10-unit bottom margin before breaking, compared with
                 // 50 in the product list.
-                if ((pY + dY + 10) > printHight && DebugLines < Class.Tab.SetAyar.lv_Set_Adress.Items.Count)
+                if ((pY + dY + 10) > printHight && rowNum < Class.Tab.SetAyar.lv_Set_Adress.Items.Count)
                 {
                     doc.DrawString(" - " + pageNum + " - ", Tahoma8Bold, Brushes.Black, 200, printHight - 10);
                     pY = 60;
@@ -424,7 +424,7 @@ namespace RenlaNex
             }
             // Unlike the product list, this test uses the full item count, because a ListView has
             // no placeholder row.
-            if (DebugLines >= Class.Tab.SetAyar.lv_Set_Adress.Items.Count)
+            if (rowNum >= Class.Tab.SetAyar.lv_Set_Adress.Items.Count)
             {
                 doc.DrawString(" - " + pageNum + " - ", Tahoma8Bold, Brushes.Black, 200, printHight - 10);
                 e.HasMorePages = false;

@@ -205,78 +205,78 @@ namespace RenlaNex
 
 			pY += dY;
 
-			// DebugLines is a field, so the next page resumes at the first row not yet printed. A
+			// rowNum is a field, so the next page resumes at the first row not yet printed. A
 			// fresh print must start it at 0.
-			while (DebugLines < Class.Tab.Rapor.dataGridView_Rapor.RowCount)
+			while (rowNum < Class.Tab.Rapor.dataGridView_Rapor.RowCount)
 			{
 				pX = Convert.ToInt32(Class.RaporAjust.nmUd_RaporAjus[6].Value.ToString());
 				// The row number is 1-based and zero-padded to three digits: index 6 prints "007".
-				doc.DrawString((DebugLines + 1).ToString("000"), Tahoma8, Brushes.Black, pX, pY);
+				doc.DrawString((rowNum + 1).ToString("000"), Tahoma8, Brushes.Black, pX, pY);
 				pX += 20;
 
 				if (Class.RaporAjust.chkb_Rapor[0].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[0, DebugLines].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[0, rowNum].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
 					pX += 40;
 				}
 				if (Class.RaporAjust.chkb_Rapor[1].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[1, DebugLines].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[1, rowNum].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
 					pX += 55;
 				}
 				if (Class.RaporAjust.chkb_Rapor[2].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[2, DebugLines].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[2, rowNum].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
 					pX += 70;
 				}
 				if (Class.RaporAjust.chkb_Rapor[3].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[3, DebugLines].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[3, rowNum].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
 					pX += 120;
 				}
 				if (Class.RaporAjust.chkb_Rapor[4].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[4, DebugLines].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[4, rowNum].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
 					pX += 85;
 				}
 				if (Class.RaporAjust.chkb_Rapor[5].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[5, DebugLines].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[5, rowNum].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
 					pX += 45;
 				}
 				if (Class.RaporAjust.chkb_Rapor[11].Checked && (Class.Tab.Rapor.tabloColonSyisi > 15))
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[6, DebugLines].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[6, rowNum].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
 					pX += 100;
 				}
 				if (Class.RaporAjust.chkb_Rapor[6].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 7 : 6, DebugLines].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 7 : 6, rowNum].Value.ToString(), Tahoma8, Brushes.Black, pX, pY);
 					pX += 100;
 				}
 				pX += 90;
 				if (Class.RaporAjust.chkb_Rapor[7].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 8 : 7, DebugLines].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Tahoma8, Brushes.Black, pX, pY, formatR);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 8 : 7, rowNum].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Tahoma8, Brushes.Black, pX, pY, formatR);
 					pX += 70;
 				}
 				if (Class.RaporAjust.chkb_Rapor[8].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 9 : 8, DebugLines].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Tahoma8, Brushes.Black, pX, pY, formatR);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 9 : 8, rowNum].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Tahoma8, Brushes.Black, pX, pY, formatR);
 					pX += 70;
 				}
 				if (Class.RaporAjust.chkb_Rapor[9].Checked)
 				{
-					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 10 : 9, DebugLines].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Tahoma8, Brushes.Black, pX, pY, formatR);
+					doc.DrawString(" - " + Class.Tab.Rapor.dataGridView_Rapor[Class.Tab.Rapor.tabloColonSyisi > 15 ? 10 : 9, rowNum].Value?.ToString() + Class.Tab.ConnectRapor.tb_kgBirim.Text, Tahoma8, Brushes.Black, pX, pY, formatR);
 				}
 				pY += dY;
 
-				DebugLines++;
+				rowNum++;
 
 				// While rows remain, the page ends when one more row plus a 50-unit bottom margin
 				// would pass the printable height. With printHeight 1100 and pY 1040, 1040 + 15 + 50 = 1105, so the
 				// page breaks.
-				if (pY + dY + 50 > printHeight && DebugLines < Class.Tab.Rapor.dataGridView_Rapor.RowCount)
+				if (pY + dY + 50 > printHeight && rowNum < Class.Tab.Rapor.dataGridView_Rapor.RowCount)
 				{
 					// The page number goes at the foot of the page before breaking. The next page
 					// starts at y = 60 because it has no header.
@@ -288,7 +288,7 @@ namespace RenlaNex
 				e.HasMorePages = true;
 			}
 			// All rows are done, so this writes the last page number and ends the job.
-			if (DebugLines >= Class.Tab.Rapor.dataGridView_Rapor.RowCount)
+			if (rowNum >= Class.Tab.Rapor.dataGridView_Rapor.RowCount)
 			{
 				doc.DrawString(" - " + pageNum.ToString() + " - ", Tahoma8Bold, Brushes.Black, 200, printHeight - 20);
 				e.HasMorePages = false;

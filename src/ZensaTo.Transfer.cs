@@ -524,7 +524,7 @@ namespace RenlaNex
 
         private void buttonRaporPrintPreview()
         {
-            pageNum = 1; DebugLines = 0;
+            pageNum = 1; rowNum = 0;
             printPreviewDialog1.Document = printDocument_Rapor;
 
             ToolStripButton printButton = new ToolStripButton();
@@ -544,7 +544,7 @@ namespace RenlaNex
                 printDocument_Rapor.PrinterSettings.Copies = printDialog1.PrinterSettings.Copies;
                 // The page counters are reset because the preview has already advanced them while
                 // rendering.
-                pageNum = 1; DebugLines = 0;
+                pageNum = 1; rowNum = 0;
                 printDocument_Rapor.Print();
             }
         }

@@ -122,7 +122,7 @@ namespace RenlaNex
         Font Tahoma11 = new Font("Tahoma", 11, FontStyle.Regular);
         StringFormat formatR = new StringFormat(StringFormatFlags.DirectionRightToLeft);
         int pageNum = 1;
-        int DebugLines = 0;
+        int rowNum = 0;
         int pY = 50;
         int pX = 50;
         int dY = 15;

@@ -149,7 +149,7 @@ namespace RenlaNex.Tests
         {
             var form = TheProgram.Form;
             typeof(ZensaTo).GetField("pageNum", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 1);
-            typeof(ZensaTo).GetField("DebugLines", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 0);
+            typeof(ZensaTo).GetField("rowNum", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 0);
             int eski = ZensaTo.tabMod;
             ZensaTo.tabMod = tabMod;
             var page = new Bitmap(827, 1169, PixelFormat.Format32bppArgb);
