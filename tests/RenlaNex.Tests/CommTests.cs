@@ -122,6 +122,14 @@ namespace RenlaNex.Tests
         }
 
         [ProgramFact]
+        public void ProductIsMarkedSentWhileTheTerminalShowsTheReplies()
+        {
+            // The send sleeps on the UI thread until it reads the close's reply.
+            SeriComPort.chkb_TerminalGoster.Checked = true;
+            ProductSentFromThePluTabReachesTheDeviceAndIsMarkedSent();
+        }
+
+        [ProgramFact]
         public void ProductIsNotMarkedSentWhenTheDeviceAnswersTheCloseWithAnError()
         {
             dbApplication.Db_Command(ZensaTo.DbFileName, "insert into PLU_01 ([01SiraNo], [02Adi], [08Price]) values (8, 'ARMUT', '990')", "");

@@ -49,7 +49,8 @@ namespace RenlaNex.Class.Comm
             /// ZensaTo's serial DataReceivedHandler does, by PortMod: 1 collects a file read into
             /// mmrStr, 2 keeps the reply in Serial_data for a send, otherwise weight frames go to the
             /// indicator (chunks joined until 50 ms of quiet) when the redirect box is checked, and
-            /// to the terminal. Each text is also kept as the row's last text received.
+            /// to the terminal, which is written on the UI thread without waiting for it, as a send may
+            /// sleep there until its reply is read. Each text is also kept as the row's last text received.
             /// </summary>
             public static void client_Read(TcpClient c)
             {
@@ -89,7 +90,7 @@ namespace RenlaNex.Class.Comm
                         else if (ZensaTo.PortMod == 2)
                         {
                             ZensaTo.Serial_data = text;
-                            ZensaTo.Log(ZensaTo.en_LogMsgType.Incoming, text);
+                            UiPost(() => ZensaTo.Log2(ZensaTo.en_LogMsgType.Incoming, text));
                         }
                         else if (SeriComPort.chkb_ComportDataYonlendir.Checked)
                         {
@@ -97,7 +98,7 @@ namespace RenlaNex.Class.Comm
                             sonParca = DateTime.Now;
                         }
                         else
-                            ZensaTo.Log(ZensaTo.en_LogMsgType.Incoming, text);
+                            UiPost(() => ZensaTo.Log2(ZensaTo.en_LogMsgType.Incoming, text));
                     }
                 }
                 catch (Exception) { }
@@ -429,7 +430,7 @@ namespace RenlaNex.Class.Comm
         {
             try { ZensaTo.mmrStr.Write(buf, 0, n); }
             catch (Exception) { }
-            ZensaTo.Log(ZensaTo.en_LogMsgType.Incoming, text);
+            UiPost(() => ZensaTo.Log2(ZensaTo.en_LogMsgType.Incoming, text));
             UiPost(() =>
             {
                 if (ZensaTo.prgbar.Value <= 950) ZensaTo.prgbar.Value += Math.Min(n, ZensaTo.prgbar.Maximum - ZensaTo.prgbar.Value);
