@@ -329,7 +329,7 @@ namespace RenlaNex
 				Class.Comm.SeriComPort.cb_PrinterSelect.Items.Add(value);
 			}
 
-			Class.Comm.SeriComPort.cb_PrinterSelect.SelectedIndex = Math.Min(1, Class.Comm.SeriComPort.cb_PrinterSelect.Items.Count - 1);
+			Class.Comm.SeriComPort.cb_PrinterSelect.SelectedItem = 1;
 		}
 
 		/// <summary>
